@@ -44,9 +44,11 @@ namespace RENRILIO
                         break;
                 }
             }
-            catch (DllNotFoundException e)
+            // Init runs in Licensing's static constructor, so a missing mpi.dll arrives wrapped in a
+            // TypeInitializationException.
+            catch (Exception e) when (e is DllNotFoundException || e.InnerException is DllNotFoundException)
             {
-                MessageBox.Show("Missing necessary dll.  Exiting...\n\nDetails:\n" + e.Message, "Missing DLL.", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show("Missing necessary dll.  Exiting...\n\nDetails:\n" + (e.InnerException ?? e).Message, "Missing DLL.", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             catch (BadImageFormatException)
             {
