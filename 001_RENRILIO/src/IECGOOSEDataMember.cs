@@ -10,6 +10,35 @@ namespace RENRILIO
     /// </summary>
     public class IECGOOSEDataMember : IUserEditableTest
     {
+        // Type codes of members built from SCL, in the numbering of RENRILIO.DataTypes.
+        public const int STRUCT = (int)RENRILIO.DataTypes.RT_STR_START;
+        public const int BOOLEAN = (int)RENRILIO.DataTypes.RT_BOOL;
+        public const int BITSTRING = (int)RENRILIO.DataTypes.RT_BIT_STRING;
+        public const int INTEGER = (int)RENRILIO.DataTypes.RT_INTEGER;
+        public const int UINTEGER = (int)RENRILIO.DataTypes.RT_UNSIGNED;
+        public const int FLOAT = (int)RENRILIO.DataTypes.RT_FLOATING_POINT;
+        public const int ENUM = (int)RENRILIO.DataTypes.RT_ENUM;
+        public const int OCTET = (int)RENRILIO.DataTypes.RT_OCTET_STRING;
+        public const int VISSTRING = (int)RENRILIO.DataTypes.RT_VISIBLE_STRING;
+        public const int TCMD = (int)RENRILIO.DataTypes.RT_TAP_CHNG_CMD;
+        public const int UNICODE = (int)RENRILIO.DataTypes.RT_UTF8_STRING;
+        public const int TIMESTAMP = (int)RENRILIO.DataTypes.RT_UTC_TIME;
+        public const int DBPOS = (int)RENRILIO.DataTypes.RT_DOUBLEIND;
+        public const int ENTRYTIME = (int)RENRILIO.DataTypes.RT_ENTRY_TIME;
+
+        /// <summary>
+        /// The kinds of member the grid builds rows for, as M_EnumDataType values. quality is the
+        /// two-child double point; bit_string is the 13-bit quality.
+        /// </summary>
+        public static class DataType
+        {
+            public const int structure = STRUCT;
+            public const int boolean = BOOLEAN;
+            public const int bit_string = BITSTRING;
+            public const int utc_time = TIMESTAMP;
+            public const int quality = DBPOS;
+        }
+
         public CustomDataGridViewRow M_DGVRow;
         public bool M_IsVerified;
         public string M_Name;

@@ -482,7 +482,7 @@ namespace RENRILIO
                     if (DM.M_UserInputValue.Contains("BIN"))
                     {
                         tsIndex = Convert.ToInt32(DM.M_UserInputValue.Replace("BIN ", ""));
-                        TestSet.ResetBinaryInputMapping(BOUTMappingLists[tsIndex], currentRootRow, BINMappingArray[tsIndex]);
+                        TestSet.ResetBinaryInputMapping(BOUTMappingLists[tsIndex], currentRootRow, ref BINMappingArray[tsIndex]);
 
                         // A publisher's mapping is shown in the destination column and a
                         // subscriber's in the source column. If M_isPublisher is neither true nor
@@ -525,7 +525,7 @@ namespace RENRILIO
                     if (DM.M_UserInputValue.Contains("BOUT"))
                     {
                         tsIndex = Convert.ToInt32(DM.M_UserInputValue.Replace("BOUT ", ""));
-                        TestSet.ResetBinaryOutputMapping(BOUTMappingLists[tsIndex], currentRootRow, BINMappingArray[tsIndex]);
+                        TestSet.ResetBinaryOutputMapping(BOUTMappingLists[tsIndex], currentRootRow, ref BINMappingArray[tsIndex]);
 
                         if (GOOSE.M_isPublisher == true)
                         {
@@ -584,9 +584,11 @@ namespace RENRILIO
                 }
             }
 
-            // Index 0 is never used. For example, NumOutputs = 8 gives 9 lists, indexed 1 to 8.
-            BOUTMappingLists = new List<CustomDataGridViewRow>[TestSet.NumOutputs + 1]; // +1 because test set array is numbered 1...NumOutputs
-            for (int i = 0; i < TestSet.NumOutputs + 1; i++)
+            // Index 0 is never used. For example, NumOutputs = 8 gives 9 lists, indexed 1 to 8. An
+            // input reset also reads the list at the input's number, so an instrument with more
+            // inputs than outputs (FREJA: 10 and 6) gets a list for every input number too.
+            BOUTMappingLists = new List<CustomDataGridViewRow>[Math.Max(TestSet.NumOutputs, TestSet.NumInputs) + 1]; // +1 because test set array is numbered 1...NumOutputs
+            for (int i = 0; i < BOUTMappingLists.Length; i++)
             {
                 BOUTMappingLists[i] = new List<CustomDataGridViewRow>();
             }

@@ -81,6 +81,7 @@ namespace RENRILIO
 
                         newIECGooseObj.M_dataSource = CAPTUREString;
                         newIECGooseObj.m_bRecalculateHash = true;
+                        capServInfo = new CapServInfo(); //one per report: the UI thread reads it later
                         capServInfo.M_DGV = captureDGV;
                         capServInfo.M_GOOSE = newIECGooseObj;
 

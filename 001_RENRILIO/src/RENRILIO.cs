@@ -724,7 +724,7 @@ namespace RENRILIO
                 RegKey = RegKey.OpenSubKey(SubKey, bWrite);
                 if (bWrite)
                 {
-                    RegKey.SetValue(ValueToAccess, Val, ValueKind);
+                    RegKey.SetValue(ValueToAccess, (ValueKind == Microsoft.Win32.RegistryValueKind.String) ? Val.ToString() : Val, ValueKind);
                     rValue = Val;
                 }
                 else
@@ -775,7 +775,7 @@ namespace RENRILIO
                         // value is not written and rValue stays null, which shows the error box.
                         if (no_error)
                         {
-                            RegKey.SetValue(ValueToAccess, Val, ValueKind);
+                            RegKey.SetValue(ValueToAccess, (ValueKind == Microsoft.Win32.RegistryValueKind.String) ? Val.ToString() : Val, ValueKind);
                             rValue = Val;
                         }
                     }

@@ -447,7 +447,7 @@ namespace RENRILIO
                     // is overwritten on each call.
                     System.IO.DirectoryInfo MGCdir = new DirectoryInfo(Environment.GetFolderPath(Environment.SpecialFolder.Personal));
                     MGCdir.CreateSubdirectory("RENRILIO");
-                    String RENRILIOConfigurationFile = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\RENRILIO\\RENRILIOConfiguration.xml";
+                    String RENRILIOConfigurationFile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "RENRILIO", "RENRILIOConfiguration.xml");
 
                     XmlTextWriter RENRILIOConfigXML = new XmlTextWriter(RENRILIOConfigurationFile, System.Text.Encoding.UTF8);
                     RENRILIOConfigXML.Formatting = Formatting.Indented;
@@ -734,7 +734,8 @@ namespace RENRILIO
                                                 // bytes, eight bytes in total.
                                                 PMDATA.SetAttribute(DEFVAL_TAG, BitConverter.ToString(utcTimeBytes).Replace("-", "") + "00000000");//utc time);
 
-                                                PMDATA.AppendChild(BIOxml(isPub, data, -1));
+                                                if ((data.M_UserInputValue != null) && (data.M_UserInputValue != RENRILIO.NO_MAPPING))
+                                                    PMDATA.AppendChild(BIOxml(isPub, data, -1));
                                             }
                                             break;
                                     }
@@ -747,12 +748,13 @@ namespace RENRILIO
                             else
                             {
 
-                                // For data from file, only UTC times get a BIO, and only with a
-                                // user value. Other types get an empty text node.
+                                // For data from file, only UTC times get a BIO, and only when
+                                // mapped (a user value other than NO_MAPPING). Other types get an
+                                // empty text node.
                                 switch (data.M_EnumDataType)
                                 {
                                     case (int)MMSType.MMS_UTCTIME:
-                                        if (data.M_UserInputValue != null)
+                                        if ((data.M_UserInputValue != null) && (data.M_UserInputValue != RENRILIO.NO_MAPPING))
                                         {
                                             PMDATA.AppendChild(BIOxml(isPub, data, -1));
                                         }

@@ -264,10 +264,9 @@ namespace RENRILIO
             }           
 
             //apply style      
-            if (this.Style.Font != null)
-                this.Style.Font.Dispose();
-            // The previous Font is disposed before it is replaced, because a new one is built on
-            // every paint.
+            // A new Font is built on every paint. The previous one is still the font of cellStyle
+            // for this paint, so it is disposed only after the cell has been painted.
+            Font previousFont = this.Style.Font;
             this.Style.Font = new Font(this.InheritedStyle.Font, fstyle);
             this.Style.ForeColor = color;
             this.Style.BackColor = bcolor;
@@ -288,6 +287,8 @@ namespace RENRILIO
 
             // Let the DataGridView do its Paint Job
             base.Paint(graphics, clipBounds, cellBounds, rowIndex, dataGridViewElementState, value, formattedValue, errorText, cellStyle, advancedBorderStyle, DataGridViewPaintParts.All);
+            if (previousFont != null)
+                previousFont.Dispose();
 
             // Next try to draw the icon
             Point iconLocation = new Point(cellBounds.X + M_Padding + spacer, cellBounds.Y + (cellBounds.Height - imageSize.Height) / 2);

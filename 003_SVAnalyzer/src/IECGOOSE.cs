@@ -62,7 +62,7 @@ namespace SVAnalyzer
         public UInt32 m_UtcTimeFraction;
         public UInt32 m_UtcTimeQFlags;
 
-        public GOOSE_STATUS_PERMISSION m_Status;
+        public SVAnalyzer.GOOSE_STATUS_PERMISSION m_Status;
         public String GetHashStr()
         {
             return m_HashStr;

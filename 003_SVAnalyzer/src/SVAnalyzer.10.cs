@@ -442,6 +442,7 @@ namespace SVAnalyzer
             label126.Size = new System.Drawing.Size(144, 17);
             label126.TabIndex = 10;
             label126.Text = "SV Quality (hex)     0x";
+            label126.Click += new System.EventHandler(stream4_svqual_info_Click);
             label127.AutoSize = true;
             label127.Location = new System.Drawing.Point(11, 126);
             label127.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
@@ -785,6 +786,7 @@ namespace SVAnalyzer
             label72.Size = new System.Drawing.Size(144, 17);
             label72.TabIndex = 10;
             label72.Text = "SV Quality (hex)     0x";
+            label72.Click += new System.EventHandler(stream3_svqual_info_Click);
             label73.AutoSize = true;
             label73.Location = new System.Drawing.Point(11, 126);
             label73.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
@@ -1057,6 +1059,7 @@ namespace SVAnalyzer
             label26.Size = new System.Drawing.Size(144, 17);
             label26.TabIndex = 10;
             label26.Text = "SV Quality (hex)     0x";
+            label26.Click += new System.EventHandler(stream1_svqual_info_Click);
             label21.AutoSize = true;
             label21.Location = new System.Drawing.Point(11, 123);
             label21.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);

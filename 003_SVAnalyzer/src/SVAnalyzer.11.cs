@@ -215,6 +215,7 @@ namespace SVAnalyzer
             this.label61.Size = new Size(144, 17);
             this.label61.TabIndex = 10;
             this.label61.Text = "SV Quality (hex)     0x";
+            this.label61.Click += new System.EventHandler(this.stream2_svqual_info_Click);
             this.label62.AutoSize = true;
             this.label62.Location = new System.Drawing.Point(11, 127);
             this.label62.Margin = new Padding(4, 0, 4, 0);

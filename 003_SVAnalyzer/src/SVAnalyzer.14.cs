@@ -238,7 +238,7 @@ namespace SVAnalyzer
 	/// <summary>
 	/// this is used for modifying publish attributes in a test case.
 	/// </summary>
-	public class IECGOOSEInfoMember : IUserEditableTest
+	public class IECGOOSEInfoMember : RENRILIO.IUserEditableTest
 	{
 		private string name;
 		private bool isVerified;
@@ -379,8 +379,17 @@ namespace SVAnalyzer
 			Value = StrValue;
 		}
 	}
-	public class IECGOOSEDataMember : IUserEditableTest
+	public class IECGOOSEDataMember : RENRILIO.IUserEditableTest
 	{
+		/// <summary>
+		/// The member types IECGOOSE compares M_EnumDataType against, on the DataTypes numbering.
+		/// </summary>
+		public enum DataType
+		{
+			Structure = (int)SVAnalyzer.DataTypes.RT_STR_START,
+			TimeStamp = (int)SVAnalyzer.DataTypes.RT_UTC_TIME
+		}
+
 		public bool M_IsVerified;
 
 		public string M_Name;

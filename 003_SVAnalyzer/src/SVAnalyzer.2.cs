@@ -13,13 +13,13 @@ namespace SVAnalyzer
         /// routed by the stream slot that GBL_SvData.Set returns. Only slots 0 to 2 update the
         /// per-stream packet, receive flag and frequency detection.
         /// </summary>
-        private void _ProcessNewPacket(SharpPcap.CaptureEventArgs packet)
+        private void _ProcessNewPacket(SharpPcap.RawCapture packet)
         {
             int iStreamIndex = 0;
-            int plen = packet.Packet.Data.Length;
+            int plen = packet.Data.Length;
             List<SvPacket> psv;
 
-            psv = SvPacket.Parse(packet.Packet.Data, GBL_SvData.mBufferLen);
+            psv = SvPacket.Parse(packet.Data, GBL_SvData.mBufferLen);
             // A null or empty parse result drops the whole frame, so none of its packets are
             // counted or stored.
             if (psv == null || psv.Count == 0)
@@ -140,6 +140,12 @@ namespace SVAnalyzer
             }
             else
             {
+                // The combo only lists 60 and 50; the third item carries this rate for
+                // CaptureFreqComboBoxHandler to read.
+                if (CaptureFreqComboBox.Items.Count < 3)
+                    CaptureFreqComboBox.Items.Add(frequency.ToString());
+                else
+                    CaptureFreqComboBox.Items[2] = frequency.ToString();
                 CaptureFreqComboBox.SelectedIndex = 2;
                 captureFreqLbl.ForeColor = System.Drawing.Color.Black;
                 captureFreqLbl.Text = frequency.ToString() + "Hz Profile (8 Samples Per packet)";
@@ -459,7 +465,7 @@ namespace SVAnalyzer
 
                                 int xStart = (int)sliceLocation;
                                 int i = head - shiftLocation;
-                                if (i < 0)
+                                while (i < 0)
                                 {
                                     i += (int)totalSampleCount;
                                 }

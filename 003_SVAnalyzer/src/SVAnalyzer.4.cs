@@ -26,7 +26,7 @@ namespace SVAnalyzer
                 SvAnalyzerSaveData saveData = new SvAnalyzerSaveData();
                 // The saved config array takes its length from the live GBL_SvConfig. The open
                 // handler tolerates a different length when reading back.
-                int length = SVAnalyzer.GBL_SvConfig.GetLength(0);
+                int length = this.GBL_SvConfig.GetLength(0);
                 saveData.numStreams = SVAnalyzer.GBL_Num_Streams;
                 saveData.SvConfig = new ConfigData[length];
                 // Visibility arrays hold one entry per stream (three). The per-stream Gen arrays
@@ -59,29 +59,29 @@ namespace SVAnalyzer
                 for (int i = 0; i < length; i++)
                 {
                     saveData.SvConfig[i] = new ConfigData();
-                    saveData.SvConfig[i].SetSaveDataFromConfig(ref SVAnalyzer.GBL_SvConfig[i]);
+                    saveData.SvConfig[i].SetSaveDataFromConfig(ref this.GBL_SvConfig[i]);
                 }
 
                 // This assigns the same SvData object the program uses, not a copy, so its state
                 // at the moment of serialising is what gets written.
-                saveData.SvData = SVAnalyzer.GBL_SvData;
-                saveData.IP = SVAnalyzer.txtIp.Text;
+                saveData.SvData = this.GBL_SvData;
+                saveData.IP = this.txtIp.Text;
                 saveData.channelMap = this.Mapping;
                 // With no interface selected, comboIntf stays null in the file. On load
                 // FindStringExact then finds nothing and the selection is cleared.
-                if (SVAnalyzer.comboIntf.SelectedItem != null)
+                if (this.comboIntf.SelectedItem != null)
                 {
-                    saveData.comboIntf = SVAnalyzer.comboIntf.SelectedItem.ToString();
+                    saveData.comboIntf = this.comboIntf.SelectedItem.ToString();
                 }
-                saveData.freqCombo = SVAnalyzer.CaptureFreqComboBox.SelectedIndex;
-                saveData.phaseCombo = SVAnalyzer.phaseAngleCB.SelectedIndex;
-                saveData.current = SVAnalyzer.currentunits.SelectedIndex;
-                saveData.voltage = SVAnalyzer.voltageunits.SelectedIndex;
+                saveData.freqCombo = this.CaptureFreqComboBox.SelectedIndex;
+                saveData.phaseCombo = this.phaseAngleCB.SelectedIndex;
+                saveData.current = this.currentunits.SelectedIndex;
+                saveData.voltage = this.voltageunits.SelectedIndex;
                 for (int x = 0; x < 3; x++)  // for the three streams
                 {
                     for (int y = 0; y < 8; y++) // for the eight rows of output
                     {
-                        saveData.graphColors[x][y] = SVAnalyzer.GBL_Series[x, y].Color.ToArgb();
+                        saveData.graphColors[x][y] = this.GBL_Series[x, y].Color.ToArgb();
                     }
                 }
 
@@ -238,7 +238,7 @@ namespace SVAnalyzer
                         // Deserialising replaces nothing until the copying below. A file that does
                         // not parse throws here and leaves the settings unchanged.
                         SvAnalyzerSaveData SaveData = (SvAnalyzerSaveData)s.Deserialize(r);
-                        int SVAlength = SVAnalyzer.GBL_SvConfig.GetLength(0);
+                        int SVAlength = this.GBL_SvConfig.GetLength(0);
                         int SVBlength = SaveData.SvConfig.GetLength(0);
                         // Only configs present in both the file and the running program are
                         // copied, so a file with more or fewer stream configs than GBL_SvConfig
@@ -249,10 +249,10 @@ namespace SVAnalyzer
                         SVAnalyzer.GBL_Num_Streams = SaveData.numStreams;
                         for (int i = 0; i < length; i++)
                         {
-                            SaveData.SvConfig[i].SetConfigFromSaveData(ref SVAnalyzer.GBL_SvConfig[i]);
+                            SaveData.SvConfig[i].SetConfigFromSaveData(ref this.GBL_SvConfig[i]);
                         }
 
-                        SVAnalyzer.txtIp.Text = SaveData.IP;
+                        this.txtIp.Text = SaveData.IP;
                         setStreamMappingComboBoxes(GBL_Num_Streams);
                         this.Mapping = SaveData.channelMap;
                         // The stream count is compared as the string "4". Four-stream mode drives
@@ -270,10 +270,10 @@ namespace SVAnalyzer
                                     this.Mapping[i] = 0;
                                 }
                             }
-                            SVAnalyzer.comboSvData0.SelectedIndex = this.Mapping[0];
-                            SVAnalyzer.comboSvData1.SelectedIndex = this.Mapping[1];
-                            SVAnalyzer.comboSvData2.SelectedIndex = this.Mapping[2];
-                            SVAnalyzer.comboSvData3.SelectedIndex = this.Mapping[3];
+                            this.comboSvData0.SelectedIndex = this.Mapping[0];
+                            this.comboSvData1.SelectedIndex = this.Mapping[1];
+                            this.comboSvData2.SelectedIndex = this.Mapping[2];
+                            this.comboSvData3.SelectedIndex = this.Mapping[3];
                         }
                         else
                         {
@@ -285,20 +285,20 @@ namespace SVAnalyzer
                                     this.Mapping[i] = 0;
                                 }
                             }
-                            SVAnalyzer.comboSvData0.SelectedIndex = this.Mapping[0];
-                            SVAnalyzer.comboSvData1.SelectedIndex = this.Mapping[1];
-                            SVAnalyzer.comboSvData2.SelectedIndex = this.Mapping[2];
+                            this.comboSvData0.SelectedIndex = this.Mapping[0];
+                            this.comboSvData1.SelectedIndex = this.Mapping[1];
+                            this.comboSvData2.SelectedIndex = this.Mapping[2];
                         }
                         // FindStringExact returns -1 when the saved interface name is not in the
                         // list, such as when the adapter is gone. Index -1 clears the selection.
-                        SVAnalyzer.comboIntf.SelectedIndex = SVAnalyzer.comboIntf.FindStringExact(SaveData.comboIntf);
+                        this.comboIntf.SelectedIndex = this.comboIntf.FindStringExact(SaveData.comboIntf);
                         // Combo selections are stored and restored by index, not text. Reordering
                         // or inserting items in these combos changes what an existing file
                         // selects.
-                        SVAnalyzer.CaptureFreqComboBox.SelectedIndex = SaveData.freqCombo;
-                        SVAnalyzer.phaseAngleCB.SelectedIndex = SaveData.phaseCombo;
-                        SVAnalyzer.currentunits.SelectedIndex = SaveData.current;
-                        SVAnalyzer.voltageunits.SelectedIndex = SaveData.voltage;
+                        this.CaptureFreqComboBox.SelectedIndex = SaveData.freqCombo;
+                        this.phaseAngleCB.SelectedIndex = SaveData.phaseCombo;
+                        this.currentunits.SelectedIndex = SaveData.current;
+                        this.voltageunits.SelectedIndex = SaveData.voltage;
                         for (int x = 0; x < 3; x++)  // for the three streams
                         {
                             for (int y = 0; y < 8; y++) // for the eight rows of output
@@ -306,42 +306,42 @@ namespace SVAnalyzer
                                 // Colours are saved as ARGB ints because XmlSerializer does not
                                 // write Color values itself. FromArgb rebuilds the same colour,
                                 // alpha included.
-                                SVAnalyzer.GBL_Series[x, y].Color = Color.FromArgb(SaveData.graphColors[x][y]);
+                                this.GBL_Series[x, y].Color = Color.FromArgb(SaveData.graphColors[x][y]);
                             }
                         }
                         // Only Sync == 1 selects the RB1 button. Every other value, including 2 or
                         // more, selects RB0.
                         if (SaveData.SvConfig[0].Sync == 1)
                         {
-                            SVAnalyzer.stream1SyncRB1.Checked = true;
+                            this.stream1SyncRB1.Checked = true;
                         }
                         else
                         {
-                            SVAnalyzer.stream1SyncRB0.Checked = true;
+                            this.stream1SyncRB0.Checked = true;
                         }
                         if (SaveData.SvConfig[1].Sync == 1)
                         {
-                            SVAnalyzer.stream2SyncRB1.Checked = true;
+                            this.stream2SyncRB1.Checked = true;
                         }
                         else
                         {
-                            SVAnalyzer.stream2SyncRB0.Checked = true;
+                            this.stream2SyncRB0.Checked = true;
                         }
                         if (SaveData.SvConfig[2].Sync == 1)
                         {
-                            SVAnalyzer.stream3SyncRB1.Checked = true;
+                            this.stream3SyncRB1.Checked = true;
                         }
                         else
                         {
-                            SVAnalyzer.stream3SyncRB0.Checked = true;
+                            this.stream3SyncRB0.Checked = true;
                         }
                         if (SaveData.SvConfig[3].Sync == 1)
                         {
-                            SVAnalyzer.stream4SyncRB1.Checked = true;
+                            this.stream4SyncRB1.Checked = true;
                         }
                         else
                         {
-                            SVAnalyzer.stream4SyncRB0.Checked = true;
+                            this.stream4SyncRB0.Checked = true;
                         }
 
                         for (int i = 0; i < treeViewStreamVisibility.Nodes.Count; i++)
@@ -349,12 +349,12 @@ namespace SVAnalyzer
                             // A file without stream visibility data leaves the tree as it is. The
                             // current and voltage arrays are read only inside this check.
                             if (SaveData.isStreamChecked != null) {
-                              SVAnalyzer.treeViewStreamVisibility.Nodes[i].Checked = SaveData.isStreamChecked[i];
-                              SVAnalyzer.treeViewStreamVisibility.Nodes[i].FirstNode.Checked = SaveData.isCurrentChecked[i];
+                              this.treeViewStreamVisibility.Nodes[i].Checked = SaveData.isStreamChecked[i];
+                              this.treeViewStreamVisibility.Nodes[i].FirstNode.Checked = SaveData.isCurrentChecked[i];
                               // Each stream node has the current group as its first child and the
                               // voltage group as its last. Each group has four leaf nodes, walked
                               // in order below.
-                              TreeNode currentNodeCurrent = SVAnalyzer.treeViewStreamVisibility.Nodes[i].FirstNode.FirstNode;
+                              TreeNode currentNodeCurrent = this.treeViewStreamVisibility.Nodes[i].FirstNode.FirstNode;
 
                               for (int j = 0; j < 4; j++)
                               {
@@ -399,8 +399,8 @@ namespace SVAnalyzer
                                 }
                               }
 
-                              SVAnalyzer.treeViewStreamVisibility.Nodes[i].LastNode.Checked = SaveData.isVoltageChecked[i];
-                              TreeNode currentNodeVoltage = SVAnalyzer.treeViewStreamVisibility.Nodes[i].LastNode.FirstNode;
+                              this.treeViewStreamVisibility.Nodes[i].LastNode.Checked = SaveData.isVoltageChecked[i];
+                              TreeNode currentNodeVoltage = this.treeViewStreamVisibility.Nodes[i].LastNode.FirstNode;
 
                               for (int k = 0; k < 4; k++)
                               {

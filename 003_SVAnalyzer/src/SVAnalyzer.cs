@@ -11,7 +11,7 @@ using System.Management;
 using System.ComponentModel;
 using SharpPcap;
 using SVAnalyzer.DataConvert;
-using SVAnalyzer.Logging;
+using Logging;
 using Renci.SshNet;
 using System.Net.Http;
 using System.Net.NetworkInformation;
@@ -135,10 +135,10 @@ namespace SVAnalyzer
         private StreamInfoCB mCapturedStreams;
 
         /// <summary>
-        /// Fixes the length of GBL_SvConfig at three. Stream indices used with that array must stay
-        /// within 0..2.
+        /// Fixes the length of GBL_SvConfig at four, one entry per configurator stream. Stream
+        /// indices used with that array must stay within 0..3.
         /// </summary>
-        private const int MAX_STREAM = 3;
+        private const int MAX_STREAM = 4;
         public SvData GBL_SvData;
 
         /// <summary>
@@ -148,8 +148,8 @@ namespace SVAnalyzer
         public SVAnalyzer GBL_Sv;
 
         /// <summary>
-        /// There is one sync value per stream, numbered 1..4, while the configuration array holds
-        /// only MAX_STREAM entries. Code that indexes by stream has to keep the two ranges apart.
+        /// There is one sync value per stream, numbered 1..4, matching the MAX_STREAM entries of
+        /// the configuration array (indices 0..3).
         /// </summary>
         private int mStream1Sync = 0;
         private int mStream2Sync = 0;
@@ -166,52 +166,8 @@ namespace SVAnalyzer
         private const double FW_VER_QSVP = 5.772;
 
         /// <summary>
-        /// sv_config is a struct, so reading an element of GBL_SvConfig into a local gives a copy.
-        /// Edits must be made through the array element itself, as in GBL_SvConfig[i].freq = x, or
-        /// they are lost.
-        /// </summary>
-        struct sv_config
-        {
-            // min and max FreqDev, MagDev, phaseDev, 
-            public float freq;
-            /// <summary>
-            /// Tolerances and deviation limits are plain floats that carry no unit. The caller
-            /// decides whether a value is absolute or relative, and that choice must match how the
-            /// test results are computed.
-            /// </summary>
-            public float freqTol;
-            public float magTol;
-            public float phaseTol;
-            public float minFreqDev;
-            public float maxFreqDev;
-            public float minMagDev;
-            public float maxMagDev;
-            public float minPhaseDev;
-            public float maxPhaseDev;
-
-            public float powerMagTol;
-            public float powerFreqTol;
-            public float powerPhaseTol;
-            public float minPowerMagI;
-            public float minPowerMagV;
-
-            /// <summary>
-            /// Primary and secondary magnitudes go together with their ratio. For example, a
-            /// primary of 1000 with a secondary of 5 gives a ratio of 200, so all three fields must
-            /// be kept consistent when one of them changes.
-            /// </summary>
-            public float i_mag1_pri;
-            public float i_mag1_sec;
-            public float i_mag1_ratio;
-            public float v_mag1_pri;
-            public float v_mag1_sec;
-
-            //Phase Angle
-            public float phaseAngleCB;
-        };
-        /// <summary>
-        /// Every element starts zeroed, because a struct array is default-initialised. Until a
-        /// stream's settings are loaded, all of its tolerances and limits read as 0.
+        /// Every element starts zeroed, because a struct array is default-initialised. Until the
+        /// form's Load binds a stream's text boxes, its control references read as null.
         /// </summary>
         private sv_config[] GBL_SvConfig = new sv_config[MAX_STREAM];
 

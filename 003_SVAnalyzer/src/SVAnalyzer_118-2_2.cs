@@ -255,7 +255,7 @@ namespace SVAnalyzer
 
             // A tab is created only when parsing succeeds. A failure with an empty message shows
             // nothing.
-            if(pp.m_ErrorCode == SCLParser.eErrorCode.ERROR_NONE)
+            if(pp.m_ErrorCode == SCLParser.ERROR_CODE.PARSE_OKAY)
             {
                 AddNewTab(SCLSafeFileName, "SCL");
 
@@ -328,14 +328,15 @@ namespace SVAnalyzer
         private void Populate(SMV smv, CustomTabPage tabPage, int index, string samplingRate)
         {
             string[] strs = new string[2];
-            // When the VLAN ID is present, only the text before its first space is shown.
+            // When the VLAN ID is present ("dec (0xHEX)"), its hex part is shown, as the node is
+            // labelled hex and copySCLToStream puts it into a hex box.
             if (smv.vlanId == NOT_FOUND)
             {
                 strs[0] = smv.vlanId;
             }
             else
             {
-                strs = smv.vlanId.Split(' ');
+                strs[0] = smv.vlanId.Split('x')[1].TrimEnd(')');
             }
 
             // The APP ID text is split at 'x' and the part after it is used. That part has its

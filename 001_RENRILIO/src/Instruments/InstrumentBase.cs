@@ -9,6 +9,13 @@ namespace RENRILIO.Instruments
         public const string BIN_DD_STR = "BIN ";
         public const string BOUT_DD_STR = "BOUT ";
 
+        // Member type codes the mapping columns act on (RENRILIO.DataTypes numbering).
+        public enum smvEDataType : int
+        {
+            BOOLEAN = (int)global::RENRILIO.RENRILIO.DataTypes.RT_BOOL,
+            TIME_STAMP = (int)global::RENRILIO.RENRILIO.DataTypes.RT_UTC_TIME,
+        }
+
         private int m_numInputs;
         private int m_numOutputs;
 
@@ -52,8 +59,8 @@ namespace RENRILIO.Instruments
         public string Debounce { get { return m_debounce; } set { m_debounce = value; } }
 
         public abstract void AddPublishSubscribeDDItems(DataGridViewComboBoxCell PublisherCell, DataGridViewComboBoxCell SubscriberCell);
-        public abstract void ResetBinaryInputMapping(List<CustomDataGridViewRow> MultiMapperRowList, CustomDataGridViewRow MultiMappedRowToRemove, CustomDataGridViewRow SingleMapperRow);
-        public abstract void ResetBinaryOutputMapping(List<CustomDataGridViewRow> MultiMapperRowList, CustomDataGridViewRow MultiMappedRowToRemove, CustomDataGridViewRow SingleMapperRow);
+        public abstract void ResetBinaryInputMapping(List<CustomDataGridViewRow> MultiMapperRowList, CustomDataGridViewRow MultiMappedRowToRemove, ref CustomDataGridViewRow SingleMapperRow);
+        public abstract void ResetBinaryOutputMapping(List<CustomDataGridViewRow> MultiMapperRowList, CustomDataGridViewRow MultiMappedRowToRemove, ref CustomDataGridViewRow SingleMapperRow);
 
     }
 }

@@ -20,7 +20,7 @@ namespace RENRILIO.Instruments
 
             this.TitleText = "DALLENO   IEC 61850 GOOSE Configurator";
             this.Name = "FREJA";
-            this.AppIcon = RENRILIO.Properties.Resources.RENRILIOIcon;
+            this.AppIcon = global::RENRILIO.Properties.Resources.RENRILIOIcon;
             this.ShortAppName = "RENRILIO";
             this.LongAppName = "Dalleno GOOSE Configurator";
             this.UsersManualLocation = "\\RENRILIO_Help\\FREJA\\SMRT_RENRILIO_FullHelp.htm";
@@ -43,11 +43,11 @@ namespace RENRILIO.Instruments
             }
         }
 
-        public override void ResetBinaryInputMapping(List<CustomDataGridViewRow> MultiMapperRowList, CustomDataGridViewRow MultiMappedRowToRemove, CustomDataGridViewRow SingleMapperRow)
+        public override void ResetBinaryInputMapping(List<CustomDataGridViewRow> MultiMapperRowList, CustomDataGridViewRow MultiMappedRowToRemove, ref CustomDataGridViewRow SingleMapperRow)
         {
             SingleMapperRow = null;
         }
-        public override void ResetBinaryOutputMapping(List<CustomDataGridViewRow> MultiMapperRowList, CustomDataGridViewRow MultiMappedRowToRemove, CustomDataGridViewRow SingleMapperRow)
+        public override void ResetBinaryOutputMapping(List<CustomDataGridViewRow> MultiMapperRowList, CustomDataGridViewRow MultiMappedRowToRemove, ref CustomDataGridViewRow SingleMapperRow)
         {
             MultiMapperRowList.Remove(MultiMappedRowToRemove);
         }

@@ -20,7 +20,7 @@ namespace RENRILIO.Instruments
 
             this.TitleText = "PC-GOOSER   IEC 61850 GOOSE Configurator - GOOSER";
             this.Name = "GOOSER";
-            this.AppIcon = RENRILIO.Properties.Resources.Gooser_64x64_NoBackGround;
+            this.AppIcon = global::RENRILIO.Properties.Resources.Gooser_64x64_NoBackGround;
             this.ShortAppName = "PC-GOOSER";
             this.LongAppName = "PC-GOOSER";
             this.UsersManualLocation = "\\RENRILIO_Help\\PC-GOOSER\\SMRT_RENRILIO_FullHelp.htm";
@@ -41,11 +41,11 @@ namespace RENRILIO.Instruments
                 SubscriberCell.Items.Add(InstrumentBase.BOUT_DD_STR + (i + 1));
             }
         }
-        public override void ResetBinaryInputMapping(List<CustomDataGridViewRow> MultiMapperRowList, CustomDataGridViewRow MultiMappedRowToRemove, CustomDataGridViewRow SingleMapperRow)
+        public override void ResetBinaryInputMapping(List<CustomDataGridViewRow> MultiMapperRowList, CustomDataGridViewRow MultiMappedRowToRemove, ref CustomDataGridViewRow SingleMapperRow)
         {
             MultiMapperRowList.Remove(MultiMappedRowToRemove);
         }
-        public override void ResetBinaryOutputMapping(List<CustomDataGridViewRow> MultiMapperRowList, CustomDataGridViewRow MultiMappedRowToRemove, CustomDataGridViewRow SingleMapperRow)
+        public override void ResetBinaryOutputMapping(List<CustomDataGridViewRow> MultiMapperRowList, CustomDataGridViewRow MultiMappedRowToRemove, ref CustomDataGridViewRow SingleMapperRow)
         {
             SingleMapperRow = null;
         }

@@ -20,7 +20,7 @@ namespace RENRILIO.Instruments
 
             this.TitleText = "DALLENO   IEC 61850 GOOSE Configurator - SMRT/MPRT";
             this.Name = "SMRT/MPRT";
-            this.AppIcon = RENRILIO.Properties.Resources.RENRILIOIcon;
+            this.AppIcon = global::RENRILIO.Properties.Resources.RENRILIOIcon;
             this.ShortAppName = "RENRILIO";
             this.LongAppName = "Dalleno GOOSE Configurator";
             this.UsersManualLocation = "\\RENRILIO_Help\\RENRILIO\\SMRT_RENRILIO_FullHelp.htm";
@@ -41,11 +41,11 @@ namespace RENRILIO.Instruments
                 PublisherCell.Items.Add(InstrumentBase.BOUT_DD_STR + (i + 1));
             }
         }
-        public override void ResetBinaryInputMapping(List<CustomDataGridViewRow> MultiMapperRowList, CustomDataGridViewRow MultiMappedRowToRemove, CustomDataGridViewRow SingleMapperRow)
+        public override void ResetBinaryInputMapping(List<CustomDataGridViewRow> MultiMapperRowList, CustomDataGridViewRow MultiMappedRowToRemove, ref CustomDataGridViewRow SingleMapperRow)
         {
             SingleMapperRow = null;
         }
-        public override void ResetBinaryOutputMapping(List<CustomDataGridViewRow> MultiMapperRowList, CustomDataGridViewRow MultiMappedRowToRemove, CustomDataGridViewRow SingleMapperRow)
+        public override void ResetBinaryOutputMapping(List<CustomDataGridViewRow> MultiMapperRowList, CustomDataGridViewRow MultiMappedRowToRemove, ref CustomDataGridViewRow SingleMapperRow)
         {
             MultiMapperRowList.Remove(MultiMappedRowToRemove);
         }

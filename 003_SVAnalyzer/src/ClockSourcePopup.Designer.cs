@@ -1,0 +1,162 @@
+namespace SVAnalyzer
+{
+    partial class ClockSourcePopup
+    {
+        private System.ComponentModel.IContainer components = null;
+        private System.Windows.Forms.Label labelIp;
+        private System.Windows.Forms.Label lblIp;
+        private System.Windows.Forms.Label labelCurrent;
+        private System.Windows.Forms.Label lblCurrent;
+        private System.Windows.Forms.Label labelNew;
+        private System.Windows.Forms.ComboBox comboSetting;
+        private System.Windows.Forms.Button btnApply;
+        private System.Windows.Forms.Button btnRefresh;
+        private System.Windows.Forms.Button btnClose;
+        private System.Windows.Forms.Label lblStatus;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.labelIp = new System.Windows.Forms.Label();
+            this.lblIp = new System.Windows.Forms.Label();
+            this.labelCurrent = new System.Windows.Forms.Label();
+            this.lblCurrent = new System.Windows.Forms.Label();
+            this.labelNew = new System.Windows.Forms.Label();
+            this.comboSetting = new System.Windows.Forms.ComboBox();
+            this.btnApply = new System.Windows.Forms.Button();
+            this.btnRefresh = new System.Windows.Forms.Button();
+            this.btnClose = new System.Windows.Forms.Button();
+            this.lblStatus = new System.Windows.Forms.Label();
+            this.SuspendLayout();
+            // 
+            // labelIp
+            // 
+            this.labelIp.AutoSize = true;
+            this.labelIp.Location = new System.Drawing.Point(12, 12);
+            this.labelIp.Name = "labelIp";
+            this.labelIp.Size = new System.Drawing.Size(130, 17);
+            this.labelIp.TabIndex = 0;
+            this.labelIp.Text = "Test Set IP Address";
+            // 
+            // lblIp
+            // 
+            this.lblIp.AutoSize = true;
+            this.lblIp.Location = new System.Drawing.Point(180, 12);
+            this.lblIp.Name = "lblIp";
+            this.lblIp.Size = new System.Drawing.Size(0, 17);
+            this.lblIp.TabIndex = 1;
+            // 
+            // labelCurrent
+            // 
+            this.labelCurrent.AutoSize = true;
+            this.labelCurrent.Location = new System.Drawing.Point(12, 42);
+            this.labelCurrent.Name = "labelCurrent";
+            this.labelCurrent.Size = new System.Drawing.Size(150, 17);
+            this.labelCurrent.TabIndex = 2;
+            this.labelCurrent.Text = "Current Clock Source";
+            // 
+            // lblCurrent
+            // 
+            this.lblCurrent.AutoSize = true;
+            this.lblCurrent.Location = new System.Drawing.Point(180, 42);
+            this.lblCurrent.Name = "lblCurrent";
+            this.lblCurrent.Size = new System.Drawing.Size(0, 17);
+            this.lblCurrent.TabIndex = 3;
+            // 
+            // labelNew
+            // 
+            this.labelNew.AutoSize = true;
+            this.labelNew.Location = new System.Drawing.Point(12, 75);
+            this.labelNew.Name = "labelNew";
+            this.labelNew.Size = new System.Drawing.Size(150, 17);
+            this.labelNew.TabIndex = 4;
+            this.labelNew.Text = "New Clock Source";
+            // 
+            // comboSetting
+            // 
+            this.comboSetting.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboSetting.FormattingEnabled = true;
+            this.comboSetting.Items.AddRange(new object[] {
+            "INTERNAL",
+            "PTP",
+            "GPS",
+            "IRIG-B"});
+            this.comboSetting.Location = new System.Drawing.Point(180, 72);
+            this.comboSetting.Name = "comboSetting";
+            this.comboSetting.Size = new System.Drawing.Size(160, 24);
+            this.comboSetting.TabIndex = 5;
+            // 
+            // btnApply
+            // 
+            this.btnApply.Location = new System.Drawing.Point(50, 110);
+            this.btnApply.Name = "btnApply";
+            this.btnApply.Size = new System.Drawing.Size(90, 28);
+            this.btnApply.TabIndex = 6;
+            this.btnApply.Text = "Apply";
+            this.btnApply.UseVisualStyleBackColor = true;
+            this.btnApply.Click += new System.EventHandler(this.btnApply_Click);
+            // 
+            // btnRefresh
+            // 
+            this.btnRefresh.Location = new System.Drawing.Point(150, 110);
+            this.btnRefresh.Name = "btnRefresh";
+            this.btnRefresh.Size = new System.Drawing.Size(90, 28);
+            this.btnRefresh.TabIndex = 7;
+            this.btnRefresh.Text = "Refresh";
+            this.btnRefresh.UseVisualStyleBackColor = true;
+            this.btnRefresh.Click += new System.EventHandler(this.btnRefresh_Click);
+            // 
+            // btnClose
+            // 
+            this.btnClose.Location = new System.Drawing.Point(250, 110);
+            this.btnClose.Name = "btnClose";
+            this.btnClose.Size = new System.Drawing.Size(90, 28);
+            this.btnClose.TabIndex = 8;
+            this.btnClose.Text = "Close";
+            this.btnClose.UseVisualStyleBackColor = true;
+            this.btnClose.Click += new System.EventHandler(this.btnClose_Click);
+            // 
+            // lblStatus
+            // 
+            this.lblStatus.Location = new System.Drawing.Point(12, 148);
+            this.lblStatus.Name = "lblStatus";
+            this.lblStatus.Size = new System.Drawing.Size(330, 20);
+            this.lblStatus.TabIndex = 9;
+            // 
+            // ClockSourcePopup
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 16F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.CancelButton = this.btnClose;
+            this.ClientSize = new System.Drawing.Size(354, 176);
+            this.Controls.Add(this.labelIp);
+            this.Controls.Add(this.lblIp);
+            this.Controls.Add(this.labelCurrent);
+            this.Controls.Add(this.lblCurrent);
+            this.Controls.Add(this.labelNew);
+            this.Controls.Add(this.comboSetting);
+            this.Controls.Add(this.btnApply);
+            this.Controls.Add(this.btnRefresh);
+            this.Controls.Add(this.btnClose);
+            this.Controls.Add(this.lblStatus);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.Name = "ClockSourcePopup";
+            this.ShowInTaskbar = false;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.Text = "Clock Source Status and Configuration";
+            this.Load += new System.EventHandler(this.ClockSourcePopup_Load);
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+    }
+}

@@ -1,0 +1,1054 @@
+using System;
+using System.IO;
+using System.Net.Sockets;
+using System.Text;
+using System.Windows.Forms;
+using Logging;
+
+namespace SVAnalyzer
+{
+    /// <summary>
+    /// The report tabs' own jobs: the 6I tab (tabPage5) and the SMRT410 tab (tabPage6), and the
+    /// buttons of the 4V x 4I tab (tabPage4) that drive the test set's analog outputs.
+    /// </summary>
+    public partial class SVAnalyzer : Form
+    {
+        #region MU_Analog
+        /// <summary>
+        /// Sets the test set's analog outputs from a report tab, the same exchange as
+        /// Download410AnalogConfig: "qg;" must be answered with GATE, then one "su;" command
+        /// carries every channel. With b6Currents false the 4V x 4I tab's V1-V4 and I1-I4 are
+        /// sent; with b6Currents true the 6I tab's six currents are sent as C1-C6.
+        /// </summary>
+        private void DownloadAnalogConfig(int port, string ip, bool b6Currents)
+        {
+            Byte[] data = new Byte[1024];
+
+            string msg;
+            string sResponse;
+            byte[] request;
+
+            try
+            {
+                bool connected;
+                TcpClient client;
+
+                // The probe connection gives up after 1500 ms, as in the 410 download.
+                using (client = new TcpClient())
+                    connected = client.BeginConnect(ip, port, null, null).AsyncWaitHandle.WaitOne(1500, false);
+
+                if (connected == false)
+                {
+                    MessageBox.Show("Cannot connect to" + ip);
+                    return;
+                }
+
+                client.Close();
+                System.Threading.Thread.Sleep(500);
+
+                client = new TcpClient();
+                client.Connect(ip, port);
+
+                // Get a client stream for reading and writing.
+                Stream stream = client.GetStream();
+
+                msg = "qg;";
+                m_Log.LogMsg(LogLvl.Always, "Cmd:" + msg);
+                request = StrToByteArray(msg);
+                Int32 bytesSent = msg.Length;
+                stream.Write(request, 0, bytesSent);
+
+                Int32 iBytes = stream.Read(data, 0, 100);
+                sResponse = Encoding.ASCII.GetString(data);
+
+                m_Log.LogMsg(LogLvl.Always, "Resp:" + sResponse);
+
+                //The data should contain GATE
+                if (sResponse.Contains("GATE"))
+                {
+                    // Each channel is sent as "<id>,P<phase>,A<magnitude>,f<freq>,on,". The last
+                    // channel ends with ';' instead of ','.
+                    msg = "su;";
+                    if (!b6Currents)
+                    {
+                        //P is Phase (degree)
+                        //A is Magnitude (voltage and current)
+                        //f is Frequency
+                        //on means on
+
+                        msg += "V1,P" + textBoxPhaseV1.Text + ",A" + textBoxMagV1.Text + ",f" + textBoxFreqV1.Text + ",on,";
+                        msg += "V2,P" + textBoxPhaseV2.Text + ",A" + textBoxMagV2.Text + ",f" + textBoxFreqV2.Text + ",on,";
+                        msg += "V3,P" + textBoxPhaseV3.Text + ",A" + textBoxMagV3.Text + ",f" + textBoxFreqV3.Text + ",on,";
+                        msg += "V4,P" + textBoxPhaseV4.Text + ",A" + textBoxMagV4.Text + ",f" + textBoxFreqV4.Text + ",on,";
+
+                        msg += "C1,P" + textBoxPhaseI1.Text + ",A" + textBoxMagI1.Text + ",f" + textBoxFreqI1.Text + ",on,";
+                        msg += "C2,P" + textBoxPhaseI2.Text + ",A" + textBoxMagI2.Text + ",f" + textBoxFreqI2.Text + ",on,";
+                        msg += "C3,P" + textBoxPhaseI3.Text + ",A" + textBoxMagI3.Text + ",f" + textBoxFreqI3.Text + ",on,";
+                        msg += "C4,P" + textBoxPhaseI4.Text + ",A" + textBoxMagI4.Text + ",f" + textBoxFreqI4.Text + ",on;";
+                    }
+                    else
+                    {
+                        // The 6I tab drives currents only: I1-I6 go out on C1-C6.
+                        msg += "C1,P" + textBoxI6PhaseI1.Text + ",A" + textBoxI6MagI1.Text + ",f" + textBoxI6FreqI1.Text + ",on,";
+                        msg += "C2,P" + textBoxI6PhaseI2.Text + ",A" + textBoxI6MagI2.Text + ",f" + textBoxI6FreqI2.Text + ",on,";
+                        msg += "C3,P" + textBoxI6PhaseI3.Text + ",A" + textBoxI6MagI3.Text + ",f" + textBoxI6FreqI3.Text + ",on,";
+                        msg += "C4,P" + textBoxI6PhaseI4.Text + ",A" + textBoxI6MagI4.Text + ",f" + textBoxI6FreqI4.Text + ",on,";
+                        msg += "C5,P" + textBoxI6PhaseI5.Text + ",A" + textBoxI6MagI5.Text + ",f" + textBoxI6FreqI5.Text + ",on,";
+                        msg += "C6,P" + textBoxI6PhaseI6.Text + ",A" + textBoxI6MagI6.Text + ",f" + textBoxI6FreqI6.Text + ",on;";
+                    }
+
+                    m_Log.LogMsg(LogLvl.Always, "Cmd:" + msg);
+                    request = StrToByteArray(msg);
+                    bytesSent = msg.Length;
+                    stream.Write(request, 0, bytesSent);
+
+                    System.Threading.Thread.Sleep(500); //needed on some computers. No idea why...
+
+                    client.Close();
+                    MessageBox.Show("Configuration downloaded to test set");
+                }
+                else if (sResponse.Contains(@"There is already a connection built."))
+                {
+                    // Port 8002 reports a connection already in use, so try port 8000 once.
+                    if (port == 8002)
+                        DownloadAnalogConfig(8000, ip, b6Currents);
+                    else
+                    {
+                        System.Threading.Thread.Sleep(500); //needed on some computers. No idea why...
+
+                        client.Close();
+                        MessageBox.Show("Error : " + sResponse);
+                    }
+                }
+            }
+            catch (Exception e)
+            {
+                MessageBox.Show("Exception " + e.Message);
+            }
+
+            return;
+        }
+
+        /// <summary>
+        /// End Test on the 4V x 4I tab: a bare "su;" turns every output off (the 410 download's
+        /// no-channel form).
+        /// </summary>
+        private void buttonReset_Click(object sender, EventArgs e)
+        {
+            Download410AnalogConfig(8002, textBoxMuIp.Text, true);
+        }
+        #endregion
+
+        #region MU_6I
+        private void buttonDetectMuI6Ip_Click(object sender, EventArgs e)
+        {
+            DetectIpPopup detectMu = new DetectIpPopup();
+            detectMu.ShowDialog();
+            if (detectMu.getIPAddress() != "")
+            {
+                textBoxMuI6Ip.Text = detectMu.getIPAddress();
+            }
+        }
+
+        /// <summary>
+        /// Sends the six currents of the 6I tab to the test set.
+        /// </summary>
+        private void buttonI6Test_Click(object sender, EventArgs e)
+        {
+            DownloadAnalogConfig(8002, textBoxMuI6Ip.Text, true);
+        }
+
+        private void buttonI6Reset_Click(object sender, EventArgs e)
+        {
+            Download410AnalogConfig(8002, textBoxMuI6Ip.Text, true);
+        }
+
+        /// <summary>
+        /// Leaving a field recalculates in order: primaries first, then errors.
+        /// </summary>
+        private void OnDefocusI6(object sender, EventArgs e)
+        {
+            calculateI6Primary();
+            calculateI6Tolerances();
+        }
+
+        /// <summary>
+        /// The 6I copy of EnterKey: digits, control keys and one '.'; Enter recalculates.
+        /// </summary>
+        private void EnterKeyI6(object sender, KeyPressEventArgs e)
+        {
+            if (!char.IsControl(e.KeyChar) && !char.IsDigit(e.KeyChar) && e.KeyChar != '.')
+            {
+                e.Handled = true;
+            }
+
+            if (e.KeyChar == '.' && (sender as TextBox).Text.IndexOf('.') > -1)
+            {
+                e.Handled = true;
+            }
+
+            if (e.KeyChar == (char)Keys.Enter)
+            {
+                calculateI6Primary();
+                calculateI6Tolerances();
+            }
+        }
+
+        /// <summary>
+        /// Primary current = magnitude x ratio: 1 A with ratio 200 gives 200.00 A.
+        /// </summary>
+        private void calculateI6Primary()
+        {
+            try
+            {
+                textBoxI6PrimaryI1.Text = (Convert.ToDouble(textBoxI6MagI1.Text) * Convert.ToDouble(textBoxI6RatioI1.Text)).ToString("F");
+                padDigits(textBoxI6PrimaryI1);
+                textBoxI6PrimaryI2.Text = (Convert.ToDouble(textBoxI6MagI2.Text) * Convert.ToDouble(textBoxI6RatioI2.Text)).ToString("F");
+                padDigits(textBoxI6PrimaryI2);
+                textBoxI6PrimaryI3.Text = (Convert.ToDouble(textBoxI6MagI3.Text) * Convert.ToDouble(textBoxI6RatioI3.Text)).ToString("F");
+                padDigits(textBoxI6PrimaryI3);
+                textBoxI6PrimaryI4.Text = (Convert.ToDouble(textBoxI6MagI4.Text) * Convert.ToDouble(textBoxI6RatioI4.Text)).ToString("F");
+                padDigits(textBoxI6PrimaryI4);
+                textBoxI6PrimaryI5.Text = (Convert.ToDouble(textBoxI6MagI5.Text) * Convert.ToDouble(textBoxI6RatioI5.Text)).ToString("F");
+                padDigits(textBoxI6PrimaryI5);
+                textBoxI6PrimaryI6.Text = (Convert.ToDouble(textBoxI6MagI6.Text) * Convert.ToDouble(textBoxI6RatioI6.Text)).ToString("F");
+                padDigits(textBoxI6PrimaryI6);
+            }
+            catch (Exception raised)
+            {
+                MessageBox.Show("Invalid Magnitude or Ratio!");
+            }
+        }
+
+        /// <summary>
+        /// The 6I copy of calculateTolerances, over I1-I6: magnitude error against the primary
+        /// column, signed phase error (normalized for the check), frequency error against the
+        /// applied frequency, and PASS or FAIL against the tolerances.
+        /// </summary>
+        private void calculateI6Tolerances()
+        {
+            try
+            {
+                double magErrorI1 = Math.Abs(Convert.ToDouble(textBoxI6PrimaryI1.Text) - Convert.ToDouble(textBoxI6MeasI1.Text)) / Convert.ToDouble(textBoxI6PrimaryI1.Text) * 100.0;
+                double magErrorI2 = Math.Abs(Convert.ToDouble(textBoxI6PrimaryI2.Text) - Convert.ToDouble(textBoxI6MeasI2.Text)) / Convert.ToDouble(textBoxI6PrimaryI2.Text) * 100.0;
+                double magErrorI3 = Math.Abs(Convert.ToDouble(textBoxI6PrimaryI3.Text) - Convert.ToDouble(textBoxI6MeasI3.Text)) / Convert.ToDouble(textBoxI6PrimaryI3.Text) * 100.0;
+                double magErrorI4 = Math.Abs(Convert.ToDouble(textBoxI6PrimaryI4.Text) - Convert.ToDouble(textBoxI6MeasI4.Text)) / Convert.ToDouble(textBoxI6PrimaryI4.Text) * 100.0;
+                double magErrorI5 = Math.Abs(Convert.ToDouble(textBoxI6PrimaryI5.Text) - Convert.ToDouble(textBoxI6MeasI5.Text)) / Convert.ToDouble(textBoxI6PrimaryI5.Text) * 100.0;
+                double magErrorI6 = Math.Abs(Convert.ToDouble(textBoxI6PrimaryI6.Text) - Convert.ToDouble(textBoxI6MeasI6.Text)) / Convert.ToDouble(textBoxI6PrimaryI6.Text) * 100.0;
+
+                double phaseErrorI1 = Convert.ToDouble(textBoxI6PhaseMeasI1.Text) - Convert.ToDouble(textBoxI6PhaseI1.Text);
+                double phaseErrorI2 = Convert.ToDouble(textBoxI6PhaseMeasI2.Text) - Convert.ToDouble(textBoxI6PhaseI2.Text);
+                double phaseErrorI3 = Convert.ToDouble(textBoxI6PhaseMeasI3.Text) - Convert.ToDouble(textBoxI6PhaseI3.Text);
+                double phaseErrorI4 = Convert.ToDouble(textBoxI6PhaseMeasI4.Text) - Convert.ToDouble(textBoxI6PhaseI4.Text);
+                double phaseErrorI5 = Convert.ToDouble(textBoxI6PhaseMeasI5.Text) - Convert.ToDouble(textBoxI6PhaseI5.Text);
+                double phaseErrorI6 = Convert.ToDouble(textBoxI6PhaseMeasI6.Text) - Convert.ToDouble(textBoxI6PhaseI6.Text);
+
+                double freqErrorI1 = Math.Abs(Convert.ToDouble(textBoxI6FreqI1.Text) - Convert.ToDouble(textBoxI6FreqMeasI1.Text)) / Convert.ToDouble(textBoxI6FreqI1.Text) * 100.0;
+                double freqErrorI2 = Math.Abs(Convert.ToDouble(textBoxI6FreqI2.Text) - Convert.ToDouble(textBoxI6FreqMeasI2.Text)) / Convert.ToDouble(textBoxI6FreqI2.Text) * 100.0;
+                double freqErrorI3 = Math.Abs(Convert.ToDouble(textBoxI6FreqI3.Text) - Convert.ToDouble(textBoxI6FreqMeasI3.Text)) / Convert.ToDouble(textBoxI6FreqI3.Text) * 100.0;
+                double freqErrorI4 = Math.Abs(Convert.ToDouble(textBoxI6FreqI4.Text) - Convert.ToDouble(textBoxI6FreqMeasI4.Text)) / Convert.ToDouble(textBoxI6FreqI4.Text) * 100.0;
+                double freqErrorI5 = Math.Abs(Convert.ToDouble(textBoxI6FreqI5.Text) - Convert.ToDouble(textBoxI6FreqMeasI5.Text)) / Convert.ToDouble(textBoxI6FreqI5.Text) * 100.0;
+                double freqErrorI6 = Math.Abs(Convert.ToDouble(textBoxI6FreqI6.Text) - Convert.ToDouble(textBoxI6FreqMeasI6.Text)) / Convert.ToDouble(textBoxI6FreqI6.Text) * 100.0;
+
+                // I1
+                textBoxI6MagErrI1.Text = Double.IsNaN(magErrorI1) ? "0.0000" : (Double.IsInfinity(magErrorI1) ? "0.0000" : magErrorI1.ToString("F"));
+                padDigits(textBoxI6MagErrI1);
+                textBoxI6FreqErrI1.Text = Double.IsNaN(freqErrorI1) ? "0.0000" : (Double.IsInfinity(freqErrorI1) ? "0.0000" : freqErrorI1.ToString("F"));
+                padDigits(textBoxI6FreqErrI1);
+                textBoxI6PhaseErrI1.Text = phaseErrorI1.ToString("F");
+
+                if (magErrorI1 > Convert.ToDouble(textBoxI6MagTolI1.Text) || freqErrorI1 > Convert.ToDouble(textBoxI6FreqTolI1.Text) ||
+                    NormalizePhaseError(phaseErrorI1) > Convert.ToDouble(textBoxI6PhaseTolI1.Text))
+                {
+                    textBoxI6ResultI1.Text = "FAIL";
+                }
+                else
+                {
+                    textBoxI6ResultI1.Text = "PASS";
+                }
+
+                // I2
+                textBoxI6MagErrI2.Text = Double.IsNaN(magErrorI2) ? "0.0000" : (Double.IsInfinity(magErrorI2) ? "0.0000" : magErrorI2.ToString("F"));
+                padDigits(textBoxI6MagErrI2);
+                textBoxI6FreqErrI2.Text = Double.IsNaN(freqErrorI2) ? "0.0000" : (Double.IsInfinity(freqErrorI2) ? "0.0000" : freqErrorI2.ToString("F"));
+                padDigits(textBoxI6FreqErrI2);
+                textBoxI6PhaseErrI2.Text = phaseErrorI2.ToString("F");
+
+                if (magErrorI2 > Convert.ToDouble(textBoxI6MagTolI2.Text) || freqErrorI2 > Convert.ToDouble(textBoxI6FreqTolI2.Text) ||
+                    NormalizePhaseError(phaseErrorI2) > Convert.ToDouble(textBoxI6PhaseTolI2.Text))
+                {
+                    textBoxI6ResultI2.Text = "FAIL";
+                }
+                else
+                {
+                    textBoxI6ResultI2.Text = "PASS";
+                }
+
+                // I3
+                textBoxI6MagErrI3.Text = Double.IsNaN(magErrorI3) ? "0.0000" : (Double.IsInfinity(magErrorI3) ? "0.0000" : magErrorI3.ToString("F"));
+                padDigits(textBoxI6MagErrI3);
+                textBoxI6FreqErrI3.Text = Double.IsNaN(freqErrorI3) ? "0.0000" : (Double.IsInfinity(freqErrorI3) ? "0.0000" : freqErrorI3.ToString("F"));
+                padDigits(textBoxI6FreqErrI3);
+                textBoxI6PhaseErrI3.Text = phaseErrorI3.ToString("F");
+
+                if (magErrorI3 > Convert.ToDouble(textBoxI6MagTolI3.Text) || freqErrorI3 > Convert.ToDouble(textBoxI6FreqTolI3.Text) ||
+                    NormalizePhaseError(phaseErrorI3) > Convert.ToDouble(textBoxI6PhaseTolI3.Text))
+                {
+                    textBoxI6ResultI3.Text = "FAIL";
+                }
+                else
+                {
+                    textBoxI6ResultI3.Text = "PASS";
+                }
+
+                // I4
+                textBoxI6MagErrI4.Text = Double.IsNaN(magErrorI4) ? "0.0000" : (Double.IsInfinity(magErrorI4) ? "0.0000" : magErrorI4.ToString("F"));
+                padDigits(textBoxI6MagErrI4);
+                textBoxI6FreqErrI4.Text = Double.IsNaN(freqErrorI4) ? "0.0000" : (Double.IsInfinity(freqErrorI4) ? "0.0000" : freqErrorI4.ToString("F"));
+                padDigits(textBoxI6FreqErrI4);
+                textBoxI6PhaseErrI4.Text = phaseErrorI4.ToString("F");
+
+                if (magErrorI4 > Convert.ToDouble(textBoxI6MagTolI4.Text) || freqErrorI4 > Convert.ToDouble(textBoxI6FreqTolI4.Text) ||
+                    NormalizePhaseError(phaseErrorI4) > Convert.ToDouble(textBoxI6PhaseTolI4.Text))
+                {
+                    textBoxI6ResultI4.Text = "FAIL";
+                }
+                else
+                {
+                    textBoxI6ResultI4.Text = "PASS";
+                }
+
+                // I5
+                textBoxI6MagErrI5.Text = Double.IsNaN(magErrorI5) ? "0.0000" : (Double.IsInfinity(magErrorI5) ? "0.0000" : magErrorI5.ToString("F"));
+                padDigits(textBoxI6MagErrI5);
+                textBoxI6FreqErrI5.Text = Double.IsNaN(freqErrorI5) ? "0.0000" : (Double.IsInfinity(freqErrorI5) ? "0.0000" : freqErrorI5.ToString("F"));
+                padDigits(textBoxI6FreqErrI5);
+                textBoxI6PhaseErrI5.Text = phaseErrorI5.ToString("F");
+
+                if (magErrorI5 > Convert.ToDouble(textBoxI6MagTolI5.Text) || freqErrorI5 > Convert.ToDouble(textBoxI6FreqTolI5.Text) ||
+                    NormalizePhaseError(phaseErrorI5) > Convert.ToDouble(textBoxI6PhaseTolI5.Text))
+                {
+                    textBoxI6ResultI5.Text = "FAIL";
+                }
+                else
+                {
+                    textBoxI6ResultI5.Text = "PASS";
+                }
+
+                // I6
+                textBoxI6MagErrI6.Text = Double.IsNaN(magErrorI6) ? "0.0000" : (Double.IsInfinity(magErrorI6) ? "0.0000" : magErrorI6.ToString("F"));
+                padDigits(textBoxI6MagErrI6);
+                textBoxI6FreqErrI6.Text = Double.IsNaN(freqErrorI6) ? "0.0000" : (Double.IsInfinity(freqErrorI6) ? "0.0000" : freqErrorI6.ToString("F"));
+                padDigits(textBoxI6FreqErrI6);
+                textBoxI6PhaseErrI6.Text = phaseErrorI6.ToString("F");
+
+                if (magErrorI6 > Convert.ToDouble(textBoxI6MagTolI6.Text) || freqErrorI6 > Convert.ToDouble(textBoxI6FreqTolI6.Text) ||
+                    NormalizePhaseError(phaseErrorI6) > Convert.ToDouble(textBoxI6PhaseTolI6.Text))
+                {
+                    textBoxI6ResultI6.Text = "FAIL";
+                }
+                else
+                {
+                    textBoxI6ResultI6.Text = "PASS";
+                }
+            }
+            catch (Exception raised)
+            {
+                MessageBox.Show("Invalid Frequency or Tolerance!");
+            }
+        }
+
+        /// <summary>
+        /// Writes the 6I report from the box contents as they are, like buttonExport_Click.
+        /// </summary>
+        private void buttonI6Export_Click(object sender, EventArgs e)
+        {
+            if (exportReportDialog.ShowDialog() == DialogResult.OK)
+            {
+                // Box text is added as it is, without HTML encoding.
+                string htmlString = "<!DOCTYPE html><html><head><style> table,tr,td,th{border: 1px solid black}</style></head><body><h1>MU 6I Test Report</h1>";
+
+                htmlString += "<table>";
+                htmlString += "<tr><td>MU Name:</td><td>" + textBoxI6MuName.Text + "</td></tr>";
+                htmlString += "<tr><td>SL No:</td><td>" + textBoxI6MuSlNo.Text + "</td></tr>";
+                htmlString += "<tr><td>Location:</td><td>" + textBoxI6MuLocation.Text + "</td></tr>";
+                htmlString += "</table>";
+                htmlString += "</br></br>";
+
+                htmlString += "<table>";
+                htmlString += "<tr><th align='center' colspan='6'>Analog Input into MU</th></tr>";
+                htmlString += "<tr><th></th><th>Mag (A)</th><th>Phase</th><th>Freq (Hz)</th><th>Ratio</th><th>Primary (A)</th></tr>";
+                htmlString += "<tr>";
+                htmlString += "<th>I1</th>";
+                htmlString += "<td>" + textBoxI6MagI1.Text + "</td>";
+                htmlString += "<td>" + textBoxI6PhaseI1.Text + "</td>";
+                htmlString += "<td>" + textBoxI6FreqI1.Text + "</td>";
+                htmlString += "<td>" + textBoxI6RatioI1.Text + "</td>";
+                htmlString += "<td>" + textBoxI6PrimaryI1.Text + "</td>";
+                htmlString += "</tr>";
+                htmlString += "<tr>";
+                htmlString += "<th>I2</th>";
+                htmlString += "<td>" + textBoxI6MagI2.Text + "</td>";
+                htmlString += "<td>" + textBoxI6PhaseI2.Text + "</td>";
+                htmlString += "<td>" + textBoxI6FreqI2.Text + "</td>";
+                htmlString += "<td>" + textBoxI6RatioI2.Text + "</td>";
+                htmlString += "<td>" + textBoxI6PrimaryI2.Text + "</td>";
+                htmlString += "</tr>";
+                htmlString += "<tr>";
+                htmlString += "<th>I3</th>";
+                htmlString += "<td>" + textBoxI6MagI3.Text + "</td>";
+                htmlString += "<td>" + textBoxI6PhaseI3.Text + "</td>";
+                htmlString += "<td>" + textBoxI6FreqI3.Text + "</td>";
+                htmlString += "<td>" + textBoxI6RatioI3.Text + "</td>";
+                htmlString += "<td>" + textBoxI6PrimaryI3.Text + "</td>";
+                htmlString += "</tr>";
+                htmlString += "<tr>";
+                htmlString += "<th>I4</th>";
+                htmlString += "<td>" + textBoxI6MagI4.Text + "</td>";
+                htmlString += "<td>" + textBoxI6PhaseI4.Text + "</td>";
+                htmlString += "<td>" + textBoxI6FreqI4.Text + "</td>";
+                htmlString += "<td>" + textBoxI6RatioI4.Text + "</td>";
+                htmlString += "<td>" + textBoxI6PrimaryI4.Text + "</td>";
+                htmlString += "</tr>";
+                htmlString += "<tr>";
+                htmlString += "<th>I5</th>";
+                htmlString += "<td>" + textBoxI6MagI5.Text + "</td>";
+                htmlString += "<td>" + textBoxI6PhaseI5.Text + "</td>";
+                htmlString += "<td>" + textBoxI6FreqI5.Text + "</td>";
+                htmlString += "<td>" + textBoxI6RatioI5.Text + "</td>";
+                htmlString += "<td>" + textBoxI6PrimaryI5.Text + "</td>";
+                htmlString += "</tr>";
+                htmlString += "<tr>";
+                htmlString += "<th>I6</th>";
+                htmlString += "<td>" + textBoxI6MagI6.Text + "</td>";
+                htmlString += "<td>" + textBoxI6PhaseI6.Text + "</td>";
+                htmlString += "<td>" + textBoxI6FreqI6.Text + "</td>";
+                htmlString += "<td>" + textBoxI6RatioI6.Text + "</td>";
+                htmlString += "<td>" + textBoxI6PrimaryI6.Text + "</td>";
+                htmlString += "</tr>";
+                htmlString += "</table>";
+                htmlString += "</br></br>";
+
+                // Stream 1 carries I1-I3 and stream 2 carries I4-I6, so each half of the capture
+                // table sits beside the stream it came from.
+                htmlString += "<div>";
+                htmlString += "<table style='display:inline-block; margin-right:25px'>";
+                htmlString += "<tr><th align='center' colspan='11'>MU Sampled Values Capture (Stream 1)</th></tr>";
+                htmlString += "<tr><th></th><th>Meas (A)</th><th>Mag Err %</th><th>Phase</th><th>Phase Err</th><th>Freq (Hz)</th><th>Freq Err %</th><th>Mag Tol %</th><th>Phase Tol</th><th>Freq Tol %</th><th>P/F</th></tr>";
+                htmlString += "<tr>";
+                htmlString += "<th>I1</th>";
+                htmlString += "<td>" + textBoxI6MeasI1.Text + "</td>";
+                htmlString += "<td>" + textBoxI6MagErrI1.Text + "</td>";
+                htmlString += "<td>" + textBoxI6PhaseMeasI1.Text + "</td>";
+                htmlString += "<td>" + textBoxI6PhaseErrI1.Text + "</td>";
+                htmlString += "<td>" + textBoxI6FreqMeasI1.Text + "</td>";
+                htmlString += "<td>" + textBoxI6FreqErrI1.Text + "</td>";
+                htmlString += "<td>" + textBoxI6MagTolI1.Text + "</td>";
+                htmlString += "<td>" + textBoxI6PhaseTolI1.Text + "</td>";
+                htmlString += "<td>" + textBoxI6FreqTolI1.Text + "</td>";
+                htmlString += "<td>" + textBoxI6ResultI1.Text + "</td>";
+                htmlString += "</tr>";
+                htmlString += "<tr>";
+                htmlString += "<th>I2</th>";
+                htmlString += "<td>" + textBoxI6MeasI2.Text + "</td>";
+                htmlString += "<td>" + textBoxI6MagErrI2.Text + "</td>";
+                htmlString += "<td>" + textBoxI6PhaseMeasI2.Text + "</td>";
+                htmlString += "<td>" + textBoxI6PhaseErrI2.Text + "</td>";
+                htmlString += "<td>" + textBoxI6FreqMeasI2.Text + "</td>";
+                htmlString += "<td>" + textBoxI6FreqErrI2.Text + "</td>";
+                htmlString += "<td>" + textBoxI6MagTolI2.Text + "</td>";
+                htmlString += "<td>" + textBoxI6PhaseTolI2.Text + "</td>";
+                htmlString += "<td>" + textBoxI6FreqTolI2.Text + "</td>";
+                htmlString += "<td>" + textBoxI6ResultI2.Text + "</td>";
+                htmlString += "</tr>";
+                htmlString += "<tr>";
+                htmlString += "<th>I3</th>";
+                htmlString += "<td>" + textBoxI6MeasI3.Text + "</td>";
+                htmlString += "<td>" + textBoxI6MagErrI3.Text + "</td>";
+                htmlString += "<td>" + textBoxI6PhaseMeasI3.Text + "</td>";
+                htmlString += "<td>" + textBoxI6PhaseErrI3.Text + "</td>";
+                htmlString += "<td>" + textBoxI6FreqMeasI3.Text + "</td>";
+                htmlString += "<td>" + textBoxI6FreqErrI3.Text + "</td>";
+                htmlString += "<td>" + textBoxI6MagTolI3.Text + "</td>";
+                htmlString += "<td>" + textBoxI6PhaseTolI3.Text + "</td>";
+                htmlString += "<td>" + textBoxI6FreqTolI3.Text + "</td>";
+                htmlString += "<td>" + textBoxI6ResultI3.Text + "</td>";
+                htmlString += "</tr>";
+                htmlString += "</table>";
+
+                htmlString += "<table style='display:inline-block'>";
+                htmlString += "<tr><th align='center' colspan='2'>Stream 1 Info</th></tr>";
+                htmlString += "<tr><td>MAC:</td><td>" + textBoxMuMacStream1.Text + "</td></tr>";
+                htmlString += "<tr><td>SV ID:</td><td>" + textBoxMuSvIdStream1.Text + "</td></tr>";
+                htmlString += "<tr><td>Sync Status:</td><td>" + textBoxMuSyncStream1.Text + "</td></tr>";
+                htmlString += "</table>";
+                htmlString += "</div>";
+                htmlString += "</br>";
+                htmlString += "<div>";
+                htmlString += "<table style='display:inline-block; margin-right:25px'>";
+                htmlString += "<tr><th align='center' colspan='11'>MU Sampled Values Capture (Stream 2)</th></tr>";
+                htmlString += "<tr><th></th><th>Meas (A)</th><th>Mag Err %</th><th>Phase</th><th>Phase Err</th><th>Freq (Hz)</th><th>Freq Err %</th><th>Mag Tol %</th><th>Phase Tol</th><th>Freq Tol %</th><th>P/F</th></tr>";
+                htmlString += "<tr>";
+                htmlString += "<th>I4</th>";
+                htmlString += "<td>" + textBoxI6MeasI4.Text + "</td>";
+                htmlString += "<td>" + textBoxI6MagErrI4.Text + "</td>";
+                htmlString += "<td>" + textBoxI6PhaseMeasI4.Text + "</td>";
+                htmlString += "<td>" + textBoxI6PhaseErrI4.Text + "</td>";
+                htmlString += "<td>" + textBoxI6FreqMeasI4.Text + "</td>";
+                htmlString += "<td>" + textBoxI6FreqErrI4.Text + "</td>";
+                htmlString += "<td>" + textBoxI6MagTolI4.Text + "</td>";
+                htmlString += "<td>" + textBoxI6PhaseTolI4.Text + "</td>";
+                htmlString += "<td>" + textBoxI6FreqTolI4.Text + "</td>";
+                htmlString += "<td>" + textBoxI6ResultI4.Text + "</td>";
+                htmlString += "</tr>";
+                htmlString += "<tr>";
+                htmlString += "<th>I5</th>";
+                htmlString += "<td>" + textBoxI6MeasI5.Text + "</td>";
+                htmlString += "<td>" + textBoxI6MagErrI5.Text + "</td>";
+                htmlString += "<td>" + textBoxI6PhaseMeasI5.Text + "</td>";
+                htmlString += "<td>" + textBoxI6PhaseErrI5.Text + "</td>";
+                htmlString += "<td>" + textBoxI6FreqMeasI5.Text + "</td>";
+                htmlString += "<td>" + textBoxI6FreqErrI5.Text + "</td>";
+                htmlString += "<td>" + textBoxI6MagTolI5.Text + "</td>";
+                htmlString += "<td>" + textBoxI6PhaseTolI5.Text + "</td>";
+                htmlString += "<td>" + textBoxI6FreqTolI5.Text + "</td>";
+                htmlString += "<td>" + textBoxI6ResultI5.Text + "</td>";
+                htmlString += "</tr>";
+                htmlString += "<tr>";
+                htmlString += "<th>I6</th>";
+                htmlString += "<td>" + textBoxI6MeasI6.Text + "</td>";
+                htmlString += "<td>" + textBoxI6MagErrI6.Text + "</td>";
+                htmlString += "<td>" + textBoxI6PhaseMeasI6.Text + "</td>";
+                htmlString += "<td>" + textBoxI6PhaseErrI6.Text + "</td>";
+                htmlString += "<td>" + textBoxI6FreqMeasI6.Text + "</td>";
+                htmlString += "<td>" + textBoxI6FreqErrI6.Text + "</td>";
+                htmlString += "<td>" + textBoxI6MagTolI6.Text + "</td>";
+                htmlString += "<td>" + textBoxI6PhaseTolI6.Text + "</td>";
+                htmlString += "<td>" + textBoxI6FreqTolI6.Text + "</td>";
+                htmlString += "<td>" + textBoxI6ResultI6.Text + "</td>";
+                htmlString += "</tr>";
+                htmlString += "</table>";
+
+                htmlString += "<table style='display:inline-block'>";
+                htmlString += "<tr><th align='center' colspan='2'>Stream 2 Info</th></tr>";
+                htmlString += "<tr><td>MAC:</td><td>" + textBoxMuMacStream2.Text + "</td></tr>";
+                htmlString += "<tr><td>SV ID:</td><td>" + textBoxMuSvIdStream2.Text + "</td></tr>";
+                htmlString += "<tr><td>Sync Status:</td><td>" + textBoxMuSyncStream2.Text + "</td></tr>";
+                htmlString += "</table>";
+                htmlString += "</div>";
+                htmlString += "</br>";
+                htmlString += "</body></html>";
+
+                // WriteAllText replaces any existing file at the chosen path.
+                File.WriteAllText(exportReportDialog.FileName, htmlString);
+            }
+        }
+        #endregion
+
+        #region MU410_Report
+        private void button410DetectMuIp_Click(object sender, EventArgs e)
+        {
+            DetectIpPopup detectMu = new DetectIpPopup();
+            detectMu.ShowDialog();
+            if (detectMu.getIPAddress() != "")
+            {
+                textBox410MuIp.Text = detectMu.getIPAddress();
+            }
+        }
+
+        private void button410Test_Click(object sender, EventArgs e)
+        {
+            Download410AnalogConfig(8002, textBox410MuIp.Text, false);
+        }
+
+        /// <summary>
+        /// End Test: the no-channel form of the download, a bare "su;".
+        /// </summary>
+        private void button410EndTest_Click(object sender, EventArgs e)
+        {
+            Download410AnalogConfig(8002, textBox410MuIp.Text, true);
+        }
+
+        private void OnDefocus410(object sender, EventArgs e)
+        {
+            calculate410Primary();
+            calculate410Tolerances();
+        }
+
+        /// <summary>
+        /// The 410 copy of EnterKey: digits, control keys and one '.'; Enter recalculates.
+        /// </summary>
+        private void EnterKey410(object sender, KeyPressEventArgs e)
+        {
+            if (!char.IsControl(e.KeyChar) && !char.IsDigit(e.KeyChar) && e.KeyChar != '.')
+            {
+                e.Handled = true;
+            }
+
+            if (e.KeyChar == '.' && (sender as TextBox).Text.IndexOf('.') > -1)
+            {
+                e.Handled = true;
+            }
+
+            if (e.KeyChar == (char)Keys.Enter)
+            {
+                calculate410Primary();
+                calculate410Tolerances();
+            }
+        }
+
+        /// <summary>
+        /// As calculateMuPrimary: voltages in kV (magnitude x ratio / 1000), currents in A.
+        /// </summary>
+        private void calculate410Primary()
+        {
+            try
+            {
+                textBox410PriV1.Text = (Convert.ToDouble(textBox410MagV1.Text) * Convert.ToDouble(textBox410RatioV1.Text) / 1000).ToString("F");
+                padDigits(textBox410PriV1);
+                textBox410PriV2.Text = (Convert.ToDouble(textBox410MagV2.Text) * Convert.ToDouble(textBox410RatioV2.Text) / 1000).ToString("F");
+                padDigits(textBox410PriV2);
+                textBox410PriV3.Text = (Convert.ToDouble(textBox410MagV3.Text) * Convert.ToDouble(textBox410RatioV3.Text) / 1000).ToString("F");
+                padDigits(textBox410PriV3);
+                textBox410PriV4.Text = (Convert.ToDouble(textBox410MagV4.Text) * Convert.ToDouble(textBox410RatioV4.Text) / 1000).ToString("F");
+                padDigits(textBox410PriV4);
+                textBox410PriI1.Text = (Convert.ToDouble(textBox410MagI1.Text) * Convert.ToDouble(textBox410RatioI1.Text)).ToString("F");
+                padDigits(textBox410PriI1);
+                textBox410PriI2.Text = (Convert.ToDouble(textBox410MagI2.Text) * Convert.ToDouble(textBox410RatioI2.Text)).ToString("F");
+                padDigits(textBox410PriI2);
+                textBox410PriI3.Text = (Convert.ToDouble(textBox410MagI3.Text) * Convert.ToDouble(textBox410RatioI3.Text)).ToString("F");
+                padDigits(textBox410PriI3);
+                textBox410PriI4.Text = (Convert.ToDouble(textBox410MagI4.Text) * Convert.ToDouble(textBox410RatioI4.Text)).ToString("F");
+                padDigits(textBox410PriI4);
+            }
+            catch (Exception raised)
+            {
+                MessageBox.Show("Invalid Magnitude or Ratio!");
+            }
+        }
+
+        /// <summary>
+        /// The 410 copy of calculateTolerances. It also gives each channel's phase error as a
+        /// time error in microseconds at the applied frequency: one degree at 60 Hz is
+        /// 1 / 360 / 60 s = 46.30 us.
+        /// </summary>
+        private void calculate410Tolerances()
+        {
+            try
+            {
+                double magErrorV1 = Math.Abs(Convert.ToDouble(textBox410PriV1.Text) - Convert.ToDouble(textBox410MeasV1.Text)) / Convert.ToDouble(textBox410PriV1.Text) * 100.0;
+                double magErrorV2 = Math.Abs(Convert.ToDouble(textBox410PriV2.Text) - Convert.ToDouble(textBox410MeasV2.Text)) / Convert.ToDouble(textBox410PriV2.Text) * 100.0;
+                double magErrorV3 = Math.Abs(Convert.ToDouble(textBox410PriV3.Text) - Convert.ToDouble(textBox410MeasV3.Text)) / Convert.ToDouble(textBox410PriV3.Text) * 100.0;
+                double magErrorV4 = Math.Abs(Convert.ToDouble(textBox410PriV4.Text) - Convert.ToDouble(textBox410MeasV4.Text)) / Convert.ToDouble(textBox410PriV4.Text) * 100.0;
+                double magErrorI1 = Math.Abs(Convert.ToDouble(textBox410PriI1.Text) - Convert.ToDouble(textBox410MeasI1.Text)) / Convert.ToDouble(textBox410PriI1.Text) * 100.0;
+                double magErrorI2 = Math.Abs(Convert.ToDouble(textBox410PriI2.Text) - Convert.ToDouble(textBox410MeasI2.Text)) / Convert.ToDouble(textBox410PriI2.Text) * 100.0;
+                double magErrorI3 = Math.Abs(Convert.ToDouble(textBox410PriI3.Text) - Convert.ToDouble(textBox410MeasI3.Text)) / Convert.ToDouble(textBox410PriI3.Text) * 100.0;
+                double magErrorI4 = Math.Abs(Convert.ToDouble(textBox410PriI4.Text) - Convert.ToDouble(textBox410MeasI4.Text)) / Convert.ToDouble(textBox410PriI4.Text) * 100.0;
+
+                double phaseErrorV1 = Convert.ToDouble(textBox410PhaseMeasV1.Text) - Convert.ToDouble(textBox410PhaseV1.Text);
+                double phaseErrorV2 = Convert.ToDouble(textBox410PhaseMeasV2.Text) - Convert.ToDouble(textBox410PhaseV2.Text);
+                double phaseErrorV3 = Convert.ToDouble(textBox410PhaseMeasV3.Text) - Convert.ToDouble(textBox410PhaseV3.Text);
+                double phaseErrorV4 = Convert.ToDouble(textBox410PhaseMeasV4.Text) - Convert.ToDouble(textBox410PhaseV4.Text);
+                double phaseErrorI1 = Convert.ToDouble(textBox410PhaseMeasI1.Text) - Convert.ToDouble(textBox410PhaseI1.Text);
+                double phaseErrorI2 = Convert.ToDouble(textBox410PhaseMeasI2.Text) - Convert.ToDouble(textBox410PhaseI2.Text);
+                double phaseErrorI3 = Convert.ToDouble(textBox410PhaseMeasI3.Text) - Convert.ToDouble(textBox410PhaseI3.Text);
+                double phaseErrorI4 = Convert.ToDouble(textBox410PhaseMeasI4.Text) - Convert.ToDouble(textBox410PhaseI4.Text);
+
+                double freqErrorV1 = Math.Abs(Convert.ToDouble(textBox410FreqV1.Text) - Convert.ToDouble(textBox410FreqMeasV1.Text)) / Convert.ToDouble(textBox410FreqV1.Text) * 100.0;
+                double freqErrorV2 = Math.Abs(Convert.ToDouble(textBox410FreqV2.Text) - Convert.ToDouble(textBox410FreqMeasV2.Text)) / Convert.ToDouble(textBox410FreqV2.Text) * 100.0;
+                double freqErrorV3 = Math.Abs(Convert.ToDouble(textBox410FreqV3.Text) - Convert.ToDouble(textBox410FreqMeasV3.Text)) / Convert.ToDouble(textBox410FreqV3.Text) * 100.0;
+                double freqErrorV4 = Math.Abs(Convert.ToDouble(textBox410FreqV4.Text) - Convert.ToDouble(textBox410FreqMeasV4.Text)) / Convert.ToDouble(textBox410FreqV4.Text) * 100.0;
+                double freqErrorI1 = Math.Abs(Convert.ToDouble(textBox410FreqI1.Text) - Convert.ToDouble(textBox410FreqMeasI1.Text)) / Convert.ToDouble(textBox410FreqI1.Text) * 100.0;
+                double freqErrorI2 = Math.Abs(Convert.ToDouble(textBox410FreqI2.Text) - Convert.ToDouble(textBox410FreqMeasI2.Text)) / Convert.ToDouble(textBox410FreqI2.Text) * 100.0;
+                double freqErrorI3 = Math.Abs(Convert.ToDouble(textBox410FreqI3.Text) - Convert.ToDouble(textBox410FreqMeasI3.Text)) / Convert.ToDouble(textBox410FreqI3.Text) * 100.0;
+                double freqErrorI4 = Math.Abs(Convert.ToDouble(textBox410FreqI4.Text) - Convert.ToDouble(textBox410FreqMeasI4.Text)) / Convert.ToDouble(textBox410FreqI4.Text) * 100.0;
+
+                double timeErrorV1 = phaseErrorV1 / 360.0 / Convert.ToDouble(textBox410FreqV1.Text) * 1000000.0;
+                double timeErrorV2 = phaseErrorV2 / 360.0 / Convert.ToDouble(textBox410FreqV2.Text) * 1000000.0;
+                double timeErrorV3 = phaseErrorV3 / 360.0 / Convert.ToDouble(textBox410FreqV3.Text) * 1000000.0;
+                double timeErrorV4 = phaseErrorV4 / 360.0 / Convert.ToDouble(textBox410FreqV4.Text) * 1000000.0;
+                double timeErrorI1 = phaseErrorI1 / 360.0 / Convert.ToDouble(textBox410FreqI1.Text) * 1000000.0;
+                double timeErrorI2 = phaseErrorI2 / 360.0 / Convert.ToDouble(textBox410FreqI2.Text) * 1000000.0;
+                double timeErrorI3 = phaseErrorI3 / 360.0 / Convert.ToDouble(textBox410FreqI3.Text) * 1000000.0;
+                double timeErrorI4 = phaseErrorI4 / 360.0 / Convert.ToDouble(textBox410FreqI4.Text) * 1000000.0;
+
+                // V1
+                textBox410MagErrV1.Text = Double.IsNaN(magErrorV1) ? "0.0000" : (Double.IsInfinity(magErrorV1) ? "0.0000" : magErrorV1.ToString("F"));
+                padDigits(textBox410MagErrV1);
+                textBox410FreqErrV1.Text = Double.IsNaN(freqErrorV1) ? "0.0000" : (Double.IsInfinity(freqErrorV1) ? "0.0000" : freqErrorV1.ToString("F"));
+                padDigits(textBox410FreqErrV1);
+                textBox410PhaseErrV1.Text = phaseErrorV1.ToString("F");
+                textBox410TimeErrV1.Text = Double.IsNaN(timeErrorV1) ? "0.00" : (Double.IsInfinity(timeErrorV1) ? "0.00" : timeErrorV1.ToString("F"));
+
+                if (magErrorV1 > Convert.ToDouble(textBox410MagTolV1.Text) || freqErrorV1 > Convert.ToDouble(textBox410FreqTolV1.Text) ||
+                    NormalizePhaseError(phaseErrorV1) > Convert.ToDouble(textBox410PhaseTolV1.Text))
+                {
+                    textBox410ResultV1.Text = "FAIL";
+                }
+                else
+                {
+                    textBox410ResultV1.Text = "PASS";
+                }
+
+                // V2
+                textBox410MagErrV2.Text = Double.IsNaN(magErrorV2) ? "0.0000" : (Double.IsInfinity(magErrorV2) ? "0.0000" : magErrorV2.ToString("F"));
+                padDigits(textBox410MagErrV2);
+                textBox410FreqErrV2.Text = Double.IsNaN(freqErrorV2) ? "0.0000" : (Double.IsInfinity(freqErrorV2) ? "0.0000" : freqErrorV2.ToString("F"));
+                padDigits(textBox410FreqErrV2);
+                textBox410PhaseErrV2.Text = phaseErrorV2.ToString("F");
+                textBox410TimeErrV2.Text = Double.IsNaN(timeErrorV2) ? "0.00" : (Double.IsInfinity(timeErrorV2) ? "0.00" : timeErrorV2.ToString("F"));
+
+                if (magErrorV2 > Convert.ToDouble(textBox410MagTolV2.Text) || freqErrorV2 > Convert.ToDouble(textBox410FreqTolV2.Text) ||
+                    NormalizePhaseError(phaseErrorV2) > Convert.ToDouble(textBox410PhaseTolV2.Text))
+                {
+                    textBox410ResultV2.Text = "FAIL";
+                }
+                else
+                {
+                    textBox410ResultV2.Text = "PASS";
+                }
+
+                // V3
+                textBox410MagErrV3.Text = Double.IsNaN(magErrorV3) ? "0.0000" : (Double.IsInfinity(magErrorV3) ? "0.0000" : magErrorV3.ToString("F"));
+                padDigits(textBox410MagErrV3);
+                textBox410FreqErrV3.Text = Double.IsNaN(freqErrorV3) ? "0.0000" : (Double.IsInfinity(freqErrorV3) ? "0.0000" : freqErrorV3.ToString("F"));
+                padDigits(textBox410FreqErrV3);
+                textBox410PhaseErrV3.Text = phaseErrorV3.ToString("F");
+                textBox410TimeErrV3.Text = Double.IsNaN(timeErrorV3) ? "0.00" : (Double.IsInfinity(timeErrorV3) ? "0.00" : timeErrorV3.ToString("F"));
+
+                if (magErrorV3 > Convert.ToDouble(textBox410MagTolV3.Text) || freqErrorV3 > Convert.ToDouble(textBox410FreqTolV3.Text) ||
+                    NormalizePhaseError(phaseErrorV3) > Convert.ToDouble(textBox410PhaseTolV3.Text))
+                {
+                    textBox410ResultV3.Text = "FAIL";
+                }
+                else
+                {
+                    textBox410ResultV3.Text = "PASS";
+                }
+
+                // V4
+                textBox410MagErrV4.Text = Double.IsNaN(magErrorV4) ? "0.0000" : (Double.IsInfinity(magErrorV4) ? "0.0000" : magErrorV4.ToString("F"));
+                padDigits(textBox410MagErrV4);
+                textBox410FreqErrV4.Text = Double.IsNaN(freqErrorV4) ? "0.0000" : (Double.IsInfinity(freqErrorV4) ? "0.0000" : freqErrorV4.ToString("F"));
+                padDigits(textBox410FreqErrV4);
+                textBox410PhaseErrV4.Text = phaseErrorV4.ToString("F");
+                textBox410TimeErrV4.Text = Double.IsNaN(timeErrorV4) ? "0.00" : (Double.IsInfinity(timeErrorV4) ? "0.00" : timeErrorV4.ToString("F"));
+
+                if (magErrorV4 > Convert.ToDouble(textBox410MagTolV4.Text) || freqErrorV4 > Convert.ToDouble(textBox410FreqTolV4.Text) ||
+                    NormalizePhaseError(phaseErrorV4) > Convert.ToDouble(textBox410PhaseTolV4.Text))
+                {
+                    textBox410ResultV4.Text = "FAIL";
+                }
+                else
+                {
+                    textBox410ResultV4.Text = "PASS";
+                }
+
+                // I1
+                textBox410MagErrI1.Text = Double.IsNaN(magErrorI1) ? "0.0000" : (Double.IsInfinity(magErrorI1) ? "0.0000" : magErrorI1.ToString("F"));
+                padDigits(textBox410MagErrI1);
+                textBox410FreqErrI1.Text = Double.IsNaN(freqErrorI1) ? "0.0000" : (Double.IsInfinity(freqErrorI1) ? "0.0000" : freqErrorI1.ToString("F"));
+                padDigits(textBox410FreqErrI1);
+                textBox410PhaseErrI1.Text = phaseErrorI1.ToString("F");
+                textBox410TimeErrI1.Text = Double.IsNaN(timeErrorI1) ? "0.00" : (Double.IsInfinity(timeErrorI1) ? "0.00" : timeErrorI1.ToString("F"));
+
+                if (magErrorI1 > Convert.ToDouble(textBox410MagTolI1.Text) || freqErrorI1 > Convert.ToDouble(textBox410FreqTolI1.Text) ||
+                    NormalizePhaseError(phaseErrorI1) > Convert.ToDouble(textBox410PhaseTolI1.Text))
+                {
+                    textBox410ResultI1.Text = "FAIL";
+                }
+                else
+                {
+                    textBox410ResultI1.Text = "PASS";
+                }
+
+                // I2
+                textBox410MagErrI2.Text = Double.IsNaN(magErrorI2) ? "0.0000" : (Double.IsInfinity(magErrorI2) ? "0.0000" : magErrorI2.ToString("F"));
+                padDigits(textBox410MagErrI2);
+                textBox410FreqErrI2.Text = Double.IsNaN(freqErrorI2) ? "0.0000" : (Double.IsInfinity(freqErrorI2) ? "0.0000" : freqErrorI2.ToString("F"));
+                padDigits(textBox410FreqErrI2);
+                textBox410PhaseErrI2.Text = phaseErrorI2.ToString("F");
+                textBox410TimeErrI2.Text = Double.IsNaN(timeErrorI2) ? "0.00" : (Double.IsInfinity(timeErrorI2) ? "0.00" : timeErrorI2.ToString("F"));
+
+                if (magErrorI2 > Convert.ToDouble(textBox410MagTolI2.Text) || freqErrorI2 > Convert.ToDouble(textBox410FreqTolI2.Text) ||
+                    NormalizePhaseError(phaseErrorI2) > Convert.ToDouble(textBox410PhaseTolI2.Text))
+                {
+                    textBox410ResultI2.Text = "FAIL";
+                }
+                else
+                {
+                    textBox410ResultI2.Text = "PASS";
+                }
+
+                // I3
+                textBox410MagErrI3.Text = Double.IsNaN(magErrorI3) ? "0.0000" : (Double.IsInfinity(magErrorI3) ? "0.0000" : magErrorI3.ToString("F"));
+                padDigits(textBox410MagErrI3);
+                textBox410FreqErrI3.Text = Double.IsNaN(freqErrorI3) ? "0.0000" : (Double.IsInfinity(freqErrorI3) ? "0.0000" : freqErrorI3.ToString("F"));
+                padDigits(textBox410FreqErrI3);
+                textBox410PhaseErrI3.Text = phaseErrorI3.ToString("F");
+                textBox410TimeErrI3.Text = Double.IsNaN(timeErrorI3) ? "0.00" : (Double.IsInfinity(timeErrorI3) ? "0.00" : timeErrorI3.ToString("F"));
+
+                if (magErrorI3 > Convert.ToDouble(textBox410MagTolI3.Text) || freqErrorI3 > Convert.ToDouble(textBox410FreqTolI3.Text) ||
+                    NormalizePhaseError(phaseErrorI3) > Convert.ToDouble(textBox410PhaseTolI3.Text))
+                {
+                    textBox410ResultI3.Text = "FAIL";
+                }
+                else
+                {
+                    textBox410ResultI3.Text = "PASS";
+                }
+
+                // I4
+                textBox410MagErrI4.Text = Double.IsNaN(magErrorI4) ? "0.0000" : (Double.IsInfinity(magErrorI4) ? "0.0000" : magErrorI4.ToString("F"));
+                padDigits(textBox410MagErrI4);
+                textBox410FreqErrI4.Text = Double.IsNaN(freqErrorI4) ? "0.0000" : (Double.IsInfinity(freqErrorI4) ? "0.0000" : freqErrorI4.ToString("F"));
+                padDigits(textBox410FreqErrI4);
+                textBox410PhaseErrI4.Text = phaseErrorI4.ToString("F");
+                textBox410TimeErrI4.Text = Double.IsNaN(timeErrorI4) ? "0.00" : (Double.IsInfinity(timeErrorI4) ? "0.00" : timeErrorI4.ToString("F"));
+
+                if (magErrorI4 > Convert.ToDouble(textBox410MagTolI4.Text) || freqErrorI4 > Convert.ToDouble(textBox410FreqTolI4.Text) ||
+                    NormalizePhaseError(phaseErrorI4) > Convert.ToDouble(textBox410PhaseTolI4.Text))
+                {
+                    textBox410ResultI4.Text = "FAIL";
+                }
+                else
+                {
+                    textBox410ResultI4.Text = "PASS";
+                }
+            }
+            catch (Exception raised)
+            {
+                MessageBox.Show("Invalid Frequency or Tolerance!");
+            }
+        }
+
+        /// <summary>
+        /// Writes the SMRT410 report from the box contents as they are, like buttonExport_Click,
+        /// with the test set's measured outputs and the time errors added.
+        /// </summary>
+        private void button410Export_Click(object sender, EventArgs e)
+        {
+            if (exportReportDialog.ShowDialog() == DialogResult.OK)
+            {
+                // Box text is added as it is, without HTML encoding.
+                string htmlString = "<!DOCTYPE html><html><head><style> table,tr,td,th{border: 1px solid black}</style></head><body><h1>SMRT410 MU 4V x 4I Test Report</h1>";
+
+                htmlString += "<table>";
+                htmlString += "<tr><td>MU Name:</td><td>" + textBox410MuName.Text + "</td></tr>";
+                htmlString += "<tr><td>SL No:</td><td>" + textBox410MuSlNo.Text + "</td></tr>";
+                htmlString += "<tr><td>Location:</td><td>" + textBox410MuLocation.Text + "</td></tr>";
+                htmlString += "</table>";
+                htmlString += "</br></br>";
+
+                htmlString += "<table>";
+                htmlString += "<tr><th align='center' colspan='7'>Analog Input into MU</th></tr>";
+                htmlString += "<tr><th></th><th>Mag (V/A)</th><th>Phase</th><th>Freq (Hz)</th><th>Ratio</th><th>Pri (kV/A)</th><th>Test Set Meas (V/A)</th></tr>";
+                htmlString += "<tr>";
+                htmlString += "<th>V1</th>";
+                htmlString += "<td>" + textBox410MagV1.Text + "</td>";
+                htmlString += "<td>" + textBox410PhaseV1.Text + "</td>";
+                htmlString += "<td>" + textBox410FreqV1.Text + "</td>";
+                htmlString += "<td>" + textBox410RatioV1.Text + "</td>";
+                htmlString += "<td>" + textBox410PriV1.Text + "</td>";
+                htmlString += "<td>" + textBox410MeasInputV1.Text + "</td>";
+                htmlString += "</tr>";
+                htmlString += "<tr>";
+                htmlString += "<th>V2</th>";
+                htmlString += "<td>" + textBox410MagV2.Text + "</td>";
+                htmlString += "<td>" + textBox410PhaseV2.Text + "</td>";
+                htmlString += "<td>" + textBox410FreqV2.Text + "</td>";
+                htmlString += "<td>" + textBox410RatioV2.Text + "</td>";
+                htmlString += "<td>" + textBox410PriV2.Text + "</td>";
+                htmlString += "<td>" + textBox410MeasInputV2.Text + "</td>";
+                htmlString += "</tr>";
+                htmlString += "<tr>";
+                htmlString += "<th>V3</th>";
+                htmlString += "<td>" + textBox410MagV3.Text + "</td>";
+                htmlString += "<td>" + textBox410PhaseV3.Text + "</td>";
+                htmlString += "<td>" + textBox410FreqV3.Text + "</td>";
+                htmlString += "<td>" + textBox410RatioV3.Text + "</td>";
+                htmlString += "<td>" + textBox410PriV3.Text + "</td>";
+                htmlString += "<td>" + textBox410MeasInputV3.Text + "</td>";
+                htmlString += "</tr>";
+                htmlString += "<tr>";
+                htmlString += "<th>V4</th>";
+                htmlString += "<td>" + textBox410MagV4.Text + "</td>";
+                htmlString += "<td>" + textBox410PhaseV4.Text + "</td>";
+                htmlString += "<td>" + textBox410FreqV4.Text + "</td>";
+                htmlString += "<td>" + textBox410RatioV4.Text + "</td>";
+                htmlString += "<td>" + textBox410PriV4.Text + "</td>";
+                htmlString += "<td>" + textBox410MeasInputV4.Text + "</td>";
+                htmlString += "</tr>";
+                htmlString += "<tr>";
+                htmlString += "<th>I1</th>";
+                htmlString += "<td>" + textBox410MagI1.Text + "</td>";
+                htmlString += "<td>" + textBox410PhaseI1.Text + "</td>";
+                htmlString += "<td>" + textBox410FreqI1.Text + "</td>";
+                htmlString += "<td>" + textBox410RatioI1.Text + "</td>";
+                htmlString += "<td>" + textBox410PriI1.Text + "</td>";
+                htmlString += "<td>" + textBox410MeasInputI1.Text + "</td>";
+                htmlString += "</tr>";
+                htmlString += "<tr>";
+                htmlString += "<th>I2</th>";
+                htmlString += "<td>" + textBox410MagI2.Text + "</td>";
+                htmlString += "<td>" + textBox410PhaseI2.Text + "</td>";
+                htmlString += "<td>" + textBox410FreqI2.Text + "</td>";
+                htmlString += "<td>" + textBox410RatioI2.Text + "</td>";
+                htmlString += "<td>" + textBox410PriI2.Text + "</td>";
+                htmlString += "<td>" + textBox410MeasInputI2.Text + "</td>";
+                htmlString += "</tr>";
+                htmlString += "<tr>";
+                htmlString += "<th>I3</th>";
+                htmlString += "<td>" + textBox410MagI3.Text + "</td>";
+                htmlString += "<td>" + textBox410PhaseI3.Text + "</td>";
+                htmlString += "<td>" + textBox410FreqI3.Text + "</td>";
+                htmlString += "<td>" + textBox410RatioI3.Text + "</td>";
+                htmlString += "<td>" + textBox410PriI3.Text + "</td>";
+                htmlString += "<td>" + textBox410MeasInputI3.Text + "</td>";
+                htmlString += "</tr>";
+                htmlString += "<tr>";
+                htmlString += "<th>I4</th>";
+                htmlString += "<td>" + textBox410MagI4.Text + "</td>";
+                htmlString += "<td>" + textBox410PhaseI4.Text + "</td>";
+                htmlString += "<td>" + textBox410FreqI4.Text + "</td>";
+                htmlString += "<td>" + textBox410RatioI4.Text + "</td>";
+                htmlString += "<td>" + textBox410PriI4.Text + "</td>";
+                htmlString += "<td>" + textBox410MeasInputI4.Text + "</td>";
+                htmlString += "</tr>";
+                htmlString += "</table>";
+                htmlString += "</br></br>";
+
+                htmlString += "<div>";
+                htmlString += "<table style='display:inline-block; margin-right:25px'>";
+                htmlString += "<tr><th align='center' colspan='12'>MU Sampled Values Capture</th></tr>";
+                htmlString += "<tr><th></th><th>Meas (kV/A)</th><th>Mag Err %</th><th>Phase</th><th>Phase Err</th><th>Time Err (us)</th><th>Freq (Hz)</th><th>Freq Err %</th><th>Mag Tol %</th><th>Phase Tol</th><th>Freq Tol %</th><th>P/F</th></tr>";
+                htmlString += "<tr>";
+                htmlString += "<th>V1</th>";
+                htmlString += "<td>" + textBox410MeasV1.Text + "</td>";
+                htmlString += "<td>" + textBox410MagErrV1.Text + "</td>";
+                htmlString += "<td>" + textBox410PhaseMeasV1.Text + "</td>";
+                htmlString += "<td>" + textBox410PhaseErrV1.Text + "</td>";
+                htmlString += "<td>" + textBox410TimeErrV1.Text + "</td>";
+                htmlString += "<td>" + textBox410FreqMeasV1.Text + "</td>";
+                htmlString += "<td>" + textBox410FreqErrV1.Text + "</td>";
+                htmlString += "<td>" + textBox410MagTolV1.Text + "</td>";
+                htmlString += "<td>" + textBox410PhaseTolV1.Text + "</td>";
+                htmlString += "<td>" + textBox410FreqTolV1.Text + "</td>";
+                htmlString += "<td>" + textBox410ResultV1.Text + "</td>";
+                htmlString += "</tr>";
+                htmlString += "<tr>";
+                htmlString += "<th>V2</th>";
+                htmlString += "<td>" + textBox410MeasV2.Text + "</td>";
+                htmlString += "<td>" + textBox410MagErrV2.Text + "</td>";
+                htmlString += "<td>" + textBox410PhaseMeasV2.Text + "</td>";
+                htmlString += "<td>" + textBox410PhaseErrV2.Text + "</td>";
+                htmlString += "<td>" + textBox410TimeErrV2.Text + "</td>";
+                htmlString += "<td>" + textBox410FreqMeasV2.Text + "</td>";
+                htmlString += "<td>" + textBox410FreqErrV2.Text + "</td>";
+                htmlString += "<td>" + textBox410MagTolV2.Text + "</td>";
+                htmlString += "<td>" + textBox410PhaseTolV2.Text + "</td>";
+                htmlString += "<td>" + textBox410FreqTolV2.Text + "</td>";
+                htmlString += "<td>" + textBox410ResultV2.Text + "</td>";
+                htmlString += "</tr>";
+                htmlString += "<tr>";
+                htmlString += "<th>V3</th>";
+                htmlString += "<td>" + textBox410MeasV3.Text + "</td>";
+                htmlString += "<td>" + textBox410MagErrV3.Text + "</td>";
+                htmlString += "<td>" + textBox410PhaseMeasV3.Text + "</td>";
+                htmlString += "<td>" + textBox410PhaseErrV3.Text + "</td>";
+                htmlString += "<td>" + textBox410TimeErrV3.Text + "</td>";
+                htmlString += "<td>" + textBox410FreqMeasV3.Text + "</td>";
+                htmlString += "<td>" + textBox410FreqErrV3.Text + "</td>";
+                htmlString += "<td>" + textBox410MagTolV3.Text + "</td>";
+                htmlString += "<td>" + textBox410PhaseTolV3.Text + "</td>";
+                htmlString += "<td>" + textBox410FreqTolV3.Text + "</td>";
+                htmlString += "<td>" + textBox410ResultV3.Text + "</td>";
+                htmlString += "</tr>";
+                htmlString += "<tr>";
+                htmlString += "<th>V4</th>";
+                htmlString += "<td>" + textBox410MeasV4.Text + "</td>";
+                htmlString += "<td>" + textBox410MagErrV4.Text + "</td>";
+                htmlString += "<td>" + textBox410PhaseMeasV4.Text + "</td>";
+                htmlString += "<td>" + textBox410PhaseErrV4.Text + "</td>";
+                htmlString += "<td>" + textBox410TimeErrV4.Text + "</td>";
+                htmlString += "<td>" + textBox410FreqMeasV4.Text + "</td>";
+                htmlString += "<td>" + textBox410FreqErrV4.Text + "</td>";
+                htmlString += "<td>" + textBox410MagTolV4.Text + "</td>";
+                htmlString += "<td>" + textBox410PhaseTolV4.Text + "</td>";
+                htmlString += "<td>" + textBox410FreqTolV4.Text + "</td>";
+                htmlString += "<td>" + textBox410ResultV4.Text + "</td>";
+                htmlString += "</tr>";
+                htmlString += "<tr>";
+                htmlString += "<th>I1</th>";
+                htmlString += "<td>" + textBox410MeasI1.Text + "</td>";
+                htmlString += "<td>" + textBox410MagErrI1.Text + "</td>";
+                htmlString += "<td>" + textBox410PhaseMeasI1.Text + "</td>";
+                htmlString += "<td>" + textBox410PhaseErrI1.Text + "</td>";
+                htmlString += "<td>" + textBox410TimeErrI1.Text + "</td>";
+                htmlString += "<td>" + textBox410FreqMeasI1.Text + "</td>";
+                htmlString += "<td>" + textBox410FreqErrI1.Text + "</td>";
+                htmlString += "<td>" + textBox410MagTolI1.Text + "</td>";
+                htmlString += "<td>" + textBox410PhaseTolI1.Text + "</td>";
+                htmlString += "<td>" + textBox410FreqTolI1.Text + "</td>";
+                htmlString += "<td>" + textBox410ResultI1.Text + "</td>";
+                htmlString += "</tr>";
+                htmlString += "<tr>";
+                htmlString += "<th>I2</th>";
+                htmlString += "<td>" + textBox410MeasI2.Text + "</td>";
+                htmlString += "<td>" + textBox410MagErrI2.Text + "</td>";
+                htmlString += "<td>" + textBox410PhaseMeasI2.Text + "</td>";
+                htmlString += "<td>" + textBox410PhaseErrI2.Text + "</td>";
+                htmlString += "<td>" + textBox410TimeErrI2.Text + "</td>";
+                htmlString += "<td>" + textBox410FreqMeasI2.Text + "</td>";
+                htmlString += "<td>" + textBox410FreqErrI2.Text + "</td>";
+                htmlString += "<td>" + textBox410MagTolI2.Text + "</td>";
+                htmlString += "<td>" + textBox410PhaseTolI2.Text + "</td>";
+                htmlString += "<td>" + textBox410FreqTolI2.Text + "</td>";
+                htmlString += "<td>" + textBox410ResultI2.Text + "</td>";
+                htmlString += "</tr>";
+                htmlString += "<tr>";
+                htmlString += "<th>I3</th>";
+                htmlString += "<td>" + textBox410MeasI3.Text + "</td>";
+                htmlString += "<td>" + textBox410MagErrI3.Text + "</td>";
+                htmlString += "<td>" + textBox410PhaseMeasI3.Text + "</td>";
+                htmlString += "<td>" + textBox410PhaseErrI3.Text + "</td>";
+                htmlString += "<td>" + textBox410TimeErrI3.Text + "</td>";
+                htmlString += "<td>" + textBox410FreqMeasI3.Text + "</td>";
+                htmlString += "<td>" + textBox410FreqErrI3.Text + "</td>";
+                htmlString += "<td>" + textBox410MagTolI3.Text + "</td>";
+                htmlString += "<td>" + textBox410PhaseTolI3.Text + "</td>";
+                htmlString += "<td>" + textBox410FreqTolI3.Text + "</td>";
+                htmlString += "<td>" + textBox410ResultI3.Text + "</td>";
+                htmlString += "</tr>";
+                htmlString += "<tr>";
+                htmlString += "<th>I4</th>";
+                htmlString += "<td>" + textBox410MeasI4.Text + "</td>";
+                htmlString += "<td>" + textBox410MagErrI4.Text + "</td>";
+                htmlString += "<td>" + textBox410PhaseMeasI4.Text + "</td>";
+                htmlString += "<td>" + textBox410PhaseErrI4.Text + "</td>";
+                htmlString += "<td>" + textBox410TimeErrI4.Text + "</td>";
+                htmlString += "<td>" + textBox410FreqMeasI4.Text + "</td>";
+                htmlString += "<td>" + textBox410FreqErrI4.Text + "</td>";
+                htmlString += "<td>" + textBox410MagTolI4.Text + "</td>";
+                htmlString += "<td>" + textBox410PhaseTolI4.Text + "</td>";
+                htmlString += "<td>" + textBox410FreqTolI4.Text + "</td>";
+                htmlString += "<td>" + textBox410ResultI4.Text + "</td>";
+                htmlString += "</tr>";
+                htmlString += "</table>";
+
+                htmlString += "<table style='display:inline-block'>";
+                htmlString += "<tr><th align='center' colspan='2'>Stream Info</th></tr>";
+                htmlString += "<tr><td>MAC:</td><td>" + textBox410MuMac.Text + "</td></tr>";
+                htmlString += "<tr><td>SV ID:</td><td>" + textBox410MuSvId.Text + "</td></tr>";
+                htmlString += "<tr><td>Sync Status:</td><td>" + textBox410MuSync.Text + "</td></tr>";
+                htmlString += "</table>";
+                htmlString += "</div>";
+                htmlString += "</body></html>";
+
+                // WriteAllText replaces any existing file at the chosen path.
+                File.WriteAllText(exportReportDialog.FileName, htmlString);
+            }
+        }
+        #endregion
+    }
+}
