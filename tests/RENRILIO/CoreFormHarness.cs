@@ -51,6 +51,18 @@ namespace RenrilioCoreTests
             s_watchdog.Start();
         }
 
+        /// <summary>
+        /// Under Mono every WindowsFormsSynchronizationContext post (a BackgroundWorker's progress and
+        /// completion, so the capture workers' grid rows and their IsBusy ending) goes to the thread that
+        /// made the process's first control. The classes that show forms on xunit's own thread (SVAnalyzer,
+        /// the jobs tests) leave that thread waiting, not pumping, so this UI thread makes it before any test.
+        /// </summary>
+        [System.Runtime.CompilerServices.ModuleInitializer]
+        internal static void OwnTheSynchronizationContext()
+        {
+            Run(() => System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(WindowsFormsSynchronizationContext).TypeHandle));
+        }
+
         public static void Run(Action action)
         {
             if (s_thread == null)
@@ -244,4 +256,11 @@ namespace RenrilioCoreTests
             return (IECGOOSEDataMember)row.Tag;
         }
     }
+}
+
+namespace System.Runtime.CompilerServices
+{
+    /// <summary>Not in net48; the compiler needs only the name to run Ui.OwnTheSynchronizationContext first.</summary>
+    [AttributeUsage(AttributeTargets.Method, Inherited = false)]
+    internal sealed class ModuleInitializerAttribute : Attribute { }
 }

@@ -76,13 +76,13 @@ namespace Tests.SVAnalyzerTestSet
                 Assert.True(m_Server.M_Commands.Count(c => c == "qc;") >= 4);
 
                 // Cancel keeps the address already there.
-                ui.Ctl<TextBox>("txtIp").Text = "10.0.0.9";
+                ui.Ctl<TextBox>("txtIp").Text = "127.0.0.9";
                 ui.Run(() => SvUi.Click(ui.Ctl<Button>("button1")), popup =>
                 {
                     SvUi.Click(SvUi.Ctl<Button>(popup, "btnCancel"));
                     return true;
                 });
-                Assert.Equal("10.0.0.9", ui.Ctl<TextBox>("txtIp").Text);
+                Assert.Equal("127.0.0.9", ui.Ctl<TextBox>("txtIp").Text);
             }
         }
 
