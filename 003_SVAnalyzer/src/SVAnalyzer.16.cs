@@ -227,129 +227,60 @@ namespace SVAnalyzer
         /// </summary>
         private void calculateI6Tolerances()
         {
+            calculateReportTolerances("textBoxI6", "Primary", new string[] { "I1", "I2", "I3", "I4", "I5", "I6" }, false);
+        }
+
+        /// <summary>
+        /// The rules of calculateTolerances for the channels of a report tab whose boxes are named
+        /// prefix + column + channel (textBoxI6MagErrI1, textBox410PriV1, ...): magnitude error
+        /// against the primary column, signed phase error (normalized for the check), frequency
+        /// error against the applied frequency, and PASS or FAIL against the tolerances. Every
+        /// error is computed before any box is written, as in calculateTolerances. With
+        /// bTimeError the phase error is also given as a time error in microseconds.
+        /// </summary>
+        private void calculateReportTolerances(string prefix, string priColumn, string[] channels, bool bTimeError)
+        {
+            Func<string, int, TextBox> box = (column, i) => (TextBox)Controls.Find(prefix + column + channels[i], true)[0];
+            int count = channels.Length;
+            double[] magError = new double[count];
+            double[] phaseError = new double[count];
+            double[] freqError = new double[count];
+            double[] timeError = new double[count];
             try
             {
-                double magErrorI1 = Math.Abs(Convert.ToDouble(textBoxI6PrimaryI1.Text) - Convert.ToDouble(textBoxI6MeasI1.Text)) / Convert.ToDouble(textBoxI6PrimaryI1.Text) * 100.0;
-                double magErrorI2 = Math.Abs(Convert.ToDouble(textBoxI6PrimaryI2.Text) - Convert.ToDouble(textBoxI6MeasI2.Text)) / Convert.ToDouble(textBoxI6PrimaryI2.Text) * 100.0;
-                double magErrorI3 = Math.Abs(Convert.ToDouble(textBoxI6PrimaryI3.Text) - Convert.ToDouble(textBoxI6MeasI3.Text)) / Convert.ToDouble(textBoxI6PrimaryI3.Text) * 100.0;
-                double magErrorI4 = Math.Abs(Convert.ToDouble(textBoxI6PrimaryI4.Text) - Convert.ToDouble(textBoxI6MeasI4.Text)) / Convert.ToDouble(textBoxI6PrimaryI4.Text) * 100.0;
-                double magErrorI5 = Math.Abs(Convert.ToDouble(textBoxI6PrimaryI5.Text) - Convert.ToDouble(textBoxI6MeasI5.Text)) / Convert.ToDouble(textBoxI6PrimaryI5.Text) * 100.0;
-                double magErrorI6 = Math.Abs(Convert.ToDouble(textBoxI6PrimaryI6.Text) - Convert.ToDouble(textBoxI6MeasI6.Text)) / Convert.ToDouble(textBoxI6PrimaryI6.Text) * 100.0;
-
-                double phaseErrorI1 = Convert.ToDouble(textBoxI6PhaseMeasI1.Text) - Convert.ToDouble(textBoxI6PhaseI1.Text);
-                double phaseErrorI2 = Convert.ToDouble(textBoxI6PhaseMeasI2.Text) - Convert.ToDouble(textBoxI6PhaseI2.Text);
-                double phaseErrorI3 = Convert.ToDouble(textBoxI6PhaseMeasI3.Text) - Convert.ToDouble(textBoxI6PhaseI3.Text);
-                double phaseErrorI4 = Convert.ToDouble(textBoxI6PhaseMeasI4.Text) - Convert.ToDouble(textBoxI6PhaseI4.Text);
-                double phaseErrorI5 = Convert.ToDouble(textBoxI6PhaseMeasI5.Text) - Convert.ToDouble(textBoxI6PhaseI5.Text);
-                double phaseErrorI6 = Convert.ToDouble(textBoxI6PhaseMeasI6.Text) - Convert.ToDouble(textBoxI6PhaseI6.Text);
-
-                double freqErrorI1 = Math.Abs(Convert.ToDouble(textBoxI6FreqI1.Text) - Convert.ToDouble(textBoxI6FreqMeasI1.Text)) / Convert.ToDouble(textBoxI6FreqI1.Text) * 100.0;
-                double freqErrorI2 = Math.Abs(Convert.ToDouble(textBoxI6FreqI2.Text) - Convert.ToDouble(textBoxI6FreqMeasI2.Text)) / Convert.ToDouble(textBoxI6FreqI2.Text) * 100.0;
-                double freqErrorI3 = Math.Abs(Convert.ToDouble(textBoxI6FreqI3.Text) - Convert.ToDouble(textBoxI6FreqMeasI3.Text)) / Convert.ToDouble(textBoxI6FreqI3.Text) * 100.0;
-                double freqErrorI4 = Math.Abs(Convert.ToDouble(textBoxI6FreqI4.Text) - Convert.ToDouble(textBoxI6FreqMeasI4.Text)) / Convert.ToDouble(textBoxI6FreqI4.Text) * 100.0;
-                double freqErrorI5 = Math.Abs(Convert.ToDouble(textBoxI6FreqI5.Text) - Convert.ToDouble(textBoxI6FreqMeasI5.Text)) / Convert.ToDouble(textBoxI6FreqI5.Text) * 100.0;
-                double freqErrorI6 = Math.Abs(Convert.ToDouble(textBoxI6FreqI6.Text) - Convert.ToDouble(textBoxI6FreqMeasI6.Text)) / Convert.ToDouble(textBoxI6FreqI6.Text) * 100.0;
-
-                // I1
-                textBoxI6MagErrI1.Text = Double.IsNaN(magErrorI1) ? "0.0000" : (Double.IsInfinity(magErrorI1) ? "0.0000" : magErrorI1.ToString("F"));
-                padDigits(textBoxI6MagErrI1);
-                textBoxI6FreqErrI1.Text = Double.IsNaN(freqErrorI1) ? "0.0000" : (Double.IsInfinity(freqErrorI1) ? "0.0000" : freqErrorI1.ToString("F"));
-                padDigits(textBoxI6FreqErrI1);
-                textBoxI6PhaseErrI1.Text = phaseErrorI1.ToString("F");
-
-                if (magErrorI1 > Convert.ToDouble(textBoxI6MagTolI1.Text) || freqErrorI1 > Convert.ToDouble(textBoxI6FreqTolI1.Text) ||
-                    NormalizePhaseError(phaseErrorI1) > Convert.ToDouble(textBoxI6PhaseTolI1.Text))
+                for (int i = 0; i < count; i++)
+                    magError[i] = Math.Abs(Convert.ToDouble(box(priColumn, i).Text) - Convert.ToDouble(box("Meas", i).Text)) / Convert.ToDouble(box(priColumn, i).Text) * 100.0;
+                for (int i = 0; i < count; i++)
+                    phaseError[i] = Convert.ToDouble(box("PhaseMeas", i).Text) - Convert.ToDouble(box("Phase", i).Text);
+                for (int i = 0; i < count; i++)
+                    freqError[i] = Math.Abs(Convert.ToDouble(box("Freq", i).Text) - Convert.ToDouble(box("FreqMeas", i).Text)) / Convert.ToDouble(box("Freq", i).Text) * 100.0;
+                if (bTimeError)
                 {
-                    textBoxI6ResultI1.Text = "FAIL";
-                }
-                else
-                {
-                    textBoxI6ResultI1.Text = "PASS";
+                    for (int i = 0; i < count; i++)
+                        timeError[i] = phaseError[i] / 360.0 / Convert.ToDouble(box("Freq", i).Text) * 1000000.0;
                 }
 
-                // I2
-                textBoxI6MagErrI2.Text = Double.IsNaN(magErrorI2) ? "0.0000" : (Double.IsInfinity(magErrorI2) ? "0.0000" : magErrorI2.ToString("F"));
-                padDigits(textBoxI6MagErrI2);
-                textBoxI6FreqErrI2.Text = Double.IsNaN(freqErrorI2) ? "0.0000" : (Double.IsInfinity(freqErrorI2) ? "0.0000" : freqErrorI2.ToString("F"));
-                padDigits(textBoxI6FreqErrI2);
-                textBoxI6PhaseErrI2.Text = phaseErrorI2.ToString("F");
+                for (int i = 0; i < count; i++)
+                {
+                    box("MagErr", i).Text = Double.IsNaN(magError[i]) ? "0.0000" : (Double.IsInfinity(magError[i]) ? "0.0000" : magError[i].ToString("F"));
+                    padDigits(box("MagErr", i));
+                    box("FreqErr", i).Text = Double.IsNaN(freqError[i]) ? "0.0000" : (Double.IsInfinity(freqError[i]) ? "0.0000" : freqError[i].ToString("F"));
+                    padDigits(box("FreqErr", i));
+                    box("PhaseErr", i).Text = phaseError[i].ToString("F");
+                    if (bTimeError)
+                    {
+                        box("TimeErr", i).Text = Double.IsNaN(timeError[i]) ? "0.00" : (Double.IsInfinity(timeError[i]) ? "0.00" : timeError[i].ToString("F"));
+                    }
 
-                if (magErrorI2 > Convert.ToDouble(textBoxI6MagTolI2.Text) || freqErrorI2 > Convert.ToDouble(textBoxI6FreqTolI2.Text) ||
-                    NormalizePhaseError(phaseErrorI2) > Convert.ToDouble(textBoxI6PhaseTolI2.Text))
-                {
-                    textBoxI6ResultI2.Text = "FAIL";
-                }
-                else
-                {
-                    textBoxI6ResultI2.Text = "PASS";
-                }
-
-                // I3
-                textBoxI6MagErrI3.Text = Double.IsNaN(magErrorI3) ? "0.0000" : (Double.IsInfinity(magErrorI3) ? "0.0000" : magErrorI3.ToString("F"));
-                padDigits(textBoxI6MagErrI3);
-                textBoxI6FreqErrI3.Text = Double.IsNaN(freqErrorI3) ? "0.0000" : (Double.IsInfinity(freqErrorI3) ? "0.0000" : freqErrorI3.ToString("F"));
-                padDigits(textBoxI6FreqErrI3);
-                textBoxI6PhaseErrI3.Text = phaseErrorI3.ToString("F");
-
-                if (magErrorI3 > Convert.ToDouble(textBoxI6MagTolI3.Text) || freqErrorI3 > Convert.ToDouble(textBoxI6FreqTolI3.Text) ||
-                    NormalizePhaseError(phaseErrorI3) > Convert.ToDouble(textBoxI6PhaseTolI3.Text))
-                {
-                    textBoxI6ResultI3.Text = "FAIL";
-                }
-                else
-                {
-                    textBoxI6ResultI3.Text = "PASS";
-                }
-
-                // I4
-                textBoxI6MagErrI4.Text = Double.IsNaN(magErrorI4) ? "0.0000" : (Double.IsInfinity(magErrorI4) ? "0.0000" : magErrorI4.ToString("F"));
-                padDigits(textBoxI6MagErrI4);
-                textBoxI6FreqErrI4.Text = Double.IsNaN(freqErrorI4) ? "0.0000" : (Double.IsInfinity(freqErrorI4) ? "0.0000" : freqErrorI4.ToString("F"));
-                padDigits(textBoxI6FreqErrI4);
-                textBoxI6PhaseErrI4.Text = phaseErrorI4.ToString("F");
-
-                if (magErrorI4 > Convert.ToDouble(textBoxI6MagTolI4.Text) || freqErrorI4 > Convert.ToDouble(textBoxI6FreqTolI4.Text) ||
-                    NormalizePhaseError(phaseErrorI4) > Convert.ToDouble(textBoxI6PhaseTolI4.Text))
-                {
-                    textBoxI6ResultI4.Text = "FAIL";
-                }
-                else
-                {
-                    textBoxI6ResultI4.Text = "PASS";
-                }
-
-                // I5
-                textBoxI6MagErrI5.Text = Double.IsNaN(magErrorI5) ? "0.0000" : (Double.IsInfinity(magErrorI5) ? "0.0000" : magErrorI5.ToString("F"));
-                padDigits(textBoxI6MagErrI5);
-                textBoxI6FreqErrI5.Text = Double.IsNaN(freqErrorI5) ? "0.0000" : (Double.IsInfinity(freqErrorI5) ? "0.0000" : freqErrorI5.ToString("F"));
-                padDigits(textBoxI6FreqErrI5);
-                textBoxI6PhaseErrI5.Text = phaseErrorI5.ToString("F");
-
-                if (magErrorI5 > Convert.ToDouble(textBoxI6MagTolI5.Text) || freqErrorI5 > Convert.ToDouble(textBoxI6FreqTolI5.Text) ||
-                    NormalizePhaseError(phaseErrorI5) > Convert.ToDouble(textBoxI6PhaseTolI5.Text))
-                {
-                    textBoxI6ResultI5.Text = "FAIL";
-                }
-                else
-                {
-                    textBoxI6ResultI5.Text = "PASS";
-                }
-
-                // I6
-                textBoxI6MagErrI6.Text = Double.IsNaN(magErrorI6) ? "0.0000" : (Double.IsInfinity(magErrorI6) ? "0.0000" : magErrorI6.ToString("F"));
-                padDigits(textBoxI6MagErrI6);
-                textBoxI6FreqErrI6.Text = Double.IsNaN(freqErrorI6) ? "0.0000" : (Double.IsInfinity(freqErrorI6) ? "0.0000" : freqErrorI6.ToString("F"));
-                padDigits(textBoxI6FreqErrI6);
-                textBoxI6PhaseErrI6.Text = phaseErrorI6.ToString("F");
-
-                if (magErrorI6 > Convert.ToDouble(textBoxI6MagTolI6.Text) || freqErrorI6 > Convert.ToDouble(textBoxI6FreqTolI6.Text) ||
-                    NormalizePhaseError(phaseErrorI6) > Convert.ToDouble(textBoxI6PhaseTolI6.Text))
-                {
-                    textBoxI6ResultI6.Text = "FAIL";
-                }
-                else
-                {
-                    textBoxI6ResultI6.Text = "PASS";
+                    if (magError[i] > Convert.ToDouble(box("MagTol", i).Text) || freqError[i] > Convert.ToDouble(box("FreqTol", i).Text) ||
+                        NormalizePhaseError(phaseError[i]) > Convert.ToDouble(box("PhaseTol", i).Text))
+                    {
+                        box("Result", i).Text = "FAIL";
+                    }
+                    else
+                    {
+                        box("Result", i).Text = "PASS";
+                    }
                 }
             }
             catch (Exception raised)
@@ -634,192 +565,7 @@ namespace SVAnalyzer
         /// </summary>
         private void calculate410Tolerances()
         {
-            try
-            {
-                double magErrorV1 = Math.Abs(Convert.ToDouble(textBox410PriV1.Text) - Convert.ToDouble(textBox410MeasV1.Text)) / Convert.ToDouble(textBox410PriV1.Text) * 100.0;
-                double magErrorV2 = Math.Abs(Convert.ToDouble(textBox410PriV2.Text) - Convert.ToDouble(textBox410MeasV2.Text)) / Convert.ToDouble(textBox410PriV2.Text) * 100.0;
-                double magErrorV3 = Math.Abs(Convert.ToDouble(textBox410PriV3.Text) - Convert.ToDouble(textBox410MeasV3.Text)) / Convert.ToDouble(textBox410PriV3.Text) * 100.0;
-                double magErrorV4 = Math.Abs(Convert.ToDouble(textBox410PriV4.Text) - Convert.ToDouble(textBox410MeasV4.Text)) / Convert.ToDouble(textBox410PriV4.Text) * 100.0;
-                double magErrorI1 = Math.Abs(Convert.ToDouble(textBox410PriI1.Text) - Convert.ToDouble(textBox410MeasI1.Text)) / Convert.ToDouble(textBox410PriI1.Text) * 100.0;
-                double magErrorI2 = Math.Abs(Convert.ToDouble(textBox410PriI2.Text) - Convert.ToDouble(textBox410MeasI2.Text)) / Convert.ToDouble(textBox410PriI2.Text) * 100.0;
-                double magErrorI3 = Math.Abs(Convert.ToDouble(textBox410PriI3.Text) - Convert.ToDouble(textBox410MeasI3.Text)) / Convert.ToDouble(textBox410PriI3.Text) * 100.0;
-                double magErrorI4 = Math.Abs(Convert.ToDouble(textBox410PriI4.Text) - Convert.ToDouble(textBox410MeasI4.Text)) / Convert.ToDouble(textBox410PriI4.Text) * 100.0;
-
-                double phaseErrorV1 = Convert.ToDouble(textBox410PhaseMeasV1.Text) - Convert.ToDouble(textBox410PhaseV1.Text);
-                double phaseErrorV2 = Convert.ToDouble(textBox410PhaseMeasV2.Text) - Convert.ToDouble(textBox410PhaseV2.Text);
-                double phaseErrorV3 = Convert.ToDouble(textBox410PhaseMeasV3.Text) - Convert.ToDouble(textBox410PhaseV3.Text);
-                double phaseErrorV4 = Convert.ToDouble(textBox410PhaseMeasV4.Text) - Convert.ToDouble(textBox410PhaseV4.Text);
-                double phaseErrorI1 = Convert.ToDouble(textBox410PhaseMeasI1.Text) - Convert.ToDouble(textBox410PhaseI1.Text);
-                double phaseErrorI2 = Convert.ToDouble(textBox410PhaseMeasI2.Text) - Convert.ToDouble(textBox410PhaseI2.Text);
-                double phaseErrorI3 = Convert.ToDouble(textBox410PhaseMeasI3.Text) - Convert.ToDouble(textBox410PhaseI3.Text);
-                double phaseErrorI4 = Convert.ToDouble(textBox410PhaseMeasI4.Text) - Convert.ToDouble(textBox410PhaseI4.Text);
-
-                double freqErrorV1 = Math.Abs(Convert.ToDouble(textBox410FreqV1.Text) - Convert.ToDouble(textBox410FreqMeasV1.Text)) / Convert.ToDouble(textBox410FreqV1.Text) * 100.0;
-                double freqErrorV2 = Math.Abs(Convert.ToDouble(textBox410FreqV2.Text) - Convert.ToDouble(textBox410FreqMeasV2.Text)) / Convert.ToDouble(textBox410FreqV2.Text) * 100.0;
-                double freqErrorV3 = Math.Abs(Convert.ToDouble(textBox410FreqV3.Text) - Convert.ToDouble(textBox410FreqMeasV3.Text)) / Convert.ToDouble(textBox410FreqV3.Text) * 100.0;
-                double freqErrorV4 = Math.Abs(Convert.ToDouble(textBox410FreqV4.Text) - Convert.ToDouble(textBox410FreqMeasV4.Text)) / Convert.ToDouble(textBox410FreqV4.Text) * 100.0;
-                double freqErrorI1 = Math.Abs(Convert.ToDouble(textBox410FreqI1.Text) - Convert.ToDouble(textBox410FreqMeasI1.Text)) / Convert.ToDouble(textBox410FreqI1.Text) * 100.0;
-                double freqErrorI2 = Math.Abs(Convert.ToDouble(textBox410FreqI2.Text) - Convert.ToDouble(textBox410FreqMeasI2.Text)) / Convert.ToDouble(textBox410FreqI2.Text) * 100.0;
-                double freqErrorI3 = Math.Abs(Convert.ToDouble(textBox410FreqI3.Text) - Convert.ToDouble(textBox410FreqMeasI3.Text)) / Convert.ToDouble(textBox410FreqI3.Text) * 100.0;
-                double freqErrorI4 = Math.Abs(Convert.ToDouble(textBox410FreqI4.Text) - Convert.ToDouble(textBox410FreqMeasI4.Text)) / Convert.ToDouble(textBox410FreqI4.Text) * 100.0;
-
-                double timeErrorV1 = phaseErrorV1 / 360.0 / Convert.ToDouble(textBox410FreqV1.Text) * 1000000.0;
-                double timeErrorV2 = phaseErrorV2 / 360.0 / Convert.ToDouble(textBox410FreqV2.Text) * 1000000.0;
-                double timeErrorV3 = phaseErrorV3 / 360.0 / Convert.ToDouble(textBox410FreqV3.Text) * 1000000.0;
-                double timeErrorV4 = phaseErrorV4 / 360.0 / Convert.ToDouble(textBox410FreqV4.Text) * 1000000.0;
-                double timeErrorI1 = phaseErrorI1 / 360.0 / Convert.ToDouble(textBox410FreqI1.Text) * 1000000.0;
-                double timeErrorI2 = phaseErrorI2 / 360.0 / Convert.ToDouble(textBox410FreqI2.Text) * 1000000.0;
-                double timeErrorI3 = phaseErrorI3 / 360.0 / Convert.ToDouble(textBox410FreqI3.Text) * 1000000.0;
-                double timeErrorI4 = phaseErrorI4 / 360.0 / Convert.ToDouble(textBox410FreqI4.Text) * 1000000.0;
-
-                // V1
-                textBox410MagErrV1.Text = Double.IsNaN(magErrorV1) ? "0.0000" : (Double.IsInfinity(magErrorV1) ? "0.0000" : magErrorV1.ToString("F"));
-                padDigits(textBox410MagErrV1);
-                textBox410FreqErrV1.Text = Double.IsNaN(freqErrorV1) ? "0.0000" : (Double.IsInfinity(freqErrorV1) ? "0.0000" : freqErrorV1.ToString("F"));
-                padDigits(textBox410FreqErrV1);
-                textBox410PhaseErrV1.Text = phaseErrorV1.ToString("F");
-                textBox410TimeErrV1.Text = Double.IsNaN(timeErrorV1) ? "0.00" : (Double.IsInfinity(timeErrorV1) ? "0.00" : timeErrorV1.ToString("F"));
-
-                if (magErrorV1 > Convert.ToDouble(textBox410MagTolV1.Text) || freqErrorV1 > Convert.ToDouble(textBox410FreqTolV1.Text) ||
-                    NormalizePhaseError(phaseErrorV1) > Convert.ToDouble(textBox410PhaseTolV1.Text))
-                {
-                    textBox410ResultV1.Text = "FAIL";
-                }
-                else
-                {
-                    textBox410ResultV1.Text = "PASS";
-                }
-
-                // V2
-                textBox410MagErrV2.Text = Double.IsNaN(magErrorV2) ? "0.0000" : (Double.IsInfinity(magErrorV2) ? "0.0000" : magErrorV2.ToString("F"));
-                padDigits(textBox410MagErrV2);
-                textBox410FreqErrV2.Text = Double.IsNaN(freqErrorV2) ? "0.0000" : (Double.IsInfinity(freqErrorV2) ? "0.0000" : freqErrorV2.ToString("F"));
-                padDigits(textBox410FreqErrV2);
-                textBox410PhaseErrV2.Text = phaseErrorV2.ToString("F");
-                textBox410TimeErrV2.Text = Double.IsNaN(timeErrorV2) ? "0.00" : (Double.IsInfinity(timeErrorV2) ? "0.00" : timeErrorV2.ToString("F"));
-
-                if (magErrorV2 > Convert.ToDouble(textBox410MagTolV2.Text) || freqErrorV2 > Convert.ToDouble(textBox410FreqTolV2.Text) ||
-                    NormalizePhaseError(phaseErrorV2) > Convert.ToDouble(textBox410PhaseTolV2.Text))
-                {
-                    textBox410ResultV2.Text = "FAIL";
-                }
-                else
-                {
-                    textBox410ResultV2.Text = "PASS";
-                }
-
-                // V3
-                textBox410MagErrV3.Text = Double.IsNaN(magErrorV3) ? "0.0000" : (Double.IsInfinity(magErrorV3) ? "0.0000" : magErrorV3.ToString("F"));
-                padDigits(textBox410MagErrV3);
-                textBox410FreqErrV3.Text = Double.IsNaN(freqErrorV3) ? "0.0000" : (Double.IsInfinity(freqErrorV3) ? "0.0000" : freqErrorV3.ToString("F"));
-                padDigits(textBox410FreqErrV3);
-                textBox410PhaseErrV3.Text = phaseErrorV3.ToString("F");
-                textBox410TimeErrV3.Text = Double.IsNaN(timeErrorV3) ? "0.00" : (Double.IsInfinity(timeErrorV3) ? "0.00" : timeErrorV3.ToString("F"));
-
-                if (magErrorV3 > Convert.ToDouble(textBox410MagTolV3.Text) || freqErrorV3 > Convert.ToDouble(textBox410FreqTolV3.Text) ||
-                    NormalizePhaseError(phaseErrorV3) > Convert.ToDouble(textBox410PhaseTolV3.Text))
-                {
-                    textBox410ResultV3.Text = "FAIL";
-                }
-                else
-                {
-                    textBox410ResultV3.Text = "PASS";
-                }
-
-                // V4
-                textBox410MagErrV4.Text = Double.IsNaN(magErrorV4) ? "0.0000" : (Double.IsInfinity(magErrorV4) ? "0.0000" : magErrorV4.ToString("F"));
-                padDigits(textBox410MagErrV4);
-                textBox410FreqErrV4.Text = Double.IsNaN(freqErrorV4) ? "0.0000" : (Double.IsInfinity(freqErrorV4) ? "0.0000" : freqErrorV4.ToString("F"));
-                padDigits(textBox410FreqErrV4);
-                textBox410PhaseErrV4.Text = phaseErrorV4.ToString("F");
-                textBox410TimeErrV4.Text = Double.IsNaN(timeErrorV4) ? "0.00" : (Double.IsInfinity(timeErrorV4) ? "0.00" : timeErrorV4.ToString("F"));
-
-                if (magErrorV4 > Convert.ToDouble(textBox410MagTolV4.Text) || freqErrorV4 > Convert.ToDouble(textBox410FreqTolV4.Text) ||
-                    NormalizePhaseError(phaseErrorV4) > Convert.ToDouble(textBox410PhaseTolV4.Text))
-                {
-                    textBox410ResultV4.Text = "FAIL";
-                }
-                else
-                {
-                    textBox410ResultV4.Text = "PASS";
-                }
-
-                // I1
-                textBox410MagErrI1.Text = Double.IsNaN(magErrorI1) ? "0.0000" : (Double.IsInfinity(magErrorI1) ? "0.0000" : magErrorI1.ToString("F"));
-                padDigits(textBox410MagErrI1);
-                textBox410FreqErrI1.Text = Double.IsNaN(freqErrorI1) ? "0.0000" : (Double.IsInfinity(freqErrorI1) ? "0.0000" : freqErrorI1.ToString("F"));
-                padDigits(textBox410FreqErrI1);
-                textBox410PhaseErrI1.Text = phaseErrorI1.ToString("F");
-                textBox410TimeErrI1.Text = Double.IsNaN(timeErrorI1) ? "0.00" : (Double.IsInfinity(timeErrorI1) ? "0.00" : timeErrorI1.ToString("F"));
-
-                if (magErrorI1 > Convert.ToDouble(textBox410MagTolI1.Text) || freqErrorI1 > Convert.ToDouble(textBox410FreqTolI1.Text) ||
-                    NormalizePhaseError(phaseErrorI1) > Convert.ToDouble(textBox410PhaseTolI1.Text))
-                {
-                    textBox410ResultI1.Text = "FAIL";
-                }
-                else
-                {
-                    textBox410ResultI1.Text = "PASS";
-                }
-
-                // I2
-                textBox410MagErrI2.Text = Double.IsNaN(magErrorI2) ? "0.0000" : (Double.IsInfinity(magErrorI2) ? "0.0000" : magErrorI2.ToString("F"));
-                padDigits(textBox410MagErrI2);
-                textBox410FreqErrI2.Text = Double.IsNaN(freqErrorI2) ? "0.0000" : (Double.IsInfinity(freqErrorI2) ? "0.0000" : freqErrorI2.ToString("F"));
-                padDigits(textBox410FreqErrI2);
-                textBox410PhaseErrI2.Text = phaseErrorI2.ToString("F");
-                textBox410TimeErrI2.Text = Double.IsNaN(timeErrorI2) ? "0.00" : (Double.IsInfinity(timeErrorI2) ? "0.00" : timeErrorI2.ToString("F"));
-
-                if (magErrorI2 > Convert.ToDouble(textBox410MagTolI2.Text) || freqErrorI2 > Convert.ToDouble(textBox410FreqTolI2.Text) ||
-                    NormalizePhaseError(phaseErrorI2) > Convert.ToDouble(textBox410PhaseTolI2.Text))
-                {
-                    textBox410ResultI2.Text = "FAIL";
-                }
-                else
-                {
-                    textBox410ResultI2.Text = "PASS";
-                }
-
-                // I3
-                textBox410MagErrI3.Text = Double.IsNaN(magErrorI3) ? "0.0000" : (Double.IsInfinity(magErrorI3) ? "0.0000" : magErrorI3.ToString("F"));
-                padDigits(textBox410MagErrI3);
-                textBox410FreqErrI3.Text = Double.IsNaN(freqErrorI3) ? "0.0000" : (Double.IsInfinity(freqErrorI3) ? "0.0000" : freqErrorI3.ToString("F"));
-                padDigits(textBox410FreqErrI3);
-                textBox410PhaseErrI3.Text = phaseErrorI3.ToString("F");
-                textBox410TimeErrI3.Text = Double.IsNaN(timeErrorI3) ? "0.00" : (Double.IsInfinity(timeErrorI3) ? "0.00" : timeErrorI3.ToString("F"));
-
-                if (magErrorI3 > Convert.ToDouble(textBox410MagTolI3.Text) || freqErrorI3 > Convert.ToDouble(textBox410FreqTolI3.Text) ||
-                    NormalizePhaseError(phaseErrorI3) > Convert.ToDouble(textBox410PhaseTolI3.Text))
-                {
-                    textBox410ResultI3.Text = "FAIL";
-                }
-                else
-                {
-                    textBox410ResultI3.Text = "PASS";
-                }
-
-                // I4
-                textBox410MagErrI4.Text = Double.IsNaN(magErrorI4) ? "0.0000" : (Double.IsInfinity(magErrorI4) ? "0.0000" : magErrorI4.ToString("F"));
-                padDigits(textBox410MagErrI4);
-                textBox410FreqErrI4.Text = Double.IsNaN(freqErrorI4) ? "0.0000" : (Double.IsInfinity(freqErrorI4) ? "0.0000" : freqErrorI4.ToString("F"));
-                padDigits(textBox410FreqErrI4);
-                textBox410PhaseErrI4.Text = phaseErrorI4.ToString("F");
-                textBox410TimeErrI4.Text = Double.IsNaN(timeErrorI4) ? "0.00" : (Double.IsInfinity(timeErrorI4) ? "0.00" : timeErrorI4.ToString("F"));
-
-                if (magErrorI4 > Convert.ToDouble(textBox410MagTolI4.Text) || freqErrorI4 > Convert.ToDouble(textBox410FreqTolI4.Text) ||
-                    NormalizePhaseError(phaseErrorI4) > Convert.ToDouble(textBox410PhaseTolI4.Text))
-                {
-                    textBox410ResultI4.Text = "FAIL";
-                }
-                else
-                {
-                    textBox410ResultI4.Text = "PASS";
-                }
-            }
-            catch (Exception raised)
-            {
-                MessageBox.Show("Invalid Frequency or Tolerance!");
-            }
+            calculateReportTolerances("textBox410", "Pri", new string[] { "V1", "V2", "V3", "V4", "I1", "I2", "I3", "I4" }, true);
         }
 
         /// <summary>
