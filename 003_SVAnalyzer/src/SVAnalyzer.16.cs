@@ -1,9 +1,6 @@
 using System;
 using System.IO;
-using System.Net.Sockets;
-using System.Text;
 using System.Windows.Forms;
-using Logging;
 
 namespace SVAnalyzer
 {
@@ -15,118 +12,45 @@ namespace SVAnalyzer
     {
         #region MU_Analog
         /// <summary>
-        /// Sets the test set's analog outputs from a report tab, the same exchange as
-        /// Download410AnalogConfig: "qg;" must be answered with GATE, then one "su;" command
-        /// carries every channel. With b6Currents false the 4V x 4I tab's V1-V4 and I1-I4 are
-        /// sent; with b6Currents true the 6I tab's six currents are sent as C1-C6.
+        /// Sets the test set's analog outputs from a report tab through DownloadAnalogCommand, as
+        /// Download410AnalogConfig does: one "su;" command carries every channel. With b6Currents
+        /// false the 4V x 4I tab's V1-V4 and I1-I4 are sent; with b6Currents true the 6I tab's six
+        /// currents are sent as C1-C6.
         /// </summary>
         private void DownloadAnalogConfig(int port, string ip, bool b6Currents)
         {
-            Byte[] data = new Byte[1024];
-
-            string msg;
-            string sResponse;
-            byte[] request;
-
-            try
+            // Each channel is sent as "<id>,P<phase>,A<magnitude>,f<freq>,on,". The last
+            // channel ends with ';' instead of ','.
+            string msg = "";
+            if (!b6Currents)
             {
-                bool connected;
-                TcpClient client;
+                //P is Phase (degree)
+                //A is Magnitude (voltage and current)
+                //f is Frequency
+                //on means on
 
-                // The probe connection gives up after 1500 ms, as in the 410 download.
-                using (client = new TcpClient())
-                    connected = client.BeginConnect(ip, port, null, null).AsyncWaitHandle.WaitOne(1500, false);
+                msg += "V1,P" + textBoxPhaseV1.Text + ",A" + textBoxMagV1.Text + ",f" + textBoxFreqV1.Text + ",on,";
+                msg += "V2,P" + textBoxPhaseV2.Text + ",A" + textBoxMagV2.Text + ",f" + textBoxFreqV2.Text + ",on,";
+                msg += "V3,P" + textBoxPhaseV3.Text + ",A" + textBoxMagV3.Text + ",f" + textBoxFreqV3.Text + ",on,";
+                msg += "V4,P" + textBoxPhaseV4.Text + ",A" + textBoxMagV4.Text + ",f" + textBoxFreqV4.Text + ",on,";
 
-                if (connected == false)
-                {
-                    MessageBox.Show("Cannot connect to" + ip);
-                    return;
-                }
-
-                client.Close();
-                System.Threading.Thread.Sleep(500);
-
-                client = new TcpClient();
-                client.Connect(ip, port);
-
-                // Get a client stream for reading and writing.
-                Stream stream = client.GetStream();
-
-                msg = "qg;";
-                m_Log.LogMsg(LogLvl.Always, "Cmd:" + msg);
-                request = StrToByteArray(msg);
-                Int32 bytesSent = msg.Length;
-                stream.Write(request, 0, bytesSent);
-
-                Int32 iBytes = stream.Read(data, 0, 100);
-                sResponse = Encoding.ASCII.GetString(data);
-
-                m_Log.LogMsg(LogLvl.Always, "Resp:" + sResponse);
-
-                //The data should contain GATE
-                if (sResponse.Contains("GATE"))
-                {
-                    // Each channel is sent as "<id>,P<phase>,A<magnitude>,f<freq>,on,". The last
-                    // channel ends with ';' instead of ','.
-                    msg = "su;";
-                    if (!b6Currents)
-                    {
-                        //P is Phase (degree)
-                        //A is Magnitude (voltage and current)
-                        //f is Frequency
-                        //on means on
-
-                        msg += "V1,P" + textBoxPhaseV1.Text + ",A" + textBoxMagV1.Text + ",f" + textBoxFreqV1.Text + ",on,";
-                        msg += "V2,P" + textBoxPhaseV2.Text + ",A" + textBoxMagV2.Text + ",f" + textBoxFreqV2.Text + ",on,";
-                        msg += "V3,P" + textBoxPhaseV3.Text + ",A" + textBoxMagV3.Text + ",f" + textBoxFreqV3.Text + ",on,";
-                        msg += "V4,P" + textBoxPhaseV4.Text + ",A" + textBoxMagV4.Text + ",f" + textBoxFreqV4.Text + ",on,";
-
-                        msg += "C1,P" + textBoxPhaseI1.Text + ",A" + textBoxMagI1.Text + ",f" + textBoxFreqI1.Text + ",on,";
-                        msg += "C2,P" + textBoxPhaseI2.Text + ",A" + textBoxMagI2.Text + ",f" + textBoxFreqI2.Text + ",on,";
-                        msg += "C3,P" + textBoxPhaseI3.Text + ",A" + textBoxMagI3.Text + ",f" + textBoxFreqI3.Text + ",on,";
-                        msg += "C4,P" + textBoxPhaseI4.Text + ",A" + textBoxMagI4.Text + ",f" + textBoxFreqI4.Text + ",on;";
-                    }
-                    else
-                    {
-                        // The 6I tab drives currents only: I1-I6 go out on C1-C6.
-                        msg += "C1,P" + textBoxI6PhaseI1.Text + ",A" + textBoxI6MagI1.Text + ",f" + textBoxI6FreqI1.Text + ",on,";
-                        msg += "C2,P" + textBoxI6PhaseI2.Text + ",A" + textBoxI6MagI2.Text + ",f" + textBoxI6FreqI2.Text + ",on,";
-                        msg += "C3,P" + textBoxI6PhaseI3.Text + ",A" + textBoxI6MagI3.Text + ",f" + textBoxI6FreqI3.Text + ",on,";
-                        msg += "C4,P" + textBoxI6PhaseI4.Text + ",A" + textBoxI6MagI4.Text + ",f" + textBoxI6FreqI4.Text + ",on,";
-                        msg += "C5,P" + textBoxI6PhaseI5.Text + ",A" + textBoxI6MagI5.Text + ",f" + textBoxI6FreqI5.Text + ",on,";
-                        msg += "C6,P" + textBoxI6PhaseI6.Text + ",A" + textBoxI6MagI6.Text + ",f" + textBoxI6FreqI6.Text + ",on;";
-                    }
-
-                    m_Log.LogMsg(LogLvl.Always, "Cmd:" + msg);
-                    request = StrToByteArray(msg);
-                    bytesSent = msg.Length;
-                    stream.Write(request, 0, bytesSent);
-
-                    System.Threading.Thread.Sleep(500); //needed on some computers. No idea why...
-
-                    client.Close();
-                    MessageBox.Show("Configuration downloaded to test set");
-                }
-                else if (sResponse.Contains(@"There is already a connection built."))
-                {
-                    // Port 8002 reports a connection already in use, so try port 8000 once.
-                    if (port == 8002)
-                        DownloadAnalogConfig(8000, ip, b6Currents);
-                    else
-                    {
-                        System.Threading.Thread.Sleep(500); //needed on some computers. No idea why...
-
-                        client.Close();
-                        MessageBox.Show("Error : " + sResponse);
-                    }
-                }
+                msg += "C1,P" + textBoxPhaseI1.Text + ",A" + textBoxMagI1.Text + ",f" + textBoxFreqI1.Text + ",on,";
+                msg += "C2,P" + textBoxPhaseI2.Text + ",A" + textBoxMagI2.Text + ",f" + textBoxFreqI2.Text + ",on,";
+                msg += "C3,P" + textBoxPhaseI3.Text + ",A" + textBoxMagI3.Text + ",f" + textBoxFreqI3.Text + ",on,";
+                msg += "C4,P" + textBoxPhaseI4.Text + ",A" + textBoxMagI4.Text + ",f" + textBoxFreqI4.Text + ",on;";
             }
-            catch (Exception e)
+            else
             {
-                MessageBox.Show("Exception " + e.Message);
+                // The 6I tab drives currents only: I1-I6 go out on C1-C6.
+                msg += "C1,P" + textBoxI6PhaseI1.Text + ",A" + textBoxI6MagI1.Text + ",f" + textBoxI6FreqI1.Text + ",on,";
+                msg += "C2,P" + textBoxI6PhaseI2.Text + ",A" + textBoxI6MagI2.Text + ",f" + textBoxI6FreqI2.Text + ",on,";
+                msg += "C3,P" + textBoxI6PhaseI3.Text + ",A" + textBoxI6MagI3.Text + ",f" + textBoxI6FreqI3.Text + ",on,";
+                msg += "C4,P" + textBoxI6PhaseI4.Text + ",A" + textBoxI6MagI4.Text + ",f" + textBoxI6FreqI4.Text + ",on,";
+                msg += "C5,P" + textBoxI6PhaseI5.Text + ",A" + textBoxI6MagI5.Text + ",f" + textBoxI6FreqI5.Text + ",on,";
+                msg += "C6,P" + textBoxI6PhaseI6.Text + ",A" + textBoxI6MagI6.Text + ",f" + textBoxI6FreqI6.Text + ",on;";
             }
 
-            return;
+            DownloadAnalogCommand(port, ip, msg);
         }
 
         /// <summary>

@@ -19,6 +19,38 @@ namespace SVAnalyzer
         #region MU410_Analog
         private void Download410AnalogConfig(int port, string ip, bool b6Currents)
         {
+            string msg = "";
+            // Channel settings are added only when b6Currents is false. Otherwise the
+            // command is just "su;".
+            if (!b6Currents)
+            {
+                //V1,P0.000,A10.00,f60.00,on,V2,P0.001,A10.002,f60.0003,on.......,
+                //P is Phase (degree)
+                //A is Magnitude (voltage and current)
+                //f is Frequency
+                //on means on
+
+                msg += "V1,P" + textBox410PhaseV1.Text + ",A" + textBox410MagV1.Text + ",f" + textBox410FreqV1.Text + ",on,";
+                msg += "V2,P" + textBox410PhaseV2.Text + ",A" + textBox410MagV2.Text + ",f" + textBox410FreqV2.Text + ",on,";
+                msg += "V3,P" + textBox410PhaseV3.Text + ",A" + textBox410MagV3.Text + ",f" + textBox410FreqV3.Text + ",on,";
+                msg += "V4,P" + textBox410PhaseV4.Text + ",A" + textBox410MagV4.Text + ",f" + textBox410FreqV4.Text + ",on,";
+
+                msg += "C1,P" + textBox410PhaseI1.Text + ",A" + textBox410MagI1.Text + ",f" + textBox410FreqI1.Text + ",on,";
+                msg += "C2,P" + textBox410PhaseI2.Text + ",A" + textBox410MagI2.Text + ",f" + textBox410FreqI2.Text + ",on,";
+                msg += "C3,P" + textBox410PhaseI3.Text + ",A" + textBox410MagI3.Text + ",f" + textBox410FreqI3.Text + ",on,";
+                msg += "C4,P" + textBox410PhaseI4.Text + ",A" + textBox410MagI4.Text + ",f" + textBox410FreqI4.Text + ",on;";
+            }
+
+            DownloadAnalogCommand(port, ip, msg);
+        }
+
+        /// <summary>
+        /// The analog-output exchange of every report tab: a probe connection, "qg;" answered
+        /// with GATE, then one "su;" command followed by the channel settings (none: every
+        /// output off).
+        /// </summary>
+        private void DownloadAnalogCommand(int port, string ip, string channels)
+        {
             Byte[] data = new Byte[1024];
 
             string msg;
@@ -74,28 +106,7 @@ namespace SVAnalyzer
                     // Each channel is sent as "<id>,P<phase>,A<magnitude>,f<freq>,on,". The last
                     // channel ends with ';' instead of ','. Example:
                     // "su;V1,P0,A57.7,f60,on,...,C4,P0,A1,f60,on;".
-                    msg = "su;";
-                    // Channel settings are added only when b6Currents is false. Otherwise the
-                    // command is just "su;".
-                    if (!b6Currents)
-                    {
-                        //V1,P0.000,A10.00,f60.00,on,V2,P0.001,A10.002,f60.0003,on.......,
-                        //P is Phase (degree)
-                        //A is Magnitude (voltage and current)
-                        //f is Frequency
-                        //on means on
-
-                        msg += "V1,P" + textBox410PhaseV1.Text + ",A" + textBox410MagV1.Text + ",f" + textBox410FreqV1.Text + ",on,";
-                        msg += "V2,P" + textBox410PhaseV2.Text + ",A" + textBox410MagV2.Text + ",f" + textBox410FreqV2.Text + ",on,";
-                        msg += "V3,P" + textBox410PhaseV3.Text + ",A" + textBox410MagV3.Text + ",f" + textBox410FreqV3.Text + ",on,";
-                        msg += "V4,P" + textBox410PhaseV4.Text + ",A" + textBox410MagV4.Text + ",f" + textBox410FreqV4.Text + ",on,";
-
-                        msg += "C1,P" + textBox410PhaseI1.Text + ",A" + textBox410MagI1.Text + ",f" + textBox410FreqI1.Text + ",on,";
-                        msg += "C2,P" + textBox410PhaseI2.Text + ",A" + textBox410MagI2.Text + ",f" + textBox410FreqI2.Text + ",on,";
-                        msg += "C3,P" + textBox410PhaseI3.Text + ",A" + textBox410MagI3.Text + ",f" + textBox410FreqI3.Text + ",on,";
-                        msg += "C4,P" + textBox410PhaseI4.Text + ",A" + textBox410MagI4.Text + ",f" + textBox410FreqI4.Text + ",on;";
-                    }
-
+                    msg = "su;" + channels;
                     m_Log.LogMsg(LogLvl.Always, "Cmd:" + msg);
                     request = StrToByteArray(msg);
                     bytesSent = msg.Length;
@@ -112,7 +123,7 @@ namespace SVAnalyzer
                     // Port 8002 reports a connection already in use, so try port 8000 once. On
                     // 8000 the same reply is shown as an error, so there is never a second retry.
                     if (port == 8002)
-                        Download410AnalogConfig(8000, ip, b6Currents);
+                        DownloadAnalogCommand(8000, ip, channels);
                     else
                     {
                         System.Threading.Thread.Sleep(500); //needed on some computers. No idea why...
