@@ -76,8 +76,8 @@ namespace RENRILIO
         }
 
         /// <summary>
-        /// The cell creates a new Font on every paint, so the last one it assigned is released here
-        /// along with the cell.
+        /// The cell creates a new Font when its font style changes, so the last one it assigned is
+        /// released here along with the cell.
         /// </summary>
         protected override void Dispose(bool disposing)
         {
@@ -85,6 +85,16 @@ namespace RENRILIO
                 this.Style.Font.Dispose();
 
             base.Dispose(disposing);
+        }
+
+        /// <summary>
+        /// Sets the text the cell shows, only when it differs: under Mono every assignment raises
+        /// CellValueChanged and paints the cell again.
+        /// </summary>
+        private void SetValueIfChanged(string text)
+        {
+            if (!text.Equals(this.Value))
+                this.Value = text;
         }
 
         protected override void Paint(
@@ -140,7 +150,7 @@ namespace RENRILIO
             if (currRow.Tag.GetType() == typeof(IECGOOSEInfoMember))
             {                
                 IECGOOSEInfoMember im = (IECGOOSEInfoMember)currRow.Tag;
-                this.Value = string.Format("{0}: {1}", im.M_Name, im.M_Value);
+                SetValueIfChanged(string.Format("{0}: {1}", im.M_Name, im.M_Value));
                 if (im.M_isVerified)
                 {
                     color = VerifiedColor;
@@ -231,7 +241,7 @@ namespace RENRILIO
                 if (!(currRow.Tag.GetType() == typeof(IECGOOSEDataMember)))
                 {
                     //add a collapsed type gui to a subsection of datamember
-                    this.Value = currRow.Tag.ToString() + "(" + currRow.M_NumVisibleChildren + ")";
+                    SetValueIfChanged(currRow.Tag.ToString() + "(" + currRow.M_NumVisibleChildren + ")");
                     color = Color.Black;
                 }
                 else if(currRow.Tag.GetType() == typeof(IECGOOSEDataMember))
@@ -240,7 +250,7 @@ namespace RENRILIO
                     string comment = (((IECGOOSEDataMember)currRow.Tag).M_UserComment == null || ((IECGOOSEDataMember)currRow.Tag).M_UserComment == "") ? "" : "(Comment: " + ((IECGOOSEDataMember)currRow.Tag).M_UserComment + ")";
                     // The displayed index is the row's 1-based position among its siblings.
                     int count = currRow.M_Parent.M_Children.IndexOf(currRow);
-                    this.Value = string.Format("[{0}] {1} ({2}) {3}{4} {5}", count + 1, ((IECGOOSEDataMember)currRow.Tag).M_Name, currRow.M_Children.Count, ((IECGOOSEDataMember)currRow.Tag).M_CaptureValue, ((IECGOOSEDataMember)currRow.Tag).M_SCLValue, comment);
+                    SetValueIfChanged(string.Format("[{0}] {1} ({2}) {3}{4} {5}", count + 1, ((IECGOOSEDataMember)currRow.Tag).M_Name, currRow.M_Children.Count, ((IECGOOSEDataMember)currRow.Tag).M_CaptureValue, ((IECGOOSEDataMember)currRow.Tag).M_SCLValue, comment));
 
                 }
             }
@@ -252,7 +262,7 @@ namespace RENRILIO
                 // For type 4, a value the user typed in is shown in place of the captured value,
                 // when one exists.
                 string capValString = (dm.M_EnumDataType == 4 && dm.M_UserInputValue != null) ? "  (" + dm.M_UserInputValue + ")" : dm.M_CaptureValue;
-                this.Value = string.Format("[{0}] {1} {2}{3} {4}", count+1, dm.M_Name, capValString, dm.M_SCLValue, comment);
+                SetValueIfChanged(string.Format("[{0}] {1} {2}{3} {4}", count+1, dm.M_Name, capValString, dm.M_SCLValue, comment));
             }
 
             //highlight the enabled state of datasets based on their permissions
@@ -264,15 +274,23 @@ namespace RENRILIO
             }           
 
             //apply style      
-            // A new Font is built on every paint. The previous one is still the font of cellStyle
-            // for this paint, so it is disposed only after the cell has been painted.
-            Font previousFont = this.Style.Font;
-            this.Style.Font = new Font(this.InheritedStyle.Font, fstyle);
-            this.Style.ForeColor = color;
-            this.Style.BackColor = bcolor;
-            this.Style.SelectionForeColor = color;
+            // Each is assigned only when it differs: under Mono every assignment invalidates the
+            // cell, which paints it again. A replaced Font is still the font of cellStyle for this
+            // paint, so it is disposed only after the cell has been painted.
+            Font previousFont = null;
+            if (this.Style.Font == null || this.Style.Font.Style != fstyle)
+            {
+                previousFont = this.Style.Font;
+                this.Style.Font = new Font(this.InheritedStyle.Font, fstyle);
+            }
+            if (this.Style.ForeColor != color)
+                this.Style.ForeColor = color;
+            if (this.Style.BackColor != bcolor)
+                this.Style.BackColor = bcolor;
+            if (this.Style.SelectionForeColor != color)
+                this.Style.SelectionForeColor = color;
 
-            if(setHeaderBackColor)
+            if(setHeaderBackColor && this.OwningRow.HeaderCell.Style.BackColor != color)
             {
                 this.OwningRow.HeaderCell.Style.BackColor = color;
                 this.OwningRow.DataGridView.InvalidateCell(this.OwningRow.HeaderCell);

@@ -932,6 +932,8 @@ namespace SVAnalyzer
             this.textBoxI6PhaseI2.Size = new System.Drawing.Size(65, 22);
             this.textBoxI6PhaseI2.TabIndex = 33;
             this.textBoxI6PhaseI2.Text = "120.00";
+            this.textBoxI6PhaseI2.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.EnterKeyI6);
+            this.textBoxI6PhaseI2.Leave += new System.EventHandler(this.OnDefocusI6);
             // 
             // textBoxI6PhaseI3
             // 
@@ -941,6 +943,8 @@ namespace SVAnalyzer
             this.textBoxI6PhaseI3.Size = new System.Drawing.Size(65, 22);
             this.textBoxI6PhaseI3.TabIndex = 34;
             this.textBoxI6PhaseI3.Text = "240.00";
+            this.textBoxI6PhaseI3.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.EnterKeyI6);
+            this.textBoxI6PhaseI3.Leave += new System.EventHandler(this.OnDefocusI6);
             // 
             // textBoxI6PhaseI4
             // 
@@ -950,6 +954,8 @@ namespace SVAnalyzer
             this.textBoxI6PhaseI4.Size = new System.Drawing.Size(65, 22);
             this.textBoxI6PhaseI4.TabIndex = 35;
             this.textBoxI6PhaseI4.Text = "0.00";
+            this.textBoxI6PhaseI4.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.EnterKeyI6);
+            this.textBoxI6PhaseI4.Leave += new System.EventHandler(this.OnDefocusI6);
             // 
             // textBoxI6PhaseI5
             // 
@@ -959,6 +965,8 @@ namespace SVAnalyzer
             this.textBoxI6PhaseI5.Size = new System.Drawing.Size(65, 22);
             this.textBoxI6PhaseI5.TabIndex = 36;
             this.textBoxI6PhaseI5.Text = "120.00";
+            this.textBoxI6PhaseI5.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.EnterKeyI6);
+            this.textBoxI6PhaseI5.Leave += new System.EventHandler(this.OnDefocusI6);
             // 
             // textBoxI6PhaseI6
             // 
@@ -968,6 +976,8 @@ namespace SVAnalyzer
             this.textBoxI6PhaseI6.Size = new System.Drawing.Size(65, 22);
             this.textBoxI6PhaseI6.TabIndex = 37;
             this.textBoxI6PhaseI6.Text = "240.00";
+            this.textBoxI6PhaseI6.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.EnterKeyI6);
+            this.textBoxI6PhaseI6.Leave += new System.EventHandler(this.OnDefocusI6);
             // 
             // buttonI6Reset
             // 

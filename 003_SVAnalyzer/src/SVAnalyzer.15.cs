@@ -93,6 +93,14 @@ namespace SVAnalyzer
         /// </summary>
         private double NormalizePhaseError(double err)
         {
+            return Math.Abs(WrapPhaseError(err));
+        }
+
+        /// <summary>
+        /// A phase error wrapped into -180..180 degrees, keeping its sign.
+        /// </summary>
+        private double WrapPhaseError(double err)
+        {
             double wrapped = err % 360.0;
             if (wrapped > 180.0)
             {
@@ -102,7 +110,7 @@ namespace SVAnalyzer
             {
                 wrapped += 360.0;
             }
-            return Math.Abs(wrapped);
+            return wrapped;
         }
         #endregion
 

@@ -160,7 +160,8 @@ namespace SVAnalyzer
         /// against the primary column, signed phase error (normalized for the check), frequency
         /// error against the applied frequency, and PASS or FAIL against the tolerances. Every
         /// error is computed before any box is written, as in calculateTolerances. With
-        /// bTimeError the phase error is also given as a time error in microseconds.
+        /// bTimeError the phase error, wrapped into -180..180, is also given as a time error in
+        /// microseconds.
         /// </summary>
         private void calculateReportTolerances(string prefix, string priColumn, string[] channels, bool bTimeError)
         {
@@ -181,7 +182,7 @@ namespace SVAnalyzer
                 if (bTimeError)
                 {
                     for (int i = 0; i < count; i++)
-                        timeError[i] = phaseError[i] / 360.0 / Convert.ToDouble(box("Freq", i).Text) * 1000000.0;
+                        timeError[i] = WrapPhaseError(phaseError[i]) / 360.0 / Convert.ToDouble(box("Freq", i).Text) * 1000000.0;
                 }
 
                 for (int i = 0; i < count; i++)

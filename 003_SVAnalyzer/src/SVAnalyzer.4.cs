@@ -299,6 +299,10 @@ namespace SVAnalyzer
                         this.phaseAngleCB.SelectedIndex = SaveData.phaseCombo;
                         this.currentunits.SelectedIndex = SaveData.current;
                         this.voltageunits.SelectedIndex = SaveData.voltage;
+                        // Setting SelectedIndex in code commits nothing: the units are applied as
+                        // their handlers apply them.
+                        currentunits_SelectionChangeCommitted(this.currentunits, EventArgs.Empty);
+                        voltageunits_SelectionChangeCommitted(this.voltageunits, EventArgs.Empty);
                         for (int x = 0; x < 3; x++)  // for the three streams
                         {
                             for (int y = 0; y < 8; y++) // for the eight rows of output

@@ -43,17 +43,7 @@ namespace SVAnalyzer
                 return;
             }
 
-            // Trigger settings: stream 1-3 → 0-2; I1-I4 → channels 0-3, V1-V4 → channels 4-7;
-            // the delay in seconds counts whole blocks of samples.
-            GBL_SvData.IsTriggerActive = useTriggerToggle.Checked;
-            GBL_SvData.TriggerStream = Math.Max(0, TriggerStreamCB.SelectedIndex);
-            GBL_SvData.TriggerChan = Math.Max(0, TriggerChannelNumCB.SelectedIndex);
-            if (TriggerChannelTypeCB.Text == "V")
-            {
-                GBL_SvData.TriggerChan += 4;
-            }
-            double.TryParse(TriggerValue.Text, NumberStyles.Float, CultureInfo.CurrentCulture, out GBL_SvData.mTriggerValue);
-            GBL_SvData.TriggerDelay = Math.Max(0, TriggerDelay.SelectedIndex) + 1;
+            CopyTriggerSettings();
             GBL_SvData.mWaitingOnTrigger = false;
             GBL_SvData.mTriggered = false;
             GBL_SvData.mTriggerNdxCount = 0;
@@ -90,6 +80,23 @@ namespace SVAnalyzer
 
             timer1.Start();
             streamTimer.Start();
+        }
+
+        /// <summary>
+        /// Copies the trigger settings on screen into GBL_SvData: stream 1-3 → 0-2; I1-I4 →
+        /// channels 0-3, V1-V4 → channels 4-7; the delay in seconds counts whole blocks of samples.
+        /// </summary>
+        private void CopyTriggerSettings()
+        {
+            GBL_SvData.IsTriggerActive = useTriggerToggle.Checked;
+            GBL_SvData.TriggerStream = Math.Max(0, TriggerStreamCB.SelectedIndex);
+            GBL_SvData.TriggerChan = Math.Max(0, TriggerChannelNumCB.SelectedIndex);
+            if (TriggerChannelTypeCB.Text == "V")
+            {
+                GBL_SvData.TriggerChan += 4;
+            }
+            double.TryParse(TriggerValue.Text, NumberStyles.Float, CultureInfo.CurrentCulture, out GBL_SvData.mTriggerValue);
+            GBL_SvData.TriggerDelay = Math.Max(0, TriggerDelay.SelectedIndex) + 1;
         }
 
         /// <summary>
@@ -138,7 +145,8 @@ namespace SVAnalyzer
         /// <summary>
         /// GBL_SvData's streams are structs inside an array, so the events are joined through the
         /// array elements. A new svID or destination MAC on a stream renames its node in the
-        /// visibility tree at the next chart refresh.
+        /// visibility tree at the next chart refresh. A new GBL_SvData also gets the trigger
+        /// settings, as a profile change during a capture replaces it.
         /// </summary>
         private void SetupStreamDataEventHandlers()
         {
@@ -147,6 +155,7 @@ namespace SVAnalyzer
                 GBL_SvData.mStreamData[i].OnSvIdChange += StreamIdentityChanged;
                 GBL_SvData.mStreamData[i].OnDstMacChange += StreamIdentityChanged;
             }
+            CopyTriggerSettings();
         }
 
         private void StreamIdentityChanged(object sender, EventArgs e)

@@ -543,7 +543,9 @@ namespace SVAnalyzer
                 ContextMenuStrip owner = ctrl.Owner as ContextMenuStrip;
                 if (owner != null)
                 {
-                    TreeView tree = (TreeView)owner.SourceControl;
+                    // Mono leaves SourceControl unset for a tree node's menu: the menu was then
+                    // opened on the tree of the selected SCL tab.
+                    TreeView tree = (TreeView)(owner.SourceControl ?? ((CustomTabPage)tabCtrl.SelectedTab).getTreeView());
 
                     // Retrieve the location to query for the node
                     var loc = owner.Location;

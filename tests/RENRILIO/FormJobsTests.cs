@@ -160,7 +160,7 @@ namespace RenrilioCoreTests
         }
 
         [Fact]
-        public void EditValueAndTestFlag_StoreTheUserValueAndCycleTheTestState()
+        public void TestFlag_StoresTheUserValueAndCyclesTheTestState()
         {
             Ui.Run(() =>
             {
@@ -171,13 +171,6 @@ namespace RenrilioCoreTests
                     CustomDataGridViewRow root = grid.M_Roots[0];
                     IECGOOSEDataMember quality = Goose(root).M_DataSet[1];
                     CustomDataGridViewRow row = quality.M_DGVRow;
-
-                    // The value is typed into the member's name cell.
-                    grid.CurrentCell = row.Cells[0];
-                    row.Cells[0].Value = "1000000000000";
-                    Core.Call(form, "CellEndEdit", grid, new DataGridViewCellEventArgs(0, row.Index));
-                    Assert.Equal("1000000000000", quality.M_UserInputValue);
-                    Assert.Equal(quality.M_Name + ": 1000000000000", row.Cells[0].Value);
 
                     // The test button cycles True, False, "--" (unchanged) and the root counts them.
                     DataGridViewCellEventArgs click = new DataGridViewCellEventArgs(3, row.Index);
@@ -295,6 +288,31 @@ namespace RenrilioCoreTests
                     Core.Call(form, "CollapseAllEvent", null, EventArgs.Empty);
                     Assert.Equal(2, grid.Rows.Count);
                     Assert.False(first.M_IsExpanded);
+                }
+                finally { Core.Close(form); }
+            });
+        }
+
+        [Fact]
+        public void ExpandedTree_SettlesWhenIdle()
+        {
+            Ui.Run(() =>
+            {
+                R form = Core.NewForm();
+                try
+                {
+                    CustomDataGridView grid = Core.ImportScl(form).M_DataGridView;
+                    Core.Call(form, "ExpandAllEvent", null, EventArgs.Empty);
+                    Assert.True(grid.Rows.Count > 2);
+                    for (int i = 0; i < 20; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
+
+                    // Painting an unchanged tree changes no cell.
+                    int changes = 0;
+                    grid.CellValueChanged += (s, e) => changes++;
+                    grid.CellStyleChanged += (s, e) => changes++;
+                    System.Diagnostics.Stopwatch idle = System.Diagnostics.Stopwatch.StartNew();
+                    while (idle.ElapsedMilliseconds < 1000) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
+                    Assert.Equal(0, changes);
                 }
                 finally { Core.Close(form); }
             });

@@ -302,11 +302,10 @@ namespace Tests.RENRILIOJobs
             log.LogMsg(Logging.LogLvl.Always, "OpenLog test");
             Assert.True(File.Exists(log.GetFileName()));
 
-            // Without a program for .log files here, starting it fails with a message; the file
-            // itself was found.
+            // Mono does not open a document through Process.Start; its failure names the file handed over.
             List<string> shown = AnswerMessageBox(DialogResult.OK);
             Call(m_Form, "OpenLog", null, null);
-            Assert.DoesNotContain(shown, s => s.Contains("not been created") || s.Contains("Unable to find"));
+            Assert.Contains(shown, s => s.Contains("|Unable to open:\n" + log.GetFileName() + "\n"));
         }
 
         [Fact]
@@ -317,10 +316,14 @@ namespace Tests.RENRILIOJobs
             Assert.Single(about);
             Assert.Contains(m_Form.TestSet.LongAppName, about[0]);
 
+            // The help files ship beside the exe; Mono's failure to open them names the path handed over.
+            Func<string, string> beside = location => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, location.Replace('\\', '/').TrimStart('/'));
             List<string> shown = AnswerMessageBox(DialogResult.OK, null, 2);
             Click(m_Form, "OpenUsersManual");
             Click(m_Form, "ViewGuideExamples");
-            Assert.DoesNotContain(shown, s => s.Contains("Unable to find"));
+            Assert.Equal(2, shown.Count);
+            Assert.StartsWith("User's Manual|Unable to open:\n" + beside(m_Form.TestSet.UsersManualLocation) + "\n", shown[0]);
+            Assert.StartsWith("User's Manual Examples|Unable to open:\n" + beside(m_Form.TestSet.UsersManualExamplesFolderLocation) + "\n", shown[1]);
         }
 
         [Fact]

@@ -92,9 +92,9 @@ namespace Tests.SVAnalyzer
 
         /// <summary>
         /// Shows a form on the snapshot tab and starts capturing on "lo" with stream 1 mapped (so
-        /// Start asks nothing).
+        /// Start asks nothing); with a level, a trigger on stream 1's I1 is armed first.
         /// </summary>
-        private static SvForm StartOnLo()
+        private static SvForm StartOnLo(string triggerLevel = null)
         {
             var f = new SvForm();
             f.Show();
@@ -103,6 +103,8 @@ namespace Tests.SVAnalyzer
             Get<ComboBox>(f, "comboSvData0").SelectedIndex = 1;
             // The snapshot tab is the one refreshed while capturing
             Get<TabControl>(f, "tabCtrl").SelectedTab = Get<TabPage>(f, "tabPage2");
+            if (triggerLevel != null)
+                ArmTrigger(f, triggerLevel);
             Click(f, "cmdStart_Click");
             Assert.True(Get<bool>(f, "mbIsCapturing"));
             return f;
@@ -118,6 +120,17 @@ namespace Tests.SVAnalyzer
             Assert.True(PumpUntil(() => Text(f, "captureFreqLbl") == "50Hz Profile (4000 Samples Per Second)", 3000));
             Thread.Sleep(100);
             PumpUntil(() => false, 300);
+        }
+
+        /// <summary>Trigger on stream 1, I1 above the level (A rms), 1 second after it is crossed.</summary>
+        private static void ArmTrigger(SvForm f, string level)
+        {
+            Get<CheckBox>(f, "useTriggerToggle").Checked = true;
+            Get<ComboBox>(f, "TriggerStreamCB").SelectedIndex = 0;
+            Get<ComboBox>(f, "TriggerChannelTypeCB").SelectedItem = "I";
+            Get<ComboBox>(f, "TriggerChannelNumCB").SelectedIndex = 0;
+            Get<TextBox>(f, "TriggerValue").Text = level;
+            Get<ComboBox>(f, "TriggerDelay").SelectedIndex = 0;
         }
 
         private static void Close(SvForm f)
@@ -201,12 +214,7 @@ namespace Tests.SVAnalyzer
                     // Trigger on stream 1, I1 above 3 A rms, 1 second after the level is crossed. The
                     // settings are taken at Start (the first start above rebuilt the buffers for 50 Hz).
                     Click(f, "cmdStop_Click");
-                    Get<CheckBox>(f, "useTriggerToggle").Checked = true;
-                    Get<ComboBox>(f, "TriggerStreamCB").SelectedIndex = 0;
-                    Get<ComboBox>(f, "TriggerChannelTypeCB").SelectedItem = "I";
-                    Get<ComboBox>(f, "TriggerChannelNumCB").SelectedIndex = 0;
-                    Get<TextBox>(f, "TriggerValue").Text = "3";
-                    Get<ComboBox>(f, "TriggerDelay").SelectedIndex = 0;
+                    ArmTrigger(f, "3");
                     Click(f, "cmdStart_Click");
                     Assert.True(Get<bool>(f, "mbIsCapturing"));
 
@@ -370,6 +378,38 @@ namespace Tests.SVAnalyzer
                 Close(f);
                 File.Delete(cfg);
                 File.Delete(dat);
+            }
+        }
+
+        /// <summary>
+        /// A trigger armed in a fresh window before Start outlasts the 50 Hz profile change that
+        /// rebuilds the buffers: a 1 A signal under its 5 A level keeps the capture going, and the
+        /// signal raised to 6 A stops it a second later.
+        /// </summary>
+        [Fact]
+        public void TriggerArmedBeforeStart_FiresOnlyAboveItsLevel()
+        {
+            Stream s1 = NewStream("SMRT_SVID01", 1);
+            SvForm f = StartOnLo("5");
+            try
+            {
+                using (var tx = new SvFrameBuilder())
+                {
+                    Detect50Hz(f, tx, s1);
+                    int before = PktCount();
+                    tx.Send(2, 4600, new[] { s1 });
+                    Assert.True(PumpUntil(() => PktCount() >= before + 4600, 8000));
+                    PumpUntil(() => false, 300);
+                    Assert.True(Get<bool>(f, "mbIsCapturing"));
+
+                    s1.Rms[0] = 6;
+                    tx.Send(602, 4600, new[] { s1 });
+                    Assert.True(PumpUntil(() => !Get<bool>(f, "mbIsCapturing"), 8000));
+                }
+            }
+            finally
+            {
+                Close(f);
             }
         }
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
@@ -129,6 +128,10 @@ namespace Tests.SVAnalyzerCore
                     ui.Ctl<RadioButton>("stream4SyncRB1").Checked = true;
                     ui.Ctl<ComboBox>("phaseAngleCB").SelectedIndex = 0;
                     ui.Get<Series[,]>("GBL_Series")[1, 2].Color = Color.FromArgb(255, 1, 2, 3);
+                    ui.Ctl<ComboBox>("currentunits").SelectedIndex = 2;
+                    ui.Call("currentunits_SelectionChangeCommitted", null, EventArgs.Empty);
+                    ui.Ctl<ComboBox>("voltageunits").SelectedIndex = 0;
+                    ui.Call("voltageunits_SelectionChangeCommitted", null, EventArgs.Empty);
 
                     ui.Run(() => SvUi.Click(ui.Get<ToolStripMenuItem>("saveAsToolStripMenuItem")), d => AnswerFile(d, path));
                     Assert.Empty(ui.Messages);
@@ -139,6 +142,10 @@ namespace Tests.SVAnalyzerCore
                     ui.Ctl<TextBox>("txtIp").Text = "10.1.1.1";
                     ui.Ctl<RadioButton>("stream4SyncRB0").Checked = true;
                     ui.Ctl<ComboBox>("phaseAngleCB").SelectedIndex = 1;
+                    ui.Ctl<ComboBox>("currentunits").SelectedIndex = 1;
+                    ui.Call("currentunits_SelectionChangeCommitted", null, EventArgs.Empty);
+                    ui.Ctl<ComboBox>("voltageunits").SelectedIndex = 1;
+                    ui.Call("voltageunits_SelectionChangeCommitted", null, EventArgs.Empty);
                     global::SVAnalyzer.SVAnalyzer.GBL_Num_Streams = "3";
                     ui.Call("setStreamMappingComboBoxes", "3");
 
@@ -150,6 +157,10 @@ namespace Tests.SVAnalyzerCore
                     Assert.Equal(4, ui.Ctl<ComboBox>("comboSvData3").SelectedIndex);
                     Assert.True(ui.Ctl<RadioButton>("stream4SyncRB1").Checked);
                     Assert.Equal("Lead", ui.Ctl<ComboBox>("phaseAngleCB").Text);
+                    // kA and mV, shown and applied
+                    Assert.Equal("kA", ui.Ctl<ComboBox>("currentunits").Text);
+                    Assert.Equal(0.001, ui.Get<double>("mCScaleFactor"));
+                    Assert.Equal(1000.0, ui.Get<double>("mVScaleFactor"));
                     Assert.Equal(Color.FromArgb(255, 1, 2, 3).ToArgb(), ui.Get<Series[,]>("GBL_Series")[1, 2].Color.ToArgb());
 
                     // Save now writes to the opened file without asking
@@ -193,10 +204,10 @@ namespace Tests.SVAnalyzerCore
                 Assert.Equal("ASDU[2] - PhsMeas1", stream.Nodes[7].Text);
                 Assert.Equal("TCTR - Amp - instMag.i Q01.A.MU01.MU.TCTR.1", stream.Nodes[7].Nodes[0].Text);
 
-                // Right-click the 60 Hz stream and copy it to stream 1
+                // Right-click the 60 Hz stream and copy it to stream 1 (Mono leaves the menu's
+                // SourceControl unset, as for a real right-click)
                 ContextMenuStrip menu = ui.Get<ContextMenuStrip>("contextMenuStrip2");
-                // Mono's Show(control, point) does not record the source control, as Windows does
-                typeof(ContextMenuStrip).GetMethod("SetSourceControl", BindingFlags.Instance | BindingFlags.NonPublic)?.Invoke(menu, new object[] { tab.Tree });
+                Assert.Null(menu.SourceControl);
                 menu.Show(tab.Tree, new Point(stream.Bounds.Left + 2, stream.Bounds.Top + 2));
                 Application.DoEvents();
                 ui.Run(() => SvUi.Click(ui.Get<ToolStripMenuItem>("toolStripMenuItem1")));

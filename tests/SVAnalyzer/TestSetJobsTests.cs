@@ -215,13 +215,21 @@ namespace Tests.SVAnalyzerTestSet
                 Assert.Equal(0.0, Num(ui.Ctl<TextBox>("textBoxI6MagErrI1")), 3);
                 Assert.Equal("PASS", ui.Ctl<TextBox>("textBoxI6ResultI1").Text);
                 Assert.Equal("FAIL", ui.Ctl<TextBox>("textBoxI6ResultI2").Text);
+                // The phase boxes take the same keys and recalculate on leaving: I2 set to 122 deg.
+                TextBox phase = ui.Ctl<TextBox>("textBoxI6PhaseI2");
+                Assert.True(SvUi.KeyPress(phase, 'x'));
+                phase.Text = "122";
+                ui.Run(() => SvUi.Leave(phase));
+                Assert.Equal("PASS", ui.Ctl<TextBox>("textBoxI6ResultI2").Text);
 
-                // 410: 1 % low on V1, 1 degree late on I1 at 60 Hz = 46.30 us.
+                // 410: 1 % low on V1; I1 set to 240 deg and measured at -120.7 deg, 0.7 degree early
+                // at 60 Hz = -32.41 us.
                 ui.Ctl<TextBox>("textBox410MeasV1").Text = "136.62";
                 ui.Ctl<TextBox>("textBox410PhaseMeasV1").Text = "0";
                 ui.Ctl<TextBox>("textBox410FreqMeasV1").Text = "60";
                 ui.Ctl<TextBox>("textBox410MeasI1").Text = "200";
-                ui.Ctl<TextBox>("textBox410PhaseMeasI1").Text = "1";
+                ui.Ctl<TextBox>("textBox410PhaseI1").Text = "240";
+                ui.Ctl<TextBox>("textBox410PhaseMeasI1").Text = "-120.7";
                 ui.Ctl<TextBox>("textBox410FreqMeasI1").Text = "60";
                 TextBox mag = ui.Ctl<TextBox>("textBox410MagV1");
                 Assert.True(SvUi.KeyPress(mag, 'x'));
@@ -229,7 +237,7 @@ namespace Tests.SVAnalyzerTestSet
                 Assert.Equal(138.0, Num(ui.Ctl<TextBox>("textBox410PriV1")), 3);
                 Assert.Equal(1.0, Num(ui.Ctl<TextBox>("textBox410MagErrV1")), 3);
                 Assert.Equal("FAIL", ui.Ctl<TextBox>("textBox410ResultV1").Text);
-                Assert.Equal(46.30, Num(ui.Ctl<TextBox>("textBox410TimeErrI1")), 2);
+                Assert.Equal(-32.41, Num(ui.Ctl<TextBox>("textBox410TimeErrI1")), 2);
                 Assert.Equal("PASS", ui.Ctl<TextBox>("textBox410ResultI1").Text);
 
                 // A tolerance that is not a number is reported, not taken.
