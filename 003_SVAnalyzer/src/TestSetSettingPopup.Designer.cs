@@ -1,6 +1,6 @@
 namespace SVAnalyzer
 {
-    partial class ClockSourcePopup
+    partial class TestSetSettingPopup
     {
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.Label labelIp;
@@ -8,7 +8,7 @@ namespace SVAnalyzer
         private System.Windows.Forms.Label labelCurrent;
         private System.Windows.Forms.Label lblCurrent;
         private System.Windows.Forms.Label labelNew;
-        private System.Windows.Forms.ComboBox comboSetting;
+        protected System.Windows.Forms.ComboBox comboSetting;
         private System.Windows.Forms.Button btnApply;
         private System.Windows.Forms.Button btnRefresh;
         private System.Windows.Forms.Button btnClose;
@@ -61,7 +61,6 @@ namespace SVAnalyzer
             this.labelCurrent.Name = "labelCurrent";
             this.labelCurrent.Size = new System.Drawing.Size(150, 17);
             this.labelCurrent.TabIndex = 2;
-            this.labelCurrent.Text = "Current Clock Source";
             // 
             // lblCurrent
             // 
@@ -78,17 +77,11 @@ namespace SVAnalyzer
             this.labelNew.Name = "labelNew";
             this.labelNew.Size = new System.Drawing.Size(150, 17);
             this.labelNew.TabIndex = 4;
-            this.labelNew.Text = "New Clock Source";
             // 
             // comboSetting
             // 
             this.comboSetting.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboSetting.FormattingEnabled = true;
-            this.comboSetting.Items.AddRange(new object[] {
-            "INTERNAL",
-            "PTP",
-            "GPS",
-            "IRIG-B"});
             this.comboSetting.Location = new System.Drawing.Point(180, 72);
             this.comboSetting.Name = "comboSetting";
             this.comboSetting.Size = new System.Drawing.Size(160, 24);
@@ -131,7 +124,7 @@ namespace SVAnalyzer
             this.lblStatus.Size = new System.Drawing.Size(330, 20);
             this.lblStatus.TabIndex = 9;
             // 
-            // ClockSourcePopup
+            // TestSetSettingPopup
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 16F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
@@ -150,11 +143,9 @@ namespace SVAnalyzer
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
-            this.Name = "ClockSourcePopup";
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-            this.Text = "Clock Source Status and Configuration";
-            this.Load += new System.EventHandler(this.ClockSourcePopup_Load);
+            this.Load += new System.EventHandler(this.TestSetSettingPopup_Load);
             this.ResumeLayout(false);
             this.PerformLayout();
         }
