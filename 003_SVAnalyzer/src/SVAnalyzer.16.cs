@@ -101,6 +101,39 @@ namespace SVAnalyzer
         /// </summary>
         private void EnterKeyI6(object sender, KeyPressEventArgs e)
         {
+            ReportKeyPress(sender, e, OnDefocusI6);
+        }
+
+        /// <summary>
+        /// Primary current = magnitude x ratio: 1 A with ratio 200 gives 200.00 A.
+        /// </summary>
+        private void calculateI6Primary()
+        {
+            calculateReportPrimary("textBoxI6", "Primary", I6_CHANNELS);
+        }
+
+        /// <summary>
+        /// The 6I copy of calculateTolerances, over I1-I6: magnitude error against the primary
+        /// column, signed phase error (normalized for the check), frequency error against the
+        /// applied frequency, and PASS or FAIL against the tolerances.
+        /// </summary>
+        private void calculateI6Tolerances()
+        {
+            calculateReportTolerances("textBoxI6", "Primary", I6_CHANNELS, false);
+        }
+
+        /// <summary>
+        /// The channels of the 6I and SMRT410 tabs, as their box names end.
+        /// </summary>
+        private static readonly string[] I6_CHANNELS = { "I1", "I2", "I3", "I4", "I5", "I6" };
+        private static readonly string[] CHANNELS_410 = { "V1", "V2", "V3", "V4", "I1", "I2", "I3", "I4" };
+
+        /// <summary>
+        /// The key filter of EnterKey for the 6I and 410 tabs: control keys, digits and a single
+        /// '.'; Enter runs the tab's recalculation.
+        /// </summary>
+        private void ReportKeyPress(object sender, KeyPressEventArgs e, EventHandler recalculate)
+        {
             if (!char.IsControl(e.KeyChar) && !char.IsDigit(e.KeyChar) && e.KeyChar != '.')
             {
                 e.Handled = true;
@@ -113,45 +146,31 @@ namespace SVAnalyzer
 
             if (e.KeyChar == (char)Keys.Enter)
             {
-                calculateI6Primary();
-                calculateI6Tolerances();
+                recalculate(sender, e);
             }
         }
 
         /// <summary>
-        /// Primary current = magnitude x ratio: 1 A with ratio 200 gives 200.00 A.
+        /// The rule of calculateMuPrimary for the channels of a report tab whose boxes are named
+        /// prefix + column + channel: primary = magnitude x ratio, voltages (V channels) divided
+        /// by 1000 into kV. The first unparsable magnitude or ratio stops the rest.
         /// </summary>
-        private void calculateI6Primary()
+        private void calculateReportPrimary(string prefix, string priColumn, string[] channels)
         {
+            Func<string, string, TextBox> box = (column, channel) => (TextBox)Controls.Find(prefix + column + channel, true)[0];
             try
             {
-                textBoxI6PrimaryI1.Text = (Convert.ToDouble(textBoxI6MagI1.Text) * Convert.ToDouble(textBoxI6RatioI1.Text)).ToString("F");
-                padDigits(textBoxI6PrimaryI1);
-                textBoxI6PrimaryI2.Text = (Convert.ToDouble(textBoxI6MagI2.Text) * Convert.ToDouble(textBoxI6RatioI2.Text)).ToString("F");
-                padDigits(textBoxI6PrimaryI2);
-                textBoxI6PrimaryI3.Text = (Convert.ToDouble(textBoxI6MagI3.Text) * Convert.ToDouble(textBoxI6RatioI3.Text)).ToString("F");
-                padDigits(textBoxI6PrimaryI3);
-                textBoxI6PrimaryI4.Text = (Convert.ToDouble(textBoxI6MagI4.Text) * Convert.ToDouble(textBoxI6RatioI4.Text)).ToString("F");
-                padDigits(textBoxI6PrimaryI4);
-                textBoxI6PrimaryI5.Text = (Convert.ToDouble(textBoxI6MagI5.Text) * Convert.ToDouble(textBoxI6RatioI5.Text)).ToString("F");
-                padDigits(textBoxI6PrimaryI5);
-                textBoxI6PrimaryI6.Text = (Convert.ToDouble(textBoxI6MagI6.Text) * Convert.ToDouble(textBoxI6RatioI6.Text)).ToString("F");
-                padDigits(textBoxI6PrimaryI6);
+                foreach (string channel in channels)
+                {
+                    double primary = Convert.ToDouble(box("Mag", channel).Text) * Convert.ToDouble(box("Ratio", channel).Text);
+                    box(priColumn, channel).Text = (channel.StartsWith("V") ? primary / 1000 : primary).ToString("F");
+                    padDigits(box(priColumn, channel));
+                }
             }
             catch (Exception raised)
             {
                 MessageBox.Show("Invalid Magnitude or Ratio!");
             }
-        }
-
-        /// <summary>
-        /// The 6I copy of calculateTolerances, over I1-I6: magnitude error against the primary
-        /// column, signed phase error (normalized for the check), frequency error against the
-        /// applied frequency, and PASS or FAIL against the tolerances.
-        /// </summary>
-        private void calculateI6Tolerances()
-        {
-            calculateReportTolerances("textBoxI6", "Primary", new string[] { "I1", "I2", "I3", "I4", "I5", "I6" }, false);
         }
 
         /// <summary>
@@ -436,21 +455,7 @@ namespace SVAnalyzer
         /// </summary>
         private void EnterKey410(object sender, KeyPressEventArgs e)
         {
-            if (!char.IsControl(e.KeyChar) && !char.IsDigit(e.KeyChar) && e.KeyChar != '.')
-            {
-                e.Handled = true;
-            }
-
-            if (e.KeyChar == '.' && (sender as TextBox).Text.IndexOf('.') > -1)
-            {
-                e.Handled = true;
-            }
-
-            if (e.KeyChar == (char)Keys.Enter)
-            {
-                calculate410Primary();
-                calculate410Tolerances();
-            }
+            ReportKeyPress(sender, e, OnDefocus410);
         }
 
         /// <summary>
@@ -458,29 +463,7 @@ namespace SVAnalyzer
         /// </summary>
         private void calculate410Primary()
         {
-            try
-            {
-                textBox410PriV1.Text = (Convert.ToDouble(textBox410MagV1.Text) * Convert.ToDouble(textBox410RatioV1.Text) / 1000).ToString("F");
-                padDigits(textBox410PriV1);
-                textBox410PriV2.Text = (Convert.ToDouble(textBox410MagV2.Text) * Convert.ToDouble(textBox410RatioV2.Text) / 1000).ToString("F");
-                padDigits(textBox410PriV2);
-                textBox410PriV3.Text = (Convert.ToDouble(textBox410MagV3.Text) * Convert.ToDouble(textBox410RatioV3.Text) / 1000).ToString("F");
-                padDigits(textBox410PriV3);
-                textBox410PriV4.Text = (Convert.ToDouble(textBox410MagV4.Text) * Convert.ToDouble(textBox410RatioV4.Text) / 1000).ToString("F");
-                padDigits(textBox410PriV4);
-                textBox410PriI1.Text = (Convert.ToDouble(textBox410MagI1.Text) * Convert.ToDouble(textBox410RatioI1.Text)).ToString("F");
-                padDigits(textBox410PriI1);
-                textBox410PriI2.Text = (Convert.ToDouble(textBox410MagI2.Text) * Convert.ToDouble(textBox410RatioI2.Text)).ToString("F");
-                padDigits(textBox410PriI2);
-                textBox410PriI3.Text = (Convert.ToDouble(textBox410MagI3.Text) * Convert.ToDouble(textBox410RatioI3.Text)).ToString("F");
-                padDigits(textBox410PriI3);
-                textBox410PriI4.Text = (Convert.ToDouble(textBox410MagI4.Text) * Convert.ToDouble(textBox410RatioI4.Text)).ToString("F");
-                padDigits(textBox410PriI4);
-            }
-            catch (Exception raised)
-            {
-                MessageBox.Show("Invalid Magnitude or Ratio!");
-            }
+            calculateReportPrimary("textBox410", "Pri", CHANNELS_410);
         }
 
         /// <summary>
@@ -490,7 +473,7 @@ namespace SVAnalyzer
         /// </summary>
         private void calculate410Tolerances()
         {
-            calculateReportTolerances("textBox410", "Pri", new string[] { "V1", "V2", "V3", "V4", "I1", "I2", "I3", "I4" }, true);
+            calculateReportTolerances("textBox410", "Pri", CHANNELS_410, true);
         }
 
         /// <summary>
