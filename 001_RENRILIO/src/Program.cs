@@ -31,9 +31,9 @@ namespace RENRILIO
                         }
                         catch (Exception e)
                         {
-                            // Only the inner exception is reported. Without one, the exception
-                            // raised here reaches the empty catch below.
-                            MessageBox.Show(e.InnerException.Message + e.InnerException.Source);
+                            // The inner exception is reported when present; otherwise the
+                            // exception itself is reported.
+                            MessageBox.Show((e.InnerException ?? e).Message + (e.InnerException ?? e).Source);
                         }
                         break;
                     case Licensing.LicenseCheckStatus.FAILED_NO_DONGLE:
