@@ -220,7 +220,7 @@ namespace RENRILIO
             foreach (DataGridViewCell dgvCell in DGV.SelectedCells)
             {
                 CustomDataGridViewRow row = (CustomDataGridViewRow)dgvCell.OwningRow;
-                if (row.M_IsRoot)
+                if (row.M_IsRoot && DGV.M_Roots.Contains(row))
                 {
                     DeleteThis(DGV, row);
                 }
@@ -452,12 +452,13 @@ namespace RENRILIO
                 }
                 else if(gooseBIT.M_EnumDataType == (int)InstrumentBase.smvEDataType.TIME_STAMP && currentCell.GetType() == typeof(DataGridViewComboBoxCell))
                 {
-                    // An emptied timestamp combo is stored as NO_MAPPING, not as null, so the
-                    // model and the cell stay alike.
+                    // An emptied timestamp combo keeps the stored mapping, or NO_MAPPING when none
+                    // is held, so the model and the cell stay alike.
                     if (currentCell.Value == null)
                     {
-                        gooseBIT.M_UserInputValue = NO_MAPPING;
-                        currentCell.Value = NO_MAPPING;
+                        if (gooseBIT.M_UserInputValue == null)
+                            gooseBIT.M_UserInputValue = NO_MAPPING;
+                        currentCell.Value = gooseBIT.M_UserInputValue;
                     }
                     else
                     {

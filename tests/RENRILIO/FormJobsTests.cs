@@ -154,6 +154,9 @@ namespace RenrilioCoreTests
                     // A publisher's timestamp maps in the publication column.
                     Core.Pick(form, r1.M_UTCRows[0], 2, "BOUT 7");
                     Assert.Equal("BOUT 7", Core.Member(r1.M_UTCRows[0]).M_UserInputValue);
+                    // Opening its combo and leaving without a choice keeps that mapping
+                    Core.Pick(form, r1.M_UTCRows[0], 2, null);
+                    Assert.Equal("BOUT 7", Core.Member(r1.M_UTCRows[0]).M_UserInputValue);
                 }
                 finally { Core.Close(form); }
             });
@@ -244,8 +247,10 @@ namespace RenrilioCoreTests
                     string hash = Goose(r1).GetHash();
                     Core.Pick(form, r1.M_BitRows[0], 1, "BIN 3");
 
+                    // The whole root row selected still deletes its GOOSE once
                     grid.ClearSelection();
-                    r1.Cells[0].Selected = true;
+                    foreach (DataGridViewCell cell in r1.Cells)
+                        cell.Selected = true;
                     Core.Call(form, "DeleteThis", null, EventArgs.Empty);
                     Assert.Single(grid.M_Roots);
                     Assert.False(grid.m_HashTable.ContainsKey(hash));
