@@ -744,11 +744,16 @@ namespace RENRILIO
 
                 // Polling runs on the UI thread, so grid rows are created on the thread that owns
                 // them.
-                while(NumParsedGOOSEs < 0)
+                bool parsing = true;
+                while(parsing)
                 {
+                    // The count is read before the buffer, so an empty read after the worker has
+                    // finished means no message is left waiting.
+                    parsing = NumParsedGOOSEs < 0;
                     IntPtr pGOOSE = GALDAVOMethods.readSCLGOOSE(); // Gets messages as they come in.
                     if (pGOOSE != IntPtr.Zero)
                     {
+                        parsing = true;
                         IECGOOSE GOOSE = DecodeParserGOOSEtoIECGOOSE(pGOOSE, false);
                         GOOSE.M_dataSource = SCLString;
                         Populate(GOOSE, dgv);
@@ -866,6 +871,11 @@ namespace RENRILIO
             {
                 NumParsedGOOSEs = 0;
                 System.Windows.Forms.MessageBox.Show(badImage.Message, "Error in dll.", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+            }
+            finally
+            {
+                if (NumParsedGOOSEs < 0)
+                    NumParsedGOOSEs = 0;
             }
         }
         
