@@ -301,7 +301,7 @@ namespace RENRILIO
             this.deleteTabToolStripMenuItem.Name = "deleteTabToolStripMenuItem";
             this.deleteTabToolStripMenuItem.Size = new System.Drawing.Size(151, 26);
             this.deleteTabToolStripMenuItem.Text = "Delete Tab";
-            this.deleteTabToolStripMenuItem.Click += new System.EventHandler(this.DeleteAll);
+            this.deleteTabToolStripMenuItem.Click += new System.EventHandler(this.DeleteTabOnClick);
             // 
             // openSCLFileDialog
             // 

@@ -256,6 +256,10 @@ namespace RenrilioCoreTests
                     Assert.False(grid.m_HashTable.ContainsKey(hash));
                     Assert.Null(Core.Get<CustomDataGridViewRow[]>(form, "BINMappingArray")[3]);
 
+                    // The tab menu's Delete Tab keeps MyGOOSE and its GOOSE
+                    Core.Get<ToolStripMenuItem>(form, "deleteTabToolStripMenuItem").PerformClick();
+                    Assert.Single(grid.M_Roots);
+
                     // Delete All on the SCL tab removes its GOOSEs and then the tab; MyGOOSE stays.
                     TabPage scl = Core.Tabs(form).TabPages.Cast<TabPage>().Single(t => (string)t.Tag == R.SCLString);
                     Core.Tabs(form).SelectedTab = scl;
