@@ -357,8 +357,8 @@ namespace RENRILIO
 
                 file = System.IO.File.OpenText(filename);
 
-                // ReadLine strips the line terminators, so the lines come back joined with no
-                // separators; "a\r\nb" becomes "ab".
+                // ReadLine strips the line terminators, so the lines are joined again with
+                // Environment.NewLine; a terminator after the last line is not kept.
                 line = file.ReadLine();
                 // Repeated += is quadratic in the line count. The reader is not closed if reading
                 // throws.
@@ -366,6 +366,8 @@ namespace RENRILIO
                 {
                     text += line;
                     line = file.ReadLine();
+                    if (line != null)
+                    { text += Environment.NewLine; }
                 }
 
                 file.Close();
