@@ -6,8 +6,8 @@ namespace RENRILIO
         /// Adds one GOOSE to the grid as a tree: the root, then the IED, Attributes and DataSet
         /// branches, with their member rows under them. Whether a GOOSE is already present is
         /// checked with goose.GetHash() against m_HashTable. On the capture tab, a duplicate GOOSE
-        /// is merged into the existing row instead of being added. Several paths return early
-        /// without calling UnLock.
+        /// is merged into the existing row instead of being added. Every early return calls
+        /// UnLock first.
         /// </summary>
         private void Populate(IECGOOSE goose, CustomDataGridView GOOSEGridView)
         {
@@ -20,6 +20,7 @@ namespace RENRILIO
             {
                 if (!CheckFilterToAddGOOSE(goose))
                 {
+                    this.UnLock();
                     return;
                 }
             }
@@ -50,15 +51,16 @@ namespace RENRILIO
                     // MULTI_MAC_APPEND_STR. For example, "A" followed by "B" becomes "A" +
                     // separator + "B". A MAC that is already listed restores the old joined
                     // string.
-                    if (!OldGooseMac.Contains(Gold.M_IEDMAC.M_Value))
+                    if (!OldGooseMac.Contains(goose.M_IEDMAC.M_Value))
                     {
-                        Gold.M_IEDMAC.M_Value = OldGooseMac + RENRILIO.MULTI_MAC_APPEND_STR + Gold.M_IEDMAC.M_Value;
+                        Gold.M_IEDMAC.M_Value = OldGooseMac + RENRILIO.MULTI_MAC_APPEND_STR + goose.M_IEDMAC.M_Value;
                     }
                     else
                     {
                         Gold.M_IEDMAC.M_Value = OldGooseMac;
                     }
                     GOOSEGridView.Update();
+                    this.UnLock();
                     return;
                 }
                 // On the other tabs, a duplicate from a different source asks the user before
@@ -74,12 +76,14 @@ namespace RENRILIO
                     }
                     else
                     {
+                        this.UnLock();
                         return;
                     }
                 }
                 else
                 {
                     UpdateStatusStrip("GOOSE (CBR: " + goose.M_CBFULLNAME.M_Value + ") already exists in \"" + ((CustomTabPage)GOOSEGridView.Parent).Text + "\" tab. Duplicate GOOSE not shown.");
+                    this.UnLock();
                     return;
                 }
             }

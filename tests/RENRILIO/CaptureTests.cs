@@ -255,6 +255,11 @@ namespace RenrilioCaptureTests
                 Assert.True(g1.M_DataSet[0].M_IsVerified);
                 Assert.Equal(0, g1.M_DataSet[3].M_NumTimesChangedDuringCapture);
                 Assert.False(Find(dgv, "gcb2").m_bChangedDuringCapture);
+
+                // The same state from a second sender adds its MAC to the GOOSE's
+                byte[] otherSender = Gcb1(false, 2);
+                otherSender[11] = 0x66;
+                Assert.True(SendUntil(() => g1.M_IEDMAC.M_Value == "00-11-22-33-44-55 & 00-11-22-33-44-66", otherSender));
             });
         }
 
