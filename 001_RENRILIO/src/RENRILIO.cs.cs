@@ -437,8 +437,11 @@ namespace RENRILIO
                     return;
                 }
                 OpenRENRILIOFile(fileToOpen);
-                EditedSinceLastSave = false;
-                CurrentRENRILIOSaveFile = fileToOpen;
+                if (!m_bOpenSavedDeclined)
+                {
+                    EditedSinceLastSave = false;
+                    CurrentRENRILIOSaveFile = fileToOpen;
+                }
             }
             else if (fileToOpen.EndsWith(".cid", true, null)
                 || fileToOpen.EndsWith(".scd", true, null)
@@ -458,14 +461,20 @@ namespace RENRILIO
         {
             string fileToOpen = openSavedFileDialog.FileName;
             OpenRENRILIOFile(fileToOpen);
-            EditedSinceLastSave = false;
-            CurrentRENRILIOSaveFile = fileToOpen;
+            if (!m_bOpenSavedDeclined)
+            {
+                EditedSinceLastSave = false;
+                CurrentRENRILIOSaveFile = fileToOpen;
+            }
         }
+
+        private bool m_bOpenSavedDeclined = false;
 
         private void OpenRENRILIOFile(string fileToOpen)
         {
             // This flag marks the load as in progress and is cleared on both exit paths below.
             m_bOpeningSaved = true;
+            m_bOpenSavedDeclined = false;
             bool Malformed = false;
             // Existing tabs are removed before the first read. If the user later declines the
             // schema warning, the old session is already gone.
@@ -509,6 +518,8 @@ namespace RENRILIO
                                     {
                                         reader.Close();
                                         m_bOpeningSaved = false;
+                                        m_bOpenSavedDeclined = true;
+                                        CurrentRENRILIOSaveFile = null;
                                         return;
                                     }
 

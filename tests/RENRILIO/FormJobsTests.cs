@@ -400,6 +400,19 @@ namespace RenrilioCoreTests
                     Assert.Same(sub, Core.Get<CustomDataGridViewRow[]>(form, "BINMappingArray")[3]);
                     Assert.Contains(pub, Core.Get<System.Collections.Generic.List<CustomDataGridViewRow>[]>(form, "BOUTMappingLists")[2]);
                     Assert.Equal(5, Goose(sub).M_DataSet.Count);
+
+                    // A file of another schema declined at the warning is not taken as the session's
+                    // file: Save asks for a name instead of writing the emptied session over it
+                    File.WriteAllText(file, File.ReadAllText(file).Replace("<RENRILIO_Xml_Schema version=\"2\"", "<RENRILIO_Xml_Schema version=\"1\""));
+                    string declined = File.ReadAllText(file);
+                    Core.Get<OpenFileDialog>(form, "openSavedFileDialog").FileName = file;
+                    using (DialogAnswerer answer = new DialogAnswerer(DialogResult.No))
+                    {
+                        Core.Call(form, "OpenRENRILIOFileEvent", null, new System.ComponentModel.CancelEventArgs());
+                        Core.Call(form, "SaveRENRILIOFileEvent", null, EventArgs.Empty);
+                        Assert.Equal("XML Schema Mismatch", answer.Captions[0]);
+                    }
+                    Assert.Equal(declined, File.ReadAllText(file));
                 }
                 finally
                 {
