@@ -696,10 +696,10 @@ namespace RENRILIO
                                             break;
                                         //float
                                         case (int)MMSType.MMS_FLOAT:
-                                            // Parsed with the current culture, so the decimal
-                                            // separator depends on the machine. Stored as a
+                                            // Parsed with the invariant culture, so the decimal
+                                            // separator is a dot on every machine. Stored as a
                                             // big-endian IEEE single: 1.5 becomes "3FC00000".
-                                            float floatVal = float.Parse(TempCapValue);
+                                            float floatVal = float.Parse(TempCapValue, System.Globalization.CultureInfo.InvariantCulture);
 
                                             byte[] floatBytes = BitConverter.GetBytes(floatVal);
                                             if (BitConverter.IsLittleEndian)
