@@ -43,10 +43,9 @@ namespace RENRILIO
             }
             catch (SocketException e)
             {
-                // RemoteEndPoint is read inside the catch, so an unconnected socket throws again
-                // here and escapes the method.
-                IPEndPoint sender = (IPEndPoint)socket.RemoteEndPoint;
-                string errorMsg = "Unable to connect to MPRT @ " + sender.Address.ToString() + ".";
+                // The remote address is read through a helper that does not throw, so an
+                // unconnected socket still gets the error string.
+                string errorMsg = "Unable to connect to MPRT @ " + RemoteAddressText(socket) + ".";
                 Console.WriteLine(errorMsg);
                 Console.WriteLine(e.ToString());
                 return errorMsg;
@@ -89,8 +88,7 @@ namespace RENRILIO
             }
             catch (SocketException e)
             {
-                IPEndPoint sender = (IPEndPoint)socket.RemoteEndPoint;
-                string errorMsg = "Unable to connect to Test Set @ " + sender.Address.ToString() + ".";
+                string errorMsg = "Unable to connect to Test Set @ " + RemoteAddressText(socket) + ".";
                 Console.WriteLine(errorMsg);
                 Console.WriteLine(e.ToString());
                 return errorMsg;
@@ -108,5 +106,18 @@ namespace RENRILIO
             }
 
         }//SendRecMessageToMPRT
+
+        //Remote address of the socket, or "unknown" when it cannot be read
+        private static string RemoteAddressText(Socket socket)
+        {
+            try
+            {
+                return ((IPEndPoint)socket.RemoteEndPoint).Address.ToString();
+            }
+            catch (Exception)
+            {
+                return "unknown";
+            }
+        }
     }
 }
