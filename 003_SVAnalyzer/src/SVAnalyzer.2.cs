@@ -530,7 +530,7 @@ namespace SVAnalyzer
                         // Compute the number of points that need to be deleted
                         for (int i = points.Count - (GBL_SvData.mBufferLen * GBL_SvData.mNumBlocks); i > 0; --i)
                         {
-                            points.RemoveAt(points.Count - 1);
+                            points.RemoveAt(0);
                         }
 
                         // Update the series legend
