@@ -204,6 +204,7 @@ namespace SVAnalyzer {
 					return;
 				}
 				
+				TcpClient tClient = null;
 				try
 				{
 					using (TcpClient tcpClient = new TcpClient())
@@ -221,7 +222,7 @@ namespace SVAnalyzer {
 						}
 					}
 					System.Threading.Thread.Sleep(500);
-					TcpClient tClient = new TcpClient();
+					tClient = new TcpClient();
 					
 					tClient.Connect(txtIp.Text, port);
 					Stream ns = tClient.GetStream();
@@ -495,6 +496,11 @@ namespace SVAnalyzer {
 				catch (Exception ex)
 				{
 					MessageBox.Show("Exception "+ ex.Message);
+				}
+				finally
+				{
+					if (tClient != null)
+						tClient.Close();
 				}
 
 			}

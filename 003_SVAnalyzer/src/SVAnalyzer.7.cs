@@ -57,10 +57,10 @@ namespace SVAnalyzer
             string sResponse;
             byte[] request;
 
+            TcpClient client = null;
             try
             {
                 bool connected;
-                TcpClient client;
 
                 // This probe connection gives up after 1500 ms, so an unreachable test set fails
                 // fast instead of blocking on a plain Connect. The probe socket is discarded and a
@@ -137,6 +137,11 @@ namespace SVAnalyzer
             {
                 MessageBox.Show("Exception " + e.Message);
             }
+            finally
+            {
+                if (client != null)
+                    client.Close();
+            }
 
             return;
         }
@@ -155,10 +160,10 @@ namespace SVAnalyzer
             string sResponse;
             byte[] request;
 
+            TcpClient client = null;
             try
             {
                 bool connected;
-                TcpClient client;
 
                 using (client = new TcpClient())
                     connected = client.BeginConnect(ip, port, null, null).AsyncWaitHandle.WaitOne(1500, false);
@@ -356,6 +361,11 @@ namespace SVAnalyzer
             catch (Exception e)
             {
                 MessageBox.Show("Exception " + e.Message);
+            }
+            finally
+            {
+                if (client != null)
+                    client.Close();
             }
 
             return;
