@@ -555,6 +555,10 @@ namespace SVAnalyzer
 
                     // Get the node at the client location.
                     TreeNode treeNode = tree.GetNodeAt(loc);
+                    if (treeNode == null)
+                    {
+                        return;
+                    }
 
                     // Only the GOOSE tree names its child nodes "childNode", so a click on one of
                     // those works on its parent. In an SV tree, a click must land on the parent
