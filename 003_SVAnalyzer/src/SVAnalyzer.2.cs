@@ -40,6 +40,12 @@ namespace SVAnalyzer
                 // traffic arrives.
                 streamTimer.Start();
 
+                // The SvId bytes are decoded as ASCII, so any byte above 127 turns into '?' in the
+                // displayed name. It is listed before a detected profile change clears the list
+                // together with the buffers.
+                string SvId = System.Text.Encoding.ASCII.GetString(sv.mPdu.mSvId);
+                mCapturedStreams.Set(SvId, sv.mDstAddr);
+
                 switch (iStreamIndex)
                 {
                     case 0:
@@ -69,11 +75,6 @@ namespace SVAnalyzer
                     default:
                         break;
                 }
-                
-                // The SvId bytes are decoded as ASCII, so any byte above 127 turns into '?' in the
-                // displayed name.
-                string SvId = System.Text.Encoding.ASCII.GetString(sv.mPdu.mSvId);
-                mCapturedStreams.Set(SvId, sv.mDstAddr);
             }
         }
 

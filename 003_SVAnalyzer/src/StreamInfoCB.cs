@@ -46,16 +46,15 @@ namespace SVAnalyzer
         {
             // Returns a copy of the struct; the array inside it is still the one shared with the
             // buffer.
-            StreamInfo RetVal = mBuffer[mTail];
             if (mTail + 1 >= mBufferLen)
             {
                 mTail = 0;
-                return RetVal;
+                return mBuffer[mTail];
             }
             else
             {
                 mTail++;
-                return RetVal;
+                return mBuffer[mTail];
             }
 
         }
