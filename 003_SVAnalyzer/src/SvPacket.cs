@@ -229,6 +229,18 @@ namespace SVAnalyzer
                     }           
                 }
             }
+            // Round Robin the buffer when the sample count wraps, even if the last count was lost.
+            if (mStreamData[count].mFree == false && Pkt.mPdu.mSvCnt < mStreamData[count].m_Head)
+            {
+                if ((mStreamData[count].mCurrentBlock + 1) < mNumBlocks)
+                {
+                    mStreamData[count].mCurrentBlock++;
+                }
+                else
+                {
+                    mStreamData[count].mCurrentBlock = 0;
+                }
+            }
             // We did not find it so we save it in the new buffer.
             // Mark the buffer as not free.
             if (mStreamData[count].mFree == true)
@@ -263,6 +275,14 @@ namespace SVAnalyzer
                 // one second passing.
                 if (m_LastSampleCount > Pkt.mPdu.mSvCnt)
                 {
+                    // The finished second keeps its own copy of the samples.
+                    for (int c = 0; c < SvData.MAX_STREAM; c++)
+                    {
+                        if (m_StreamRecord[c, m_NumSeconds].mBuffer != null)
+                        {
+                            m_StreamRecord[c, m_NumSeconds].mBuffer = (double[,])m_StreamRecord[c, m_NumSeconds].mBuffer.Clone();
+                        }
+                    }
                     m_NumSeconds++;
                 }
                     
@@ -276,8 +296,8 @@ namespace SVAnalyzer
 
                 for (int c = 0; c < SvData.MAX_STREAM; c++)
                 {
-                    // Copies the structs, but mBuffer in each copy still points to the live array,
-                    // so recorded seconds share the same sample data.
+                    // Copies the structs; mBuffer in the current second's copy points to the live
+                    // array until the second ends and the copy gets its own samples.
                     m_StreamRecord[c, m_NumSeconds] = mStreamData[c];
                 }
             }
@@ -302,19 +322,6 @@ namespace SVAnalyzer
             // Shared across all streams, so packets from different streams interleave in this
             // comparison.
             m_LastSampleCount = Pkt.mPdu.mSvCnt;
-
-            // Round Robin the buffer.
-            if ((Pkt.mPdu.mSvCnt + 1) >= mBlockSize)
-            {
-                if ((mStreamData[count].mCurrentBlock + 1) < mNumBlocks)
-                {
-                    mStreamData[count].mCurrentBlock++;
-                }
-                else
-                {
-                    mStreamData[count].mCurrentBlock = 0;
-                }
-            }
 
             return count;
         }

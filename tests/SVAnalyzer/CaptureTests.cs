@@ -356,14 +356,15 @@ namespace Tests.SVAnalyzer
                     Assert.Equal("4000, 20000", cfgLines[28]);
                     string[] rows = File.ReadAllLines(dat);
                     Assert.Equal(20000, rows.Length);
-                    // Sample 3700 sits at buffer row 3701; sample 100 after the wrap at row 4101
+                    // Sample 3700 sits at buffer row 3701. The recorded second ended at the wrap, so
+                    // sample 100 of the next second is not in its row 4101
                     string[] r = rows[3700].Split(new[] { ", " }, StringSplitOptions.None);
                     Assert.Equal("3701", r[0]);
                     Assert.Equal(s1.Decoded(3700, 0), double.Parse(r[2]), 6);
                     Assert.Equal(s2.Decoded(3700, 1), double.Parse(r[7]), 6);
                     Assert.Equal(s1.Decoded(3700, 4), double.Parse(r[14]), 6);
                     r = rows[4100].Split(new[] { ", " }, StringSplitOptions.None);
-                    Assert.Equal(s1.Decoded(100, 2), double.Parse(r[4]), 6);
+                    Assert.Equal(0, double.Parse(r[4]), 6);
 
                     // Clear empties the readouts, the list and the counters
                     Click(f, "cmdClear_Click");
@@ -431,6 +432,11 @@ namespace Tests.SVAnalyzer
                     Assert.Equal("60Hz Profile (4800 Samples Per Second)", Text(f, "captureFreqLbl"));
                     Assert.Equal("1.00", Text(f, "lblRmsC1"));
                     Assert.Equal("120.00", Text(f, "lblPhaseC2"));
+
+                    // The second's last count 4799 is lost: the wrap still starts the next block
+                    tx.Send(4700, 99, new[] { s1 });
+                    tx.Send(0, 100, new[] { s1 });
+                    Assert.True(PumpUntil(() => f.GBL_SvData.mStreamData[0].mCurrentBlock == 1, 3000));
                 }
             }
             finally
