@@ -14,7 +14,7 @@ using Stream = Tests.SVAnalyzer.SvFrameBuilder.Stream;
 namespace Tests.SVAnalyzer
 {
     /// <summary>
-    /// The capture jobs of 003_SVAnalyzer (snapshot, viewer, recording, COMTRADE) as the form runs
+    /// The capture jobs of SVAnalyzer (snapshot, viewer, recording, COMTRADE) as the form runs
     /// them: frames written on "lo" are captured by the form (interface "lo", run as root) and go
     /// through timer1 into the displays.
     /// </summary>

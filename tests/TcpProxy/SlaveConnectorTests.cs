@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Tests.TcpProxy
 {
-    // 002_part as its caller joins it: a TCP/IP proxy module handed to a SlaveConnector, local
+    // TcpProxy as its caller joins it: a TCP/IP proxy module handed to a SlaveConnector, local
     // clients relayed by TcpProxyHandlers to the proxy endpoint (here the echo server itself).
     public class SlaveConnectorTests : IDisposable
     {
