@@ -15,7 +15,7 @@ using R = RENRILIO.RENRILIO;
 namespace RenrilioCaptureTests
 {
     /// <summary>
-    /// Capture from the network (J5, J19, J17 with a capture): GOOSE frames are written on the loopback interface
+    /// Capture from the network, the capture filter, and a merge with a capture: GOOSE frames are written on the loopback interface
     /// with libpcap and captured by the form through iecgoose_ld on "lo" (needs root). The test set is bypassed.
     /// </summary>
     public class CaptureTests

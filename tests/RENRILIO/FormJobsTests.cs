@@ -372,7 +372,7 @@ namespace RenrilioCoreTests
         [Fact]
         public void SaveAndOpenSession_RestoresTabsGOOSEsAndMappings()
         {
-            string file = Path.Combine(Path.GetTempPath(), "h3_session_" + Guid.NewGuid().ToString("N") + ".RENRILIO");
+            string file = Path.Combine(Path.GetTempPath(), "session_" + Guid.NewGuid().ToString("N") + ".RENRILIO");
             Ui.Run(() =>
             {
                 R form = Core.NewForm();

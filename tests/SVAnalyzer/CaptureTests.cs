@@ -261,8 +261,8 @@ namespace Tests.SVAnalyzer
             Stream s1 = NewStream("SMRT_SVID01", 1);
             Stream s2 = NewStream("SMRT_SVID02", 2);
             SvForm f = StartOnLo();
-            string cfg = Path.Combine(Path.GetTempPath(), "h7_sv_rec.cfg");
-            string dat = Path.Combine(Path.GetTempPath(), "h7_sv_rec.dat");
+            string cfg = Path.Combine(Path.GetTempPath(), "sv_rec.cfg");
+            string dat = Path.Combine(Path.GetTempPath(), "sv_rec.dat");
             try
             {
                 using (var tx = new SvFrameBuilder())

@@ -114,7 +114,7 @@ namespace Tests.SVAnalyzerCore
         [Fact]
         public void SaveAsThenOpen_RestoresFourStreamSettings()
         {
-            string path = Path.Combine(Path.GetTempPath(), "h6_session_" + Guid.NewGuid().ToString("N") + ".sva");
+            string path = Path.Combine(Path.GetTempPath(), "session_" + Guid.NewGuid().ToString("N") + ".sva");
             try
             {
                 using (SvUi ui = new SvUi())
