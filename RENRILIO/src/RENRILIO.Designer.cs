@@ -20,7 +20,7 @@ namespace RENRILIO
             base.Dispose(disposing);
         }
 
-        // The designer code itself is in RENRILIO.5.cs (InitializeComponent).
+        // The designer code itself is in RENRILIO.InitializeComponent.cs.
 
         private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem2;
         private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem3;

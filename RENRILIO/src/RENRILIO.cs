@@ -1,806 +1,327 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using System.Windows.Forms;
+using RENRILIO.Instruments;
+using RENRILIO.Utilities;
+
 namespace RENRILIO
 {
-    public partial class RENRILIO : System.Windows.Forms.Form
+    /// <summary>
+    /// How a dataset member is written to the test set. The values are the type codes of
+    /// RENRILIO.DataTypes (M_EnumDataType); the names are the MMS ones the writer was built with.
+    /// MMS_BITSTRING is the two-bit double point (RT_DOUBLEIND) and MMS_OCTET_STRING the bit
+    /// stream written with usedbits (RT_BIT_STRING, the 13-bit quality).
+    /// </summary>
+    public enum MMSType : int
     {
+        MMS_STRUCTURE = (int)RENRILIO.DataTypes.RT_STR_START,
+        MMS_BOOLEAN = (int)RENRILIO.DataTypes.RT_BOOL,
+        MMS_OCTET_STRING = (int)RENRILIO.DataTypes.RT_BIT_STRING,
+        MMS_INTEGER = (int)RENRILIO.DataTypes.RT_INTEGER,
+        MMS_UNSIGNED = (int)RENRILIO.DataTypes.RT_UNSIGNED,
+        MMS_FLOAT = (int)RENRILIO.DataTypes.RT_FLOATING_POINT,
+        MMS_UTCTIME = (int)RENRILIO.DataTypes.RT_UTC_TIME,
+        MMS_BITSTRING = (int)RENRILIO.DataTypes.RT_DOUBLEIND,
+    }
+
+    public partial class RENRILIO : Form
+    {
+        #region Fields
+        #region Consts
+        public const string CAPTUREString = "Capture";
+        public const string MERGEString = "MERGE";
+        public const string SCLString = "SCL";
+        // Same texts as the SCL parser. They must contain "Not": the merge and capture code test
+        // Contains("Not") to tell a missing value from a real one.
+        public const string NOT_FOUND = MGCSCLParser.NOT_FOUND;
+        public const string NOT_AVAILABLE = MGCSCLParser.NOT_AVAILABLE;
+        public const string NOT_APPLICABLE = MGCSCLParser.NOT_APPLICABLE;
+        // Joins the IED MACs of one GOOSE seen from several senders (treeCell looks for it).
+        public const string MULTI_MAC_APPEND_STR = " & ";
+        // imageList1 keys. treeCell names "mergedIcon.bmp" and "tv_warning.bmp" directly.
+        public const string SCLImage = "sclIcon.bmp";
+        public const string MergedImage = "mergedIcon.bmp";
+        public const string CaptureImage = "captureIcon.bmp";
+        public const string WarningImage = "tv_warning.bmp";
+        public const string NotEqualImage = "notEqualIcon.bmp";
+
+        public const string SISCOdllNotFoundMessage = "The GOOSE capture library (iecgoose_ld.dll) was not found.  GOOSE capture is not available.";
+        public const string TESTSET_NO_CAPTURE = "The test set did not accept the GOOSE test mode.  Capture was not started.";
+        public const string RENRILIO_FILE_CHANGED_ON_OPEN_MSG = "The current session has changed since it was last saved.  Do you want to save it before opening another one?";
+        public const string RENRILIO_FILE_CHANGED_ON_CLOSE_MSG = "The current session has changed since it was last saved.  Do you want to save it before closing?";
+
+        // Registry: HKEY_CURRENT_USER\<RENRILIO_REG_SECTION>, one value per preference.
+        public const string RENRILIO_REG_SECTION = "Software\\Dalleno\\RENRILIO";
+        public const string RENRILIO_REG_GOOSEMODE_KEY = "GOOSEInstrumentMode";
+        public const string RENRILIO_REG_MPRTBYPASS_KEY = "BypassTestSetConnection";
+        public const string RENRILIO_REG_FULLVIEW_KEY = "FullView";
+        public const string RENRILIO_REG_GOFWD_MODE_KEY = "GOFWDMode";
+        public const string RENRILIO_REG_DELETONFILTER_KEY = "DeleteOnAddToFilter";
+        public const string RENRILIO_REG_FILTERALLOWUPDATE_KEY = "FilterAllowUpdate";
+        public const string RENRILIO_REG_STOREGOOSECONFIG_KEY = "StoreGOOSEConfigInTestSet";
+        // The test-set address as dotted text (for example "127.0.0.1"), saved by Set Test Set IP.
+        public const string RENRILIO_REG_MPRTIP_KEY = "TestSetIPAddress";
+
+        // Lowest test-set firmware revision that keeps a stored GOOSE configuration (IECRSS;).
+        public const float TESTSET_STORE_GOOSE_CONFIG_VERSION = 6.0f;
+
         /// <summary>
-        /// Adds one GOOSE to the grid as a tree: the root, then the IED, Attributes and DataSet
-        /// branches, with their member rows under them. Whether a GOOSE is already present is
-        /// checked with goose.GetHash() against m_HashTable. On the capture tab, a duplicate GOOSE
-        /// is merged into the existing row instead of being added. Every early return calls
-        /// UnLock first.
+        /// Columns of every grid: the tree, the Subscription column (subscribed GOOSEs), the
+        /// Publication column and the Test button column.
         /// </summary>
-        private void Populate(IECGOOSE goose, CustomDataGridView GOOSEGridView)
+        public enum dataColumnNames : int
         {
-            this.Lock(-1);
-            CustomDataGridViewRow etoEdit = null;
-            this.EditedSinceLastSave = true;
-            // While capturing live traffic, a GOOSE that fails the filter is dropped. This check
-            // is skipped while a saved file is being opened.
-            if ((((CustomTabPage)GOOSEGridView.Parent).Tag.ToString() == CAPTUREString) && (!m_bOpeningSaved))
-            {
-                if (!CheckFilterToAddGOOSE(goose))
-                {
-                    this.UnLock();
-                    return;
-                }
-            }
-            if (GOOSEGridView.m_HashTable.ContainsKey(goose.GetHash()))
-            {
-                CustomDataGridViewRow Eold = (CustomDataGridViewRow)GOOSEGridView.m_HashTable[goose.GetHash()];
-                IECGOOSE Gold = (IECGOOSE)Eold.Tag;
-                // On the capture tab, a repeat of a known GOOSE updates the existing row in place.
-                // Capture never replaces a row.
-                if (((CustomTabPage)GOOSEGridView.Parent).Tag.ToString() == CAPTUREString)
-                {
-                    bool bGooseCompare = this.checkBitStatusFromCapture(Gold.M_DataSet, goose.M_DataSet, GOOSEGridView);
-                    // m_bChangedDuringCapture is a latch. It is only ever set from false to true
-                    // here, and the root cell is redrawn only at that moment.
-                    if (!Gold.m_bChangedDuringCapture && bGooseCompare)
-                    {
-                        Gold.m_bChangedDuringCapture = bGooseCompare;
-                        GOOSEGridView.InvalidateCell(Eold.Cells[0]);
-                    }
-                    // The old MAC string is kept because copyIECGOOSE may overwrite M_IEDMAC with
-                    // the new message's single MAC.
-                    string OldGooseMac = Gold.M_IEDMAC.M_Value;
-                    if (bGooseCompare)
-                    {
-                        Gold.copyIECGOOSE(goose, false);
-                    }
-                    // Collects every distinct sender MAC for the same GOOSE, joined by
-                    // MULTI_MAC_APPEND_STR. For example, "A" followed by "B" becomes "A" +
-                    // separator + "B". A MAC that is already listed restores the old joined
-                    // string.
-                    if (!OldGooseMac.Contains(goose.M_IEDMAC.M_Value))
-                    {
-                        Gold.M_IEDMAC.M_Value = OldGooseMac + RENRILIO.MULTI_MAC_APPEND_STR + goose.M_IEDMAC.M_Value;
-                    }
-                    else
-                    {
-                        Gold.M_IEDMAC.M_Value = OldGooseMac;
-                    }
-                    GOOSEGridView.Update();
-                    this.UnLock();
-                    return;
-                }
-                // On the other tabs, a duplicate from a different source asks the user before
-                // replacing the old row. A duplicate from the same source is skipped and reported
-                // in the status strip.
-                if (Gold.M_dataSource != goose.M_dataSource)
-                {
-                    System.Windows.Forms.DialogResult dr;
-                    dr = System.Windows.Forms.MessageBox.Show("Copied GOOSE from " + goose.M_dataSource + " is a duplicate of a GOOSE from " + ((IECGOOSE)Eold.Tag).M_dataSource + " that is already in the \"My GOOSE\" tab.\n" + "Do you want to replace the old GOOSE with the new copy?", "Duplicate GOOSE Copied", System.Windows.Forms.MessageBoxButtons.OKCancel, System.Windows.Forms.MessageBoxIcon.Exclamation);
-                    if (dr == System.Windows.Forms.DialogResult.OK)
-                    {
-                        etoEdit = Eold;
-                    }
-                    else
-                    {
-                        this.UnLock();
-                        return;
-                    }
-                }
-                else
-                {
-                    UpdateStatusStrip("GOOSE (CBR: " + goose.M_CBFULLNAME.M_Value + ") already exists in \"" + ((CustomTabPage)GOOSEGridView.Parent).Text + "\" tab. Duplicate GOOSE not shown.");
-                    this.UnLock();
-                    return;
-                }
-            }
-            // The old row is deleted before the new tree is built. This stops the hash entry and
-            // root list from holding two rows for one GOOSE.
-            if (etoEdit != null)
-            {
-                DeleteThis(GOOSEGridView, etoEdit);
-            }
-            if (goose.M_dataSource == COMPAREString)
-            {
-                // A GOOSE made for comparison is marked so that it cannot be merged, filtered or
-                // downloaded. The reason text is shown to the user.
-                goose.m_Status |= GOOSE_STATUS_PERMISSION.NO_MERGE_FILTER_DL;
-                goose.m_DisableReason = "the 'GOOSE' was created for comparison only";
-            }
-            CustomDataGridViewRow root = new CustomDataGridViewRow();
-            root = NewRow(goose, GOOSEGridView, root, null, true, false, goose, true, null);
-            root.M_Root = root;
-            root.M_BitRows = new System.Collections.Generic.List<CustomDataGridViewRow>();
-            root.M_UTCRows = new System.Collections.Generic.List<CustomDataGridViewRow>();
-            root.ReadOnly = true;
-            CustomDataGridViewRow iedRow = new CustomDataGridViewRow();
-            iedRow = NewRow(goose, GOOSEGridView, root, root, false, false, "IED", true, "IED");
-            iedRow.ReadOnly = true;
-            System.Collections.Generic.List<CustomDataGridViewRow> iedMemberRows = new System.Collections.Generic.List<CustomDataGridViewRow>();
-            for (int i = 0; i < goose.M_gooseIEDMembers.Count; i++)
-            {
-                string IEDMemberinfo = FillNOTAVAILABLEInfoMemberCell(goose.M_gooseIEDMembers[i]);
-                iedMemberRows.Add(NewRow(goose, GOOSEGridView, root, iedRow, false, false, goose.M_gooseIEDMembers[i], false, IEDMemberinfo));
-            }
-            CustomDataGridViewRow attributeRow = new CustomDataGridViewRow();
-            attributeRow = NewRow(goose, GOOSEGridView, root, root, false, false, "Attributes", true, "Attributes");
-            attributeRow.ReadOnly = true;
-            System.Collections.Generic.List<CustomDataGridViewRow> attributeMemberRows = new System.Collections.Generic.List<CustomDataGridViewRow>();
-            for (int i = 0; i < goose.M_gooseAttributeMembers.Count; i++)
-            {
-                string attributeInfo = FillNOTAVAILABLEInfoMemberCell(goose.M_gooseAttributeMembers[i]);
-                attributeMemberRows.Add(NewRow(goose, GOOSEGridView, root, attributeRow, false, false, goose.M_gooseAttributeMembers[i], false, attributeInfo));
-            }
-            CustomDataGridViewRow datasetRow = new CustomDataGridViewRow();
-            datasetRow = NewRow(goose, GOOSEGridView, root, root, false, false, "DataSet", true, "DataSet");
-            datasetRow.ReadOnly = true;
-            System.Collections.Generic.List<CustomDataGridViewRow> dataSetMemberRows = new System.Collections.Generic.List<CustomDataGridViewRow>();
-            // Bit rows and UTC rows are also collected into root.M_BitRows and root.M_UTCRows.
-            // That is why those lists must exist before this call.
-            this.AddDataSetRows(goose, GOOSEGridView, root, datasetRow, dataSetMemberRows, goose.M_DataSet, 0);
-            // The root row's display is filled in from the GOOSE after the dataset has been
-            // walked. The walk may have set status flags that the display needs to reflect.
-            UpdateRootRowFromGOOSE(root, GOOSEGridView.m_ParentTab.Name);
-            SetViewMode(goose);
-            // M_Children links are set only after all the rows exist. CheckChildVisibility reads
-            // these links, so it has to run after they are set.
-            datasetRow.M_Children = new System.Collections.Generic.List<CustomDataGridViewRow>();
-            datasetRow.M_Children.AddRange(dataSetMemberRows);
-            attributeRow.M_Children = new System.Collections.Generic.List<CustomDataGridViewRow>();
-            attributeRow.M_Children.AddRange(attributeMemberRows);
-            iedRow.M_Children = new System.Collections.Generic.List<CustomDataGridViewRow>();
-            iedRow.M_Children.AddRange(iedMemberRows);
-            root.M_Children = new System.Collections.Generic.List<CustomDataGridViewRow>();
-            root.M_Children.Add(iedRow);
-            root.M_Children.Add(attributeRow);
-            root.M_Children.Add(datasetRow);
-            GOOSEGridView.M_Roots.Add(root);
-            GOOSEGridView.Rows.Add(root);
-            // The hash entry points to the new root row. Later duplicates of this GOOSE are found
-            // through it.
-            GOOSEGridView.m_HashTable[goose.GetHash()] = root;
-            CheckChildVisibility(root);
-            this.UnLock();
+            NameColumn = 0,
+            renrilioSource = 1,
+            renrilioDestination = 2,
+            renrilioSendMessage = 3,
         }
-        private void CheckChildVisibility(CustomDataGridViewRow rowToCheck)
-        {
-            rowToCheck.CheckChildVisibility();
-            if (rowToCheck.M_Children != null)
-            {
-                foreach (CustomDataGridViewRow child in rowToCheck.M_Children)
-                {
-                    CheckChildVisibility(child);
-                }
-            }
-        }
-        private string FillNOTAVAILABLEInfoMemberCell(IECGOOSEInfoMember infoMem)
-        {
-            string ret;
-            if (infoMem.M_Value == null)
-            {
-                ret = infoMem.M_Name + ": Not Available";
-            }
-            else
-            {
-                ret = infoMem.M_Name + ": " + infoMem.M_Value;
-            }
-            return ret;
-        }
+
         /// <summary>
-        /// Compares a newly captured dataset with the stored one, member by member, and copies the
-        /// new values into the stored members. It returns true if any value changed, including
-        /// changes inside a nested structure. Both lists are indexed together, so they must have
-        /// the same shape: the same count, types and nesting.
+        /// Type codes of the native DATA.typeCode. They use the numbering of DataTypes, so a
+        /// captured member has the same code as the member built from SCL and the two merge.
+        /// SCL_INT8 is the one-byte integer an enumeration is sent as.
         /// </summary>
-        private bool checkBitStatusFromCapture(System.Collections.Generic.List<IECGOOSEDataMember> oldgooseDS, System.Collections.Generic.List<IECGOOSEDataMember> gooseDS, CustomDataGridView DGV)
+        public enum SCL_DATA_ENUM : int
         {
-            bool gooseCompare = false;
-            for (int i = 0; i < oldgooseDS.Count; i++)
-            {
-                bool iterationChanged = false;
-                switch (oldgooseDS[i].M_EnumDataType)
-                {
-                    case IECGOOSEDataMember.DataType.structure:
-                        iterationChanged = checkBitStatusFromCapture(oldgooseDS[i].M_DataList, gooseDS[i].M_DataList, DGV);
-                        if (iterationChanged)
-                        {
-                            oldgooseDS[i].M_IsVerified = true;
-                            oldgooseDS[i].M_NumTimesChangedDuringCapture++;
-                            InvalidateDGVCell(DGV, oldgooseDS[i].M_DGVRow.Cells[0]);
-                        }
-                        break;
-                    // A quality member always has at least two children. Their values are compared
-                    // separately. M_NumTimesChangedDuringCapture on the parent is set to 1 or 2 to
-                    // record which child changed last; it is not a running count.
-                    case IECGOOSEDataMember.DataType.quality:
-                        if (oldgooseDS[i].M_DataList[0].M_CaptureValue != gooseDS[i].M_DataList[0].M_CaptureValue)
-                        {
-                            iterationChanged = true;
-                            oldgooseDS[i].M_IsVerified = true;
-                            oldgooseDS[i].M_NumTimesChangedDuringCapture = 1;
-                            oldgooseDS[i].M_DataList[0].M_NumTimesChangedDuringCapture++;
-                            oldgooseDS[i].M_DataList[0].M_IsVerified = true;
-                            InvalidateDGVCell(DGV, oldgooseDS[i].M_DGVRow.Cells[0]);
-                            InvalidateDGVCell(DGV, oldgooseDS[i].M_DataList[0].M_DGVRow.Cells[0]);
-                        }
-                        if (oldgooseDS[i].M_DataList[1].M_CaptureValue != gooseDS[i].M_DataList[1].M_CaptureValue)
-                        {
-                            iterationChanged = true;
-                            oldgooseDS[i].M_IsVerified = true;
-                            oldgooseDS[i].M_NumTimesChangedDuringCapture = 2;
-                            oldgooseDS[i].M_DataList[1].M_NumTimesChangedDuringCapture++;
-                            oldgooseDS[i].M_DataList[1].M_IsVerified = true;
-                            InvalidateDGVCell(DGV, oldgooseDS[i].M_DGVRow.Cells[0]);
-                            InvalidateDGVCell(DGV, oldgooseDS[i].M_DataList[1].M_DGVRow.Cells[0]);
-                        }
-                        // The names and values are always copied, even when nothing changed. The
-                        // stored member therefore always holds the latest captured value.
-                        oldgooseDS[i].M_DataList[0].M_Name = gooseDS[i].M_DataList[0].M_Name;
-                        oldgooseDS[i].M_DataList[0].M_CaptureValue = gooseDS[i].M_DataList[0].M_CaptureValue;
-                        oldgooseDS[i].M_DataList[1].M_Name = gooseDS[i].M_DataList[1].M_Name;
-                        oldgooseDS[i].M_DataList[1].M_CaptureValue = gooseDS[i].M_DataList[1].M_CaptureValue;
-                        break;
-                    case IECGOOSEDataMember.DataType.boolean:
-                        if (oldgooseDS[i].M_CaptureValue != gooseDS[i].M_CaptureValue)
-                        {
-                            oldgooseDS[i].M_IsVerified = true;
-                            oldgooseDS[i].M_NumTimesChangedDuringCapture++;
-                            iterationChanged = true;
-                            InvalidateDGVCell(DGV, oldgooseDS[i].M_DGVRow.Cells[0]);
-                        }
-                        oldgooseDS[i].M_Name = gooseDS[i].M_Name;
-                        oldgooseDS[i].M_CaptureValue = gooseDS[i].M_CaptureValue;
-                        break;
-                    default:
-                        if (oldgooseDS[i].M_CaptureValue != gooseDS[i].M_CaptureValue)
-                        {
-                            oldgooseDS[i].M_IsVerified = true;
-                            oldgooseDS[i].M_NumTimesChangedDuringCapture++;
-                            iterationChanged = true;
-                            InvalidateDGVCell(DGV, oldgooseDS[i].M_DGVRow.Cells[0]);
-                        }
-                        oldgooseDS[i].M_Name = gooseDS[i].M_Name;
-                        oldgooseDS[i].M_CaptureValue = gooseDS[i].M_CaptureValue;
-                        break;
-                }
-                gooseCompare = gooseCompare | iterationChanged;
-            }
-            return gooseCompare;
+            SCL_NOT_FOUND = (int)DataTypes.RT_NOT_EQUAL,
+            SCL_STRUCT = (int)DataTypes.RT_STR_START,
+            SCL_BOOL = (int)DataTypes.RT_BOOL,
+            SCL_BIT_STRING = (int)DataTypes.RT_BIT_STRING,
+            SCL_INT32 = (int)DataTypes.RT_INTEGER,
+            SCL_INT8 = (int)DataTypes.RT_ENUM,
+            SCL_TIMESTAMP = (int)DataTypes.RT_UTC_TIME,
+            SCL_DOUBLE_INDICATION = (int)DataTypes.RT_DOUBLEIND,
         }
-        /// <summary>
-        /// Only cells of rows that are attached to a grid and visible are redrawn. A row with a
-        /// negative Index is not in a grid yet. A failed redraw is only logged, so capture
-        /// continues.
-        /// </summary>
-        private void InvalidateDGVCell(CustomDataGridView DGV, System.Windows.Forms.DataGridViewCell cell)
+        #endregion
+
+        #region Static
+        // The test set. Licensing asks it for the licence before the form exists, so the address
+        // is read from the registry by the static initializer; Set Test Set IP saves and sets it.
+        // With no address saved it stays null and the test set is not asked.
+        public static IPAddress MPRTIPAddress = ReadMPRTIPAddressFromRegistry();
+        public static int MPRTPort = 8002;
+
+        public static List<string> SortByList = new List<string>();
+        public static bool NeedsSortingFlag;
+        public static bool UseAscendingSortOrder = true;
+        public static bool ErrorOccuredInOtherClass;
+        public static bool bFoundVLAN = true;
+        public static bool bNotifiedUserOnceVLANMissing;
+        public static Size imageSizeInList;
+        public static ImageList RENRILIOImageList;
+        #endregion
+
+        private bool m_bBypassTestSetConnection;
+        private bool m_bFilterAllowUpdate;
+        private bool m_bDeleteWhenAddToFilter;
+        private bool m_bStoreGOOSEConfigInTestSet;
+        private bool m_bOpeningSaved;
+        internal GOFWD_MODE m_eTestMode = GOFWD_MODE.GOFWD0;
+        internal List<string> m_PostSetupMode = new List<string>(10);
+        // The capture device, \Device\NPF_{GUID}; set by DeviceForm.
+        public string PcapNetworkDev;
+
+        private BackgroundWorker progressBW;
+        private BackgroundWorker SCLBW;
+        private BackgroundWorker captureBWorker;
+        private BackgroundWorker capServBW;
+        private BackgroundWorker capUDPVlanBW;
+        private volatile int NumParsedGOOSEs;
+
+        private string CurrentRENRILIOSaveFile;
+        internal Logging.Log m_Log;
+
+        // Direction of the next sort by column header: "A" or "D".
+        private string GOOSEColSortOrderTag = "A";
+        private string SubColSortOrderTag = "A";
+        private string PubColSortOrderTag = "A";
+
+        // Test-set connection (ConnectToMPRT / DisconnectMPRT) and its firmware revision.
+        private Socket MPRTSocket;
+        private float m_fInstRev;
+
+        // Guards the grids' root lists. A Monitor, so the thread that holds it may take it again.
+        private readonly object m_ListLock = new object();
+
+        public InstrumentFactory.GOOSEInstrumentModes TestSetType
         {
-            if (cell.OwningRow.Index >= 0 && cell.OwningRow.Displayed)
-            {
-                try
-                {
-                    DGV.InvalidateCell(cell);
-                }
-                catch (System.Exception)
-                {
-                    System.Console.WriteLine("Invalidate Cell failed.");
-                }
-            }
+            get { return m_testSetType; }
         }
-        /// <summary>
-        /// Builds the rows for one dataset level and recurses into structures. currStackLvl starts
-        /// at 0. A structure nested more than 2 levels deep, reached at level 3, still gets rows,
-        /// but the GOOSE is marked so it cannot be filtered or downloaded. Only the first disable
-        /// reason that is set is kept.
-        /// </summary>
-        private void AddDataSetRows(IECGOOSE goose, CustomDataGridView GOOSEGridView, CustomDataGridViewRow rootRow, CustomDataGridViewRow parentRow, System.Collections.Generic.List<CustomDataGridViewRow> dataSetMembersList, System.Collections.Generic.List<IECGOOSEDataMember> dataSet, int currStackLvl)
+        #endregion
+
+        #region Constructor
+        public RENRILIO()
         {
-            int maxDatasetDepth = 2;
-            if (currStackLvl > maxDatasetDepth)
-            {
-                goose.m_Status = goose.m_Status | GOOSE_STATUS_PERMISSION.NO_FILTER_DL;
-                if (string.IsNullOrEmpty(goose.m_DisableReason))
-                {
-                    goose.m_DisableReason = string.Format("the maximum dataset depth ({0}) for capture or configuring the test set has been exceeded", maxDatasetDepth);
-                }
-            }
-            for (int i = 0; i < dataSet.Count; i++)
-            {
-                if (dataSet[i].M_EnumDataType == IECGOOSEDataMember.DataType.boolean)
-                {
-                    CustomDataGridViewRow bitRow = NewBITRow(goose, GOOSEGridView, rootRow, parentRow, dataSet[i], dataSet[i].M_Name + ": " + dataSet[i].M_UserInputValue);
-                    dataSetMembersList.Add(bitRow);
-                    rootRow.M_BitRows.Add(bitRow);
-                }
-                else
-                {
-                    if (dataSet[i].M_EnumDataType == IECGOOSEDataMember.DataType.quality)
-                    {
-                        CustomDataGridViewRow qualityRow = NewRow(goose, GOOSEGridView, rootRow, parentRow, false, false, dataSet[i], true, dataSet[i].M_Name);
-                        qualityRow.M_Children = new System.Collections.Generic.List<CustomDataGridViewRow>();
-                        foreach (IECGOOSEDataMember qualityMember in dataSet[i].M_DataList)
-                        {
-                            // A quality bit label has no ": " separator, unlike the other member
-                            // rows.
-                            CustomDataGridViewRow bitRow = NewBITRow(goose, GOOSEGridView, rootRow, qualityRow, qualityMember, qualityMember.M_Name + qualityMember.M_UserInputValue);
-                            qualityRow.M_Children.Add(bitRow);
-                            rootRow.M_BitRows.Add(bitRow);
-                        }
-                        dataSetMembersList.Add(qualityRow);
-                    }
-                    else if (dataSet[i].M_EnumDataType == IECGOOSEDataMember.DataType.structure)
-                    {
-                        CustomDataGridViewRow structureRow = NewRow(goose, GOOSEGridView, rootRow, parentRow, false, false, dataSet[i], true, dataSet[i].M_Name);
-                        structureRow.M_Children = new System.Collections.Generic.List<CustomDataGridViewRow>();
-                        AddDataSetRows(goose, GOOSEGridView, rootRow, structureRow, structureRow.M_Children, dataSet[i].M_DataList, currStackLvl + 1);
-                        dataSetMembersList.Add(structureRow);
-                    }
-                    else if (dataSet[i].M_EnumDataType == IECGOOSEDataMember.DataType.utc_time)
-                    {
-                        CustomDataGridViewRow utcRow = NewUTCRow(goose, GOOSEGridView, rootRow, parentRow, dataSet[i], dataSet[i].M_Name + ": " + dataSet[i].M_UserInputValue);
-                        rootRow.M_UTCRows.Add(utcRow);
-                        dataSetMembersList.Add(utcRow);
-                    }
-                    else
-                    {
-                        CustomDataGridViewRow nonBitRow = NewRow(goose, GOOSEGridView, rootRow, parentRow, false, false, dataSet[i], false, dataSet[i].M_Name + ": " + dataSet[i].M_UserInputValue);
-                        dataSetMembersList.Add(nonBitRow);
-                    }
-                }
-            }
+            InitializeComponent();
+            RENRILIOImageList = imageList1;
+            imageSizeInList = imageList1.ImageSize;
+            m_SearchResults = new List<CustomDataGridViewRow>();
+
+            m_Log = new Logging.Log();
+            m_Log.SetLogFile(AppFolders.LogFile);
+            m_Log.SetLogLevel(Logging.LogLvl.Information);
+
+            RegistryPreferences(false); // Read from registry.
+            TestSet = InstrumentFactory.GetInstrument(m_testSetType);
+            LoadInstrumentSettings();
+            addMyGOOSETab();
+
+            // Merge stays hidden until Ctrl+M shows it.
+            MergeButton.Visible = false;
+            ChangeViewModes();
         }
-        /// <summary>
-        /// Builds a row with four cells: the tree cell, two text cells, and a test cell. The test
-        /// cell is a button only for the GOOSE's M_Test member, or for a bit_string member whose
-        /// test state can be set. The row is stored back into the member's M_DGVRow so that capture
-        /// updates can redraw it.
-        /// </summary>
-        private CustomDataGridViewRow NewRow(IECGOOSE goose, CustomDataGridView GOOSEGridView, CustomDataGridViewRow rootRow, CustomDataGridViewRow parentRow, bool isRoot, bool rowIsEditable, object tag, bool hasImage, string CellValue)
+        #endregion
+
+        #region Methods
+        private static IPAddress ReadMPRTIPAddressFromRegistry()
         {
-            System.Nullable<bool> UserTestState = null;
-            bool IsTest = false;
-            treeCell TreeViewCell = new treeCell();
-            System.Windows.Forms.DataGridViewTextBoxCell TextBoxCell = new System.Windows.Forms.DataGridViewTextBoxCell();
-            System.Windows.Forms.DataGridViewTextBoxCell TextBoxCell2 = new System.Windows.Forms.DataGridViewTextBoxCell();
-            System.Windows.Forms.DataGridViewCell testButtonCell = null;
-            CustomDataGridViewRow newrow = new CustomDataGridViewRow();
-            newrow.Tag = tag;
-            newrow.M_IsRoot = isRoot;
-            // An exact type match is used, so a subclass of these member types would not be linked
-            // to its row.
-            if (tag.GetType() == typeof(IECGOOSEInfoMember))
-            {
-                IECGOOSEInfoMember info = (IECGOOSEInfoMember)tag;
-                info.M_DGVRow = newrow;
-                if (info == goose.M_Test)
-                {
-                    IsTest = info.CanSetTestState;
-                    if (IsTest)
-                    {
-                        UserTestState = info.GetUserTestState();
-                    }
-                }
-            }
-            else
-            {
-                if (tag.GetType() == typeof(IECGOOSEDataMember))
-                {
-                    IECGOOSEDataMember dataMem = (IECGOOSEDataMember)tag;
-                    dataMem.M_DGVRow = newrow;
-                    if (dataMem.M_EnumDataType == IECGOOSEDataMember.DataType.bit_string)
-                    {
-                        IsTest = dataMem.CanSetTestState;
-                        if (IsTest)
-                        {
-                            UserTestState = dataMem.GetUserTestState();
-                        }
-                    }
-                }
-            }
-            if (IsTest)
-            {
-                System.Windows.Forms.DataGridViewButtonCell btnCell = new System.Windows.Forms.DataGridViewButtonCell();
-                SetTestButtonText(UserTestState, btnCell);
-                btnCell.Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
-                testButtonCell = btnCell;
-                testButtonCell.ReadOnly = false;
-            }
-            if (testButtonCell == null)
-            {
-                testButtonCell = new System.Windows.Forms.DataGridViewTextBoxCell();
-            }
-            newrow.Cells.AddRange(TreeViewCell, TextBoxCell, TextBoxCell2, testButtonCell);
-            if (hasImage)
-            {
-                TreeViewCell.m_ImageName = TreeViewPlusImage;
-            }
-            if (!rowIsEditable)
-            {
-                newrow.ReadOnly = true;
-            }
-            else
-            {
-                // An editable row keeps its tree cell and test cell writable. Outside the My GOOSE
-                // tab, non-root rows are then forced to be read-only.
-                newrow.Cells[1].ReadOnly = true;
-                newrow.Cells[2].ReadOnly = true;
-            }
-            if (isRoot)
-            {
-                if (((CustomTabPage)GOOSEGridView.Parent).Name == MYGOOSETabName)
-                {
-                    newrow.ContextMenuStrip = MyGOOSERootRowMenuStrip;
-                }
-                else
-                {
-                    newrow.ContextMenuStrip = RootRowMenuStrip;
-                }
-            }
-            else
-            {
-                TreeViewCell.Value = CellValue;
-                if (((CustomTabPage)GOOSEGridView.Parent).Name == MYGOOSETabName)
-                {
-                    newrow.ContextMenuStrip = MyGOOSERowMenuStrip;
-                }
-                else
-                {
-                    newrow.ContextMenuStrip = RowMenuStrip;
-                    newrow.ReadOnly = true;
-                }
-            }
-            if (!isRoot)
-            {
-                newrow.M_Parent = parentRow;
-                newrow.M_Root = rootRow;
-                TreeViewCell.setTreeCellLevel(newrow);
-            }
-            return newrow;
-        }
-        /// <summary>
-        /// Builds a mapping row for a boolean member. On the My GOOSE tab, cells 1 and 2 are the
-        /// published and subscribed dropdowns. On other tabs they are read-only text cells. The
-        /// member is cast without a check, so tag must be an IECGOOSEDataMember.
-        /// </summary>
-        private CustomDataGridViewRow NewBITRow(IECGOOSE goose, CustomDataGridView GOOSEGridView, CustomDataGridViewRow rootRow, CustomDataGridViewRow parentRow, object tag, string CellValue)
-        {
-            CustomDataGridViewRow newrow = new CustomDataGridViewRow();
-            System.Windows.Forms.DataGridViewComboBoxCell PublishedPulldown = new System.Windows.Forms.DataGridViewComboBoxCell();
-            System.Windows.Forms.DataGridViewComboBoxCell SubscribedPulldown = new System.Windows.Forms.DataGridViewComboBoxCell();
-            System.Windows.Forms.DataGridViewTextBoxCell TxtboxCell = new System.Windows.Forms.DataGridViewTextBoxCell();
-            System.Windows.Forms.DataGridViewTextBoxCell TxtboxCell2 = new System.Windows.Forms.DataGridViewTextBoxCell();
-            treeCell TreeViewCell = new treeCell();
-            TreeViewCell.Value = CellValue;
-            if (tag.GetType() == typeof(IECGOOSEDataMember))
-            {
-                ((IECGOOSEDataMember)tag).M_DGVRow = newrow;
-            }
-            if (((CustomTabPage)GOOSEGridView.Parent).Name == MYGOOSETabName)
-            {
-                newrow.Cells.AddRange(TreeViewCell, PublishedPulldown, SubscribedPulldown);
-                // The dropdowns are filled and reset to NO_MAPPING before the user's mapping is
-                // applied further down, so the saved value wins. When M_isPublisher is null, both
-                // dropdowns stay at NO_MAPPING.
-                setPullDownComboBoxes(newrow);
-            }
-            else
-            {
-                newrow.Cells.AddRange(TreeViewCell, TxtboxCell, TxtboxCell2);
-                newrow.Cells[1].ReadOnly = true;
-                newrow.Cells[2].ReadOnly = true;
-            }
-            // A published GOOSE maps its bits to the subscribed dropdown, and a subscribed GOOSE
-            // maps them to the published dropdown. The cells are swapped because the test set's
-            // role is the reverse of the GOOSE's role.
-            if (goose.M_isPublisher == true)
-            {
-                if (((IECGOOSEDataMember)tag).M_UserInputValue != null)
-                {
-                        SubscribedPulldown.Value = ((IECGOOSEDataMember)tag).M_UserInputValue;
-                }
-                else
-                {
-                        SubscribedPulldown.Value = RENRILIO.NO_MAPPING;
-                }
-            }
-            else if (goose.M_isPublisher == false)
-            {
-                if (((IECGOOSEDataMember)tag).M_UserInputValue != null)
-                {
-                        PublishedPulldown.Value = ((IECGOOSEDataMember)tag).M_UserInputValue;
-                }
-                else
-                {
-                        PublishedPulldown.Value = RENRILIO.NO_MAPPING;
-                }
-            }
-            newrow.Tag = tag;
-            if (((CustomTabPage)GOOSEGridView.Parent).Name == MYGOOSETabName)
-            {
-                newrow.ContextMenuStrip = MyGOOSERowMenuStrip;
-            }
-            else
-            {
-                newrow.ContextMenuStrip = RowMenuStrip;
-            }
-            newrow.Cells[0].ReadOnly = true;
-            newrow.M_Parent = parentRow;
-            newrow.M_Root = rootRow;
-            newrow.M_IsRoot = false;
-            TreeViewCell.setTreeCellLevel(newrow);
-            return newrow;
-        }
-        /// <summary>
-        /// This is the same as NewBITRow, but for utc_time members. On the My GOOSE tab only the
-        /// subscribed dropdown is placed in the row, in cell 2. Setting PublishedPulldown
-        /// afterwards therefore has no visible effect.
-        /// </summary>
-        private CustomDataGridViewRow NewUTCRow(IECGOOSE goose, CustomDataGridView GOOSEGridView, CustomDataGridViewRow rootRow, CustomDataGridViewRow parentRow, object tag, string CellValue)
-        {
-            CustomDataGridViewRow newrow = new CustomDataGridViewRow();
-            System.Windows.Forms.DataGridViewComboBoxCell PublishedPulldown = new System.Windows.Forms.DataGridViewComboBoxCell();
-            System.Windows.Forms.DataGridViewComboBoxCell SubscribedPulldown = new System.Windows.Forms.DataGridViewComboBoxCell();
-            System.Windows.Forms.DataGridViewTextBoxCell TxtboxCell = new System.Windows.Forms.DataGridViewTextBoxCell();
-            System.Windows.Forms.DataGridViewTextBoxCell TxtboxCell2 = new System.Windows.Forms.DataGridViewTextBoxCell();
-            treeCell TreeViewCell = new treeCell();
-            TreeViewCell.Value = CellValue;
-            if (tag.GetType() == typeof(IECGOOSEDataMember))
-            {
-                ((IECGOOSEDataMember)tag).M_DGVRow = newrow;
-            }
-            if (((CustomTabPage)GOOSEGridView.Parent).Name == MYGOOSETabName)
-            {
-                newrow.Cells.AddRange(TreeViewCell, TxtboxCell, SubscribedPulldown);
-                TxtboxCell.ReadOnly = true;
-                newrow.Cells[1].ReadOnly = true;
-                setUTCPullDownComboBoxes(newrow);
-            }
-            else
-            {
-                newrow.Cells.AddRange(TreeViewCell, TxtboxCell, TxtboxCell2);
-                newrow.Cells[1].ReadOnly = true;
-                newrow.Cells[2].ReadOnly = true;
-            }
-            if (goose.M_isPublisher == true)
-            {
-                if (((IECGOOSEDataMember)tag).M_UserInputValue != null)
-                {
-                        SubscribedPulldown.Value = ((IECGOOSEDataMember)tag).M_UserInputValue;
-                }
-                else
-                {
-                        SubscribedPulldown.Value = RENRILIO.NO_MAPPING;
-                }
-            }
-            else if (goose.M_isPublisher == false)
-            {
-                if (((IECGOOSEDataMember)tag).M_UserInputValue != null)
-                {
-                        PublishedPulldown.Value = ((IECGOOSEDataMember)tag).M_UserInputValue;
-                }
-                else
-                {
-                        PublishedPulldown.Value = RENRILIO.NO_MAPPING;
-                }
-            }
-            newrow.Tag = tag;
-            if (((CustomTabPage)GOOSEGridView.Parent).Name == MYGOOSETabName)
-            {
-                newrow.ContextMenuStrip = MyGOOSERowMenuStrip;
-            }
-            else
-            {
-                newrow.ContextMenuStrip = RowMenuStrip;
-            }
-            newrow.Cells[0].ReadOnly = true;
-            newrow.M_Parent = parentRow;
-            newrow.M_Root = rootRow;
-            newrow.M_IsRoot = false;
-            TreeViewCell.setTreeCellLevel(newrow);
-            return newrow;
-        }
-        private void SetTestButtonText(System.Nullable<bool> bValue, System.Windows.Forms.DataGridViewButtonCell btnCell)
-        {
-            // A null test state is shown as "--". Otherwise it is shown as "True" or "False".
-            btnCell.Value = bValue == null ? "--" : bValue.ToString();
-        }
-        private void setPullDownComboBoxes(CustomDataGridViewRow row)
-        {
+            IPAddress address = null;
             try
             {
-                System.Windows.Forms.DataGridViewComboBoxCell PublishedPulldown = (System.Windows.Forms.DataGridViewComboBoxCell)row.Cells[1];
-                System.Windows.Forms.DataGridViewComboBoxCell SubscribedPulldown = (System.Windows.Forms.DataGridViewComboBoxCell)row.Cells[2];
-                PublishedPulldown.Items.Clear();
-                SubscribedPulldown.Items.Clear();
-                SubscribedPulldown.Items.Add(RENRILIO.NO_MAPPING);
-                PublishedPulldown.Items.Add(RENRILIO.NO_MAPPING);
-                TestSet.AddPublishSubscribeDDItems(SubscribedPulldown, PublishedPulldown);
-                PublishedPulldown.Value = RENRILIO.NO_MAPPING;
-                SubscribedPulldown.Value = RENRILIO.NO_MAPPING;
-            }
-            catch (System.Exception)
-            {
-                System.Console.WriteLine("error while changing modes");
-            }
-        }
-        private void setUTCPullDownComboBoxes(CustomDataGridViewRow row)
-        {
-            try
-            {
-                // This is a throwaway cell. AddPublishSubscribeDDItems needs two cells, but a UTC
-                // row has only the subscribed dropdown.
-                System.Windows.Forms.DataGridViewComboBoxCell PublishedPulldown = new System.Windows.Forms.DataGridViewComboBoxCell();
-                System.Windows.Forms.DataGridViewComboBoxCell SubscribedPulldown = (System.Windows.Forms.DataGridViewComboBoxCell)row.Cells[2];
-                SubscribedPulldown.Items.Clear();
-                SubscribedPulldown.Items.Add(RENRILIO.NO_MAPPING);
-                TestSet.AddPublishSubscribeDDItems(SubscribedPulldown, PublishedPulldown);
-                SubscribedPulldown.Value = RENRILIO.NO_MAPPING;
-            }
-            catch (System.Exception)
-            {
-                System.Console.WriteLine("error while changing modes");
-            }
-        }
-        /// <summary>
-        /// Applies the choices from the Preferences dialog. The VLAN setting is sent to the test
-        /// set only when the connection is not bypassed. The view is rebuilt only when full view
-        /// was toggled. Every preference is then saved to the registry, whether or not the dialog
-        /// was cancelled.
-        /// </summary>
-        private void SetPreferences(object sender, System.EventArgs e)
-        {
-            bool oldFullView = m_bFullView;
-            PreferencesForm PrefForm = new PreferencesForm(this, m_bFullView, m_bBypassTestSetConnection, m_bDeleteWhenAddToFilter, m_bFilterAllowUpdate, m_testSetType, m_bStoreGOOSEConfigInTestSet);
-            PrefForm.ResetStoredConfigButton.Click += new System.EventHandler(this.PreferencesResetStoredConfigButton_Click);
-            PrefForm.ShowDialog();
-            // Read the settings from the dialog and set modes accordingly.
-            m_bFullView = PrefForm.m_bFullView;
-            m_bBypassTestSetConnection = PrefForm.m_bBypassTestSetConnection;
-            m_bFilterAllowUpdate = PrefForm.m_bFilterAllowUpdate;
-            m_bDeleteWhenAddToFilter = PrefForm.m_bDeleteOnFilter;
-            m_bStoreGOOSEConfigInTestSet = PrefForm.m_bStoreGOOSEConfigInTestSet;
-            // Update VLAN Over-ride Mode
-            if (!m_bBypassTestSetConnection)
-            {
-                ConnectToMPRT();
-                SendVLANAwareToTestSet();
-                DisconnectMPRT();
-            }
-            // A false result from ChangeGOOSEModes leaves the title to be refreshed here.
-            if (!ChangeGOOSEModes(PrefForm.InstMode))
-            {
-                SetRENRILIOTitleText();
-            }
-            if (m_bFullView != oldFullView)
-            {
-                ChangeViewModes();
-            }
-            RegistryPreferences(true); // Write to registry.
-        }
-        // Reset Store GOOSE Configuration in the Test Set
-        private void PreferencesResetStoredConfigButton_Click(object sender, System.EventArgs e)
-        {
-            ConnectToMPRT();
-            // The stored configuration is reset only on a connected test set whose firmware is at
-            // least TESTSET_STORE_GOOSE_CONFIG_VERSION. The one-second sleep gives the command
-            // time to be sent before the socket is closed.
-            if ((MPRTSocket.Connected) && (m_fInstRev >= TESTSET_STORE_GOOSE_CONFIG_VERSION))
-            {
-                WriteToTestSet("IECRSS;", false);
-                System.Threading.Thread.Sleep(1000);
-            }
-            DisconnectMPRT();
-        }
-        /// <summary>
-        /// Uses one routine both to load and to save every preference. When writing, each field is
-        /// set back to the value it already holds. When reading, each field takes the stored value,
-        /// or keeps its current value as the default.
-        /// </summary>
-        private void RegistryPreferences(bool bWrite)
-        {
-            object rValue;
-            // The enum is stored as a DWORD. The cast back assumes that AccessRegistry never
-            // returns null on a read, which holds because the default is the current value.
-            m_testSetType = (global::RENRILIO.Instruments.InstrumentFactory.GOOSEInstrumentModes)AccessRegistry(Microsoft.Win32.Registry.CurrentUser, RENRILIO_REG_SECTION, RENRILIO_REG_GOOSEMODE_KEY, Microsoft.Win32.RegistryValueKind.DWord, (int)m_testSetType, bWrite);
-            // The boolean preferences are stored as strings such as "True" or "False".
-            // Convert.ToBoolean parses them back into booleans. A null result would convert to
-            // false.
-            rValue = AccessRegistry(Microsoft.Win32.Registry.CurrentUser, RENRILIO_REG_SECTION, RENRILIO_REG_MPRTBYPASS_KEY, Microsoft.Win32.RegistryValueKind.String, m_bBypassTestSetConnection, bWrite);
-            m_bBypassTestSetConnection = System.Convert.ToBoolean(rValue);
-            rValue = AccessRegistry(Microsoft.Win32.Registry.CurrentUser, RENRILIO_REG_SECTION, RENRILIO_REG_FULLVIEW_KEY, Microsoft.Win32.RegistryValueKind.String, m_bFullView, bWrite);
-            m_bFullView = System.Convert.ToBoolean(rValue);
-            m_eTestMode = (global::RENRILIO.GOFWD_MODE)AccessRegistry(Microsoft.Win32.Registry.CurrentUser, RENRILIO_REG_SECTION, RENRILIO_REG_GOFWD_MODE_KEY, Microsoft.Win32.RegistryValueKind.DWord, (int)m_eTestMode, bWrite);
-            rValue = AccessRegistry(Microsoft.Win32.Registry.CurrentUser, RENRILIO_REG_SECTION, RENRILIO_REG_DELETONFILTER_KEY, Microsoft.Win32.RegistryValueKind.String, m_bDeleteWhenAddToFilter, bWrite);
-            m_bDeleteWhenAddToFilter = System.Convert.ToBoolean(rValue);
-            rValue = AccessRegistry(Microsoft.Win32.Registry.CurrentUser, RENRILIO_REG_SECTION, RENRILIO_REG_FILTERALLOWUPDATE_KEY, Microsoft.Win32.RegistryValueKind.String, m_bFilterAllowUpdate, bWrite);
-            m_bFilterAllowUpdate = System.Convert.ToBoolean(rValue);
-            rValue = AccessRegistry(Microsoft.Win32.Registry.CurrentUser, RENRILIO_REG_SECTION, RENRILIO_REG_STOREGOOSECONFIG_KEY, Microsoft.Win32.RegistryValueKind.String, m_bStoreGOOSEConfigInTestSet, bWrite);
-            m_bStoreGOOSEConfigInTestSet = System.Convert.ToBoolean(rValue);
-        }
-        /// <summary>
-        /// Reads or writes one value under a subkey of RegKey. The return value is the value
-        /// written, the value read, or Val as a default when the value is absent or the read fails.
-        /// It is null only when a write fails on both the first try and the retry, or when the read
-        /// returns null. A null result also shows an error box.
-        /// </summary>
-        private static object AccessRegistry(Microsoft.Win32.RegistryKey RegKey, string SubKey, string ValueToAccess, Microsoft.Win32.RegistryValueKind ValueKind, object Val, bool bWrite)
-        {
-            Microsoft.Win32.RegistryKey OldRegKey = RegKey;
-            object rValue = null;
-            // Open Registry Sub Key
-            try
-            {
-                // OpenSubKey returns null when the subkey does not exist. The next call then
-                // throws, and the catch block creates the missing path on a write or returns the
-                // default on a read.
-                RegKey = RegKey.OpenSubKey(SubKey, bWrite);
-                if (bWrite)
+                using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(RENRILIO_REG_SECTION))
                 {
-                    RegKey.SetValue(ValueToAccess, (ValueKind == Microsoft.Win32.RegistryValueKind.String) ? Val.ToString() : Val, ValueKind);
-                    rValue = Val;
-                }
-                else
-                {
-                    // Read key value, return default if requested value doen't exist.
-                    rValue = RegKey.GetValue(ValueToAccess, Val);
-                }
-            }
-            catch (System.Exception e)
-            {
-                System.Console.WriteLine(e.Message);
-                if (bWrite)
-                {
-                    try
+                    if (key != null)
                     {
-                        string tempSubKey = SubKey;
-                        string partialSubKey;
-                        int slashIndex;
-                        bool no_error = false;
-                        RegKey = OldRegKey;
-                        // Walks SubKey one backslash-separated segment at a time, creating and
-                        // opening each level in turn. For "A\B\C" the order is A, then A\B, then
-                        // A\B\C. This is needed because OpenSubKey with write access only succeeds
-                        // on an existing key.
-                        do
-                        {
-                            no_error = false;
-                            slashIndex = tempSubKey.IndexOf("\\");
-                            if (slashIndex >= 0)
-                            {
-                                partialSubKey = tempSubKey.Substring(0, slashIndex);
-                                tempSubKey = tempSubKey.Substring(slashIndex + 1);
-                            }
-                            else if (tempSubKey.Length > 0)
-                            {
-                                partialSubKey = tempSubKey;
-                            }
-                            else partialSubKey = "";
-                            if (partialSubKey.Length > 0)
-                            {
-                                RegKey.CreateSubKey(partialSubKey);
-                                RegKey = RegKey.OpenSubKey(partialSubKey, true);
-                                no_error = true;    // No exception, continue
-                            }
-                        }
-                        while (slashIndex >= 0);
-                        // no_error reflects only the last segment. When that segment is empty the
-                        // value is not written and rValue stays null, which shows the error box.
-                        if (no_error)
-                        {
-                            RegKey.SetValue(ValueToAccess, (ValueKind == Microsoft.Win32.RegistryValueKind.String) ? Val.ToString() : Val, ValueKind);
-                            rValue = Val;
-                        }
-                    }
-                    catch (System.Exception e2)
-                    {
-                        System.Console.WriteLine(e2.Message);
-                        System.Windows.Forms.MessageBox.Show("Error creating registry SubKeys:\n" + e2.Message);
+                        string text = key.GetValue(RENRILIO_REG_MPRTIP_KEY) as string;
+                        if (text == null || !IPAddress.TryParse(text, out address))
+                            address = null;
                     }
                 }
-                else
+            }
+            catch (Exception e)
+            {
+                Console.WriteLine(e.Message);
+            }
+            return address;
+        }
+
+        private void UpdateStatusStrip(string msg)
+        {
+            toolStripStatusLabel1.Text = (msg == null) ? "" : msg;
+        }
+
+        /// <summary>
+        /// Takes the list lock, waiting up to timeoutMs (-1 waits for ever). Returns false when
+        /// the wait ran out.
+        /// </summary>
+        private bool Lock(int timeoutMs)
+        {
+            return Monitor.TryEnter(m_ListLock, timeoutMs);
+        }
+
+        private void UnLock()
+        {
+            Monitor.Exit(m_ListLock);
+        }
+
+        /// <summary>
+        /// The GOOSE a row belongs to. A root's M_Root is the root itself.
+        /// </summary>
+        private IECGOOSE GetGOOSEFromRow(CustomDataGridViewRow row)
+        {
+            return (IECGOOSE)row.M_Root.Tag;
+        }
+
+        /// <summary>
+        /// Asks to save an edited session (Yes / No / Cancel) and saves on Yes. A save that did
+        /// not happen (the dialog was cancelled or the write failed) answers Cancel, so nothing
+        /// unsaved is thrown away.
+        /// </summary>
+        private DialogResult AskToSave(string msg)
+        {
+            DialogResult result = DialogResult.No;
+            if (EditedSinceLastSave)
+            {
+                result = MessageBox.Show(msg, "Save Session?", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
+                if (result == DialogResult.Yes)
                 {
-                    // When a read fails, the caller's current value is returned as the default, so
-                    // the settings are left unchanged.
-                    rValue = Val;
+                    SaveRENRILIOFileEvent(null, null);
+                    if (EditedSinceLastSave)
+                        result = DialogResult.Cancel;
                 }
             }
-            if (rValue == null)
-            {
-                System.Windows.Forms.MessageBox.Show("Error in Accessing Registry.", "Registry Read/Write Error.", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
-            }
-            return rValue;
+            return result;
         }
+
+        private void SetRENRILIOTitleText()
+        {
+            this.Text = TestSet.TitleText;
+        }
+
+        /// <summary>
+        /// Empties the session: every tab but MyGOOSE is removed, MyGOOSE is cleared with its
+        /// mappings, and MyGOOSE is left selected (an opened file fills the selected tab).
+        /// </summary>
+        private void RemoveTabsForNewSession()
+        {
+            EndEditIfEditing();
+            CustomTabPage myGOOSETab = (CustomTabPage)RENRILIOTabControl.TabPages[MYGOOSETabName];
+            for (int i = RENRILIOTabControl.TabPages.Count - 1; i >= 0; i--)
+            {
+                CustomTabPage tab = (CustomTabPage)RENRILIOTabControl.TabPages[i];
+                if (tab != myGOOSETab)
+                    DeleteTab(tab);
+            }
+            CustomDataGridView dgv = myGOOSETab.M_DataGridView;
+            for (int i = dgv.M_Roots.Count - 1; i >= 0; i--)
+            {
+                DeleteThis(dgv, dgv.M_Roots[i]);
+            }
+            m_SearchResults.Clear();
+            InitializeLists();
+            RENRILIOTabControl.SelectedTab = myGOOSETab;
+        }
+
+        /// <summary>
+        /// Takes the mappers, icon, title and the instrument's menu items from TestSet.
+        /// </summary>
+        private void LoadInstrumentSettings()
+        {
+            currMultiMapper = TestSet.MultiMapper;
+            currSingleMapper = TestSet.SingleMapper;
+            this.Icon = TestSet.AppIcon;
+            SetRENRILIOTitleText();
+            GOOSERBinaryInputsToolStripMenuItem.Visible = TestSet.BinaryInputSetupVisible;
+            viewUsersManualExamplesToolStripMenuItem.Visible = TestSet.UsersManualExamplesVisible;
+            m_SetTestSetLicenseKeyToolStripMenuItem.Visible = TestSet.LicenseKeyVisible;
+            _tsmiVerMode.Visible = TestSet.UsesVerificationModeOption;
+        }
+
+        /// <summary>
+        /// Copies the GOOSE of every selected row to MyGOOSE (each GOOSE once). A GOOSE marked
+        /// NO_DL is not copied; the reason goes to the log. Populate asks about duplicates.
+        /// </summary>
+        private void CopyAllSelectedToMyGOOSE()
+        {
+            EndEditIfEditing();
+            CustomTabPage srcTab = (CustomTabPage)RENRILIOTabControl.SelectedTab;
+            CustomTabPage myGOOSETab = (CustomTabPage)RENRILIOTabControl.TabPages[MYGOOSETabName];
+            if (srcTab == myGOOSETab)
+                return;
+            List<IECGOOSE> copied = new List<IECGOOSE>();
+            foreach (DataGridViewCell cell in srcTab.M_DataGridView.SelectedCells)
+            {
+                IECGOOSE goose = GetGOOSEFromRow((CustomDataGridViewRow)cell.OwningRow);
+                if (copied.Contains(goose))
+                    continue;
+                copied.Add(goose);
+                if ((goose.m_Status & GOOSE_STATUS_PERMISSION.NO_DL) == GOOSE_STATUS_PERMISSION.NO_DL)
+                {
+                    m_Log.LogMsg(Logging.LogLvl.Information, string.Format("GOOSE (with CBFullName = <{0}>) could not be copied to the '{1}' tab because:  {2}.", goose.M_CBFULLNAME.M_Value, MYGOOSE, goose.m_DisableReason));
+                    UpdateStatusStrip(string.Format("Some GOOSEs could not be copied to the {0} tab.  See the log for more details.", MYGOOSE));
+                    continue;
+                }
+                IECGOOSE newGoose = new IECGOOSE();
+                newGoose.copyIECGOOSE(goose, true);
+                Populate(newGoose, myGOOSETab.M_DataGridView);
+            }
+        }
+        #endregion
     }
 }

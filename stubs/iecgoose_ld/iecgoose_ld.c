@@ -1,5 +1,5 @@
 /* Stand-in for iecgoose_ld.dll (the native GOOSE capture library): captures IEC 61850 GOOSE frames with libpcap
- * and decodes them into the ParserGOOSE / DATA / INFO / RT_BOOL / STRUCT structures that RENRILIO.6.cs declares. */
+ * and decodes them into the ParserGOOSE / DATA / INFO / RT_BOOL / STRUCT structures that RENRILIO.NativeTypes.cs declares. */
 
 #include <pcap/pcap.h>
 #include <pthread.h>
@@ -9,7 +9,7 @@
 #include <string.h>
 #include <time.h>
 
-/* Error numbers of RENRILIO.6.cs's ErrorCodeTable. */
+/* Error numbers of RENRILIO.NativeTypes.cs's ErrorCodeTable. */
 #define ERR_SUBNET_INIT   0x3501
 #define ERR_SUBNET_READ   0x3503
 #define ERR_OPEN_DRIVER   0x3520
@@ -27,7 +27,7 @@ enum {
 #define TC_TIMESTAMP  RT_UTC_TIME
 #define TC_DBPOS      RT_DOUBLEIND /* two-bit bit-strings */
 
-/* Layouts as RENRILIO.6.cs declares them (x86-64: pointers 8 bytes, natural alignment). */
+/* Layouts as RENRILIO.NativeTypes.cs declares them (x86-64: pointers 8 bytes, natural alignment). */
 typedef struct { void *data; int typeCode; } DATA;
 typedef struct { int Value; char *stringValue; } RT_BOOL_T;
 typedef struct { char *name; char *val; } INFO;
