@@ -93,26 +93,26 @@ namespace RENRILIO
                 ///ELEMENT TO STATE THE DEBOUNCE SETTINGS
                 XmlElement Debounce = m_xmldoc.CreateElement("Debounce");
                 // The text given to CreateTextNode is only a placeholder that Value replaces.
-                XmlText DebounceText = m_xmldoc.CreateTextNode("Debounce");
-                Debounce.AppendChild(DebounceText);
-                DebounceText.Value = m_renrilio.TestSet.Debounce;
+                XmlText textNode = m_xmldoc.CreateTextNode("Debounce");
+                Debounce.AppendChild(textNode);
+                textNode.Value = m_renrilio.TestSet.Debounce;
                 rootnode.AppendChild(Debounce);
 
                 ///ELEMENT TO STATE THE GOFWD SETTINGS
                 XmlElement GOFWD = m_xmldoc.CreateElement("GOFWD");
-                // DebounceText is only a reused variable; each element gets its own new text node.
-                DebounceText = m_xmldoc.CreateTextNode("GOFWD");
-                GOFWD.AppendChild(DebounceText);
+                // textNode is reused; each element gets its own new text node.
+                textNode = m_xmldoc.CreateTextNode("GOFWD");
+                GOFWD.AppendChild(textNode);
                 // Stored as the integer of the test mode enum, so its numbering is part of the
                 // file format.
-                DebounceText.Value = ((int)m_renrilio.m_eTestMode).ToString();
+                textNode.Value = ((int)m_renrilio.m_eTestMode).ToString();
                 rootnode.AppendChild(GOFWD);
 
                 ///ELEMENT TO STATE THE VLAN SETTINGS
                 XmlElement VLAN = m_xmldoc.CreateElement("IECVA");
-                DebounceText = m_xmldoc.CreateTextNode("IECVA");
-                VLAN.AppendChild(DebounceText);
-                DebounceText.Value = GOOSEFilter.VLANID ? "1" : "0";
+                textNode = m_xmldoc.CreateTextNode("IECVA");
+                VLAN.AppendChild(textNode);
+                textNode.Value = GOOSEFilter.VLANID ? "1" : "0";
                 rootnode.AppendChild(VLAN);
 
                 // new MATRIX firmware only
@@ -244,17 +244,15 @@ namespace RENRILIO
             }
 
             //checks original value and viewing options when writing original state goose to file
-            foreach (IECGOOSEInfoMember idmember in goose.M_gooseIEDMembers)
+            foreach (IECGOOSEInfoMember member in goose.M_gooseIEDMembers)
             {
-                IECGOOSEInfoMember member = idmember;
                 {
                     g.AppendChild(CreateIECGOOSEInfoMemberElement(member));
                 }
             }
 
-            foreach (IECGOOSEInfoMember mymk in goose.M_gooseAttributeMembers)
+            foreach (IECGOOSEInfoMember member in goose.M_gooseAttributeMembers)
             {
-                IECGOOSEInfoMember member = mymk;
                 {
                     g.AppendChild(CreateIECGOOSEInfoMemberElement(member));
                 }
@@ -410,23 +408,23 @@ namespace RENRILIO
 
             //store debounce settings
             XmlElement Debounce = m_xmldoc.CreateElement("Debounce");
-            XmlText DebounceText = m_xmldoc.CreateTextNode("Debounce");
-            Debounce.AppendChild(DebounceText);
-            DebounceText.Value = m_renrilio.TestSet.Debounce;
+            XmlText textNode = m_xmldoc.CreateTextNode("Debounce");
+            Debounce.AppendChild(textNode);
+            textNode.Value = m_renrilio.TestSet.Debounce;
             MPRT.AppendChild(Debounce);
 
             //store GOFWD settings
             XmlElement GOFWD = m_xmldoc.CreateElement("GOFWD");
-            DebounceText = m_xmldoc.CreateTextNode("GOFWD");
-            GOFWD.AppendChild(DebounceText);
-            DebounceText.Value = ((int)m_renrilio.m_eTestMode).ToString();
+            textNode = m_xmldoc.CreateTextNode("GOFWD");
+            GOFWD.AppendChild(textNode);
+            textNode.Value = ((int)m_renrilio.m_eTestMode).ToString();
             MPRT.AppendChild(GOFWD);
 
             //store VLAN Setting
             XmlElement VLAN = m_xmldoc.CreateElement("IECVA");
-            DebounceText = m_xmldoc.CreateTextNode("IECVA");
-            VLAN.AppendChild(DebounceText);
-            DebounceText.Value = "0";//always 0 for new MATRIX
+            textNode = m_xmldoc.CreateTextNode("IECVA");
+            VLAN.AppendChild(textNode);
+            textNode.Value = "0";//always 0 for new MATRIX
             MPRT.AppendChild(VLAN);
 
             // Appended at document level, so this document must not have a root element yet;
@@ -722,11 +720,11 @@ namespace RENRILIO
                                             DateTime timeValue;
                                             if (DateTime.TryParseExact(TempCapValue, formats, new System.Globalization.CultureInfo("en-US"), System.Globalization.DateTimeStyles.AllowWhiteSpaces, out timeValue))
                                             {
-												DateTime t1900 = new DateTime(1970, 1, 1, 0, 0, 0);
+												DateTime unixEpoch = new DateTime(1970, 1, 1, 0, 0, 0);
                                                 // The parsed time has no kind, so ToUniversalTime
-                                                // treats it as local time. The offset from t1900 is
+                                                // treats it as local time. The offset from unixEpoch is
                                                 // taken in seconds and cut to a 32-bit int.
-                                                TimeSpan tDiff = timeValue.ToUniversalTime() - t1900;
+                                                TimeSpan tDiff = timeValue.ToUniversalTime() - unixEpoch;
                                                 byte[] utcTimeBytes = BitConverter.GetBytes((int)tDiff.TotalSeconds);
                                                 if (BitConverter.IsLittleEndian) Array.Reverse(utcTimeBytes);
 
@@ -824,12 +822,12 @@ namespace RENRILIO
         /// Used to create an xml element holding information about the verified bits.
         /// </summary>
         /// <param name="isPub">If this goose is a publisher(true) or subscriber(false).</param>
-        /// <param name="BOOL">The data we are storing the bit value for.</param>
+        /// <param name="member">The data we are storing the bit value for.</param>
         /// <param name="bit">The bit of the bitstring this bool is holding.</param>
         /// <returns>The created xml element</returns>
-        private XmlElement BIOxml(string isPub, IECGOOSEDataMember BOOL, int bit)
+        private XmlElement BIOxml(string isPub, IECGOOSEDataMember member, int bit)
         {
-            // BOOL.M_UserInputValue must not be null. iotype encodes role and direction: 1
+            // member.M_UserInputValue must not be null. iotype encodes role and direction: 1
             // subscriber input, 2 subscriber output, 3 publisher input, 4 publisher output.
             XmlElement BIO = m_xmldoc.CreateElement("BIO");
             //bit number
@@ -842,33 +840,33 @@ namespace RENRILIO
             if (isPub == false.ToString())
             {
                 //if sub binary input
-                if (BOOL.M_UserInputValue.Contains("BIN"))
+                if (member.M_UserInputValue.Contains("BIN"))
                 {
                     BIO.SetAttribute("iotype", "1");
                     // The post is the value with its prefix removed, so "BIN 3" gives "3".
-                    BIO.SetAttribute("post", BOOL.M_UserInputValue.Replace("BIN ", "").ToString());
+                    BIO.SetAttribute("post", member.M_UserInputValue.Replace("BIN ", "").ToString());
                 }
                 //if sub binary output is being used
                 else
                 {
                     BIO.SetAttribute("iotype", "2");
-                    BIO.SetAttribute("post", BOOL.M_UserInputValue.Replace("BOUT ", "").ToString());
+                    BIO.SetAttribute("post", member.M_UserInputValue.Replace("BOUT ", "").ToString());
                 }
             }
             //if publisher
             else
             {
                 //if pub binary input
-                if (BOOL.M_UserInputValue.Contains("BIN"))
+                if (member.M_UserInputValue.Contains("BIN"))
                 {
                     BIO.SetAttribute("iotype", "3");
-                    BIO.SetAttribute("post", BOOL.M_UserInputValue.Replace("BIN ", "").ToString());
+                    BIO.SetAttribute("post", member.M_UserInputValue.Replace("BIN ", "").ToString());
                 }
                 //otherwise its an output
                 else
                 {
                     BIO.SetAttribute("iotype", "4");
-                    BIO.SetAttribute("post", BOOL.M_UserInputValue.Replace("BOUT ", "").ToString());
+                    BIO.SetAttribute("post", member.M_UserInputValue.Replace("BOUT ", "").ToString());
                 }
             }
 

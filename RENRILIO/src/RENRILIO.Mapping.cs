@@ -528,21 +528,21 @@ namespace RENRILIO
                 {
                     // Cell ReadOnly is set only while the row sits in the grid. Rows that are
                     // collapsed out are added for a moment and then removed again.
-                    bool dgvRow = bitRow.DataGridView != null;
-                    if (!dgvRow)
+                    bool inGrid = bitRow.DataGridView != null;
+                    if (!inGrid)
                     { rootRow.DataGridView.Rows.Add(bitRow); }
                     bitRow.Cells[2].ReadOnly = false;
                     bitRow.Cells[1].ReadOnly = false;
-                    if (!dgvRow)
+                    if (!inGrid)
                     { rootRow.DataGridView.Rows.Remove(bitRow); }
                 }
                 foreach (CustomDataGridViewRow utcRow in rootRow.M_UTCRows)
                 {
-                    bool dgvRow = utcRow.DataGridView != null;
-                    if (!dgvRow)
+                    bool inGrid = utcRow.DataGridView != null;
+                    if (!inGrid)
                     { rootRow.DataGridView.Rows.Add(utcRow); }
                     utcRow.Cells[2].ReadOnly = false;
-                    if (!dgvRow)
+                    if (!inGrid)
                     { rootRow.DataGridView.Rows.Remove(utcRow); }
                 }
                 // A null publisher state means the GOOSE is neither publisher nor subscriber until
@@ -557,24 +557,24 @@ namespace RENRILIO
             {
                 foreach (CustomDataGridViewRow bitRow in rootRow.M_BitRows)
                 {
-                    bool dgvRow = bitRow.DataGridView != null;
-                    if (!dgvRow)
+                    bool inGrid = bitRow.DataGridView != null;
+                    if (!inGrid)
                     { rootRow.DataGridView.Rows.Add(bitRow); }
                     bitRow.Cells[2].ReadOnly = true;
-                    if (!dgvRow)
+                    if (!inGrid)
                     { rootRow.DataGridView.Rows.Remove(bitRow); }
                 }
                 foreach (CustomDataGridViewRow utcRow in rootRow.M_UTCRows)
                 {
-                    bool dgvRow = utcRow.DataGridView != null;
-                    if (!dgvRow)
+                    bool inGrid = utcRow.DataGridView != null;
+                    if (!inGrid)
                     { rootRow.DataGridView.Rows.Add(utcRow); }
                     utcRow.Cells[2].ReadOnly = true;
                     // Choosing column 1 (subscriber) forces every timestamp row to NO_MAPPING and
                     // locks it. Timestamp mapping is offered only in publisher mode.
                     utcRow.Cells[2].Value = NO_MAPPING;
                     ((IECGOOSEDataMember)utcRow.Tag).M_UserInputValue = NO_MAPPING;
-                    if (!dgvRow)
+                    if (!inGrid)
                     { rootRow.DataGridView.Rows.Remove(utcRow); }
                 }
                 rootGoose.M_isPublisher = false;
@@ -583,11 +583,11 @@ namespace RENRILIO
             {
                 foreach (CustomDataGridViewRow bitRow in rootRow.M_BitRows)
                 {
-                    bool dgvRow = bitRow.DataGridView != null;
-                    if (!dgvRow)
+                    bool inGrid = bitRow.DataGridView != null;
+                    if (!inGrid)
                     { rootRow.DataGridView.Rows.Add(bitRow); }
                     bitRow.Cells[1].ReadOnly = true;
-                    if (!dgvRow)
+                    if (!inGrid)
                     { rootRow.DataGridView.Rows.Remove(bitRow); }
                 }
                 rootGoose.M_isPublisher = true;
@@ -848,8 +848,7 @@ namespace RENRILIO
 
         private void Collapse(CustomDataGridViewRow selectedRow)
         {
-            int count = 0;
-            count = CountExpandedRows(selectedRow, count);
+            int count = CountExpandedRows(selectedRow, 0);
 
             for (int rowNum = 0; rowNum < count; rowNum++)
             {

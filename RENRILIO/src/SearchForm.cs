@@ -44,13 +44,13 @@ namespace RENRILIO
         private Label shortNamesLabel;
         private IContainer components = null;
 
-        public SearchForm(Form parent, IECGOOSE oldCompareGOOSE, bool bSearchAllTabs)
+        public SearchForm(Form parent, IECGOOSE previousSearchGOOSE, bool bSearchAllTabs)
         {
             // Controls are null until this runs. The parent's icon then replaces the one loaded
             // here.
             this.InitializeComponent();
             this.Icon = parent.Icon;
-            this.m_GOOSE.copyIECGOOSE(oldCompareGOOSE, true);
+            this.m_GOOSE.copyIECGOOSE(previousSearchGOOSE, true);
             // Must follow the copy so the boxes show the previous criteria. Direction false fills
             // the boxes from m_GOOSE.
             this.CopyAllData(false);

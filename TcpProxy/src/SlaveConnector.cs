@@ -39,11 +39,11 @@ partial class SlaveConnector : IDisposable
     }
 
 	/// <summary>
-	/// Only a true A_0 drops the proxy pointer; false does nothing.
+	/// Only a true disposing drops the proxy pointer; false does nothing.
 	/// </summary>
-	protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+	protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 	{
-		if (A_0)
+		if (disposing)
 		{
             ReleaseTcpProxy();
 		}

@@ -124,7 +124,7 @@ namespace Logging
             String Extension = fi.Extension;
             // The extension is kept at the end, so "app.log" becomes the base "app" and results
             // look like "app_1.log". A name without an extension just gets "_1" added.
-            String File = String.IsNullOrEmpty(Extension) ? FileName : FileName.Substring(0, FileName.Length - Extension.Length);
+            String baseName = String.IsNullOrEmpty(Extension) ? FileName : FileName.Substring(0, FileName.Length - Extension.Length);
             
             String Res = null;
             do
@@ -132,7 +132,7 @@ namespace Logging
                 // Numbering starts at 1 and goes up until a name is free. Gaps are filled first,
                 // so older archives are not always lower numbers.
                 count++;
-                Res = String.Format("{0}_{1}{2}", File, count, Extension);
+                Res = String.Format("{0}_{1}{2}", baseName, count, Extension);
             }
             while (System.IO.File.Exists(Res));
 
