@@ -58,20 +58,19 @@ namespace RENRILIO
             BackgroundWorker worker = sender as BackgroundWorker;
             CustomDataGridView captureDGV = (CustomDataGridView)e.Argument;
 
-            CapServInfo capServInfo = new CapServInfo();
+            CapServInfo capServInfo;
             int[] indexToRemove = new int[1];
 
             try
             {
                 while (GBLCAPTUREFLAG)
                 {
-                    IntPtr pgoosePtr = new IntPtr(0);
-                    pgoosePtr = GALDAVOMethods.readCapturedGOOSE(indexToRemove); //reads the "index" of the GOOSE to read
+                    IntPtr pgoosePtr = GALDAVOMethods.readCapturedGOOSE(indexToRemove); //reads the "index" of the GOOSE to read
 
                     //if there is a new GOOSE pointer to be read
-                    if ((IntPtr)pgoosePtr != (IntPtr)0)
+                    if (pgoosePtr != IntPtr.Zero)
                     {
-                        IECGOOSE newIECGooseObj = DecodeParserGOOSEtoIECGOOSE((IntPtr)pgoosePtr, true);
+                        IECGOOSE newIECGooseObj = DecodeParserGOOSEtoIECGOOSE(pgoosePtr, true);
                         foreach (IECGOOSEInfoMember member in newIECGooseObj.M_gooseIEDMembers)
                             if (!member.M_Value.Contains("Not"))
                                 member.M_isVerified = true;
@@ -116,7 +115,7 @@ namespace RENRILIO
         }
         private unsafe IECGOOSE DecodeParserGOOSEtoIECGOOSE(IntPtr pgoosePtr, bool isCapture)
         {
-            ParserGOOSE go = (ParserGOOSE)Marshal.PtrToStructure((IntPtr)pgoosePtr, typeof(ParserGOOSE));
+            ParserGOOSE go = (ParserGOOSE)Marshal.PtrToStructure(pgoosePtr, typeof(ParserGOOSE));
             IECGOOSE goose = new IECGOOSE();
 
             // these values are filled for both sources (capture and scl)
@@ -191,7 +190,7 @@ namespace RENRILIO
             goose.M_IEDNAMEAndLDNAME.M_Value = new StringBuilder(Marshal.PtrToStringAnsi(go.iedNameAndLdName)).ToString();
 
             // VLAN ID
-            if (go.VLANID > (UInt16)4095)
+            if (go.VLANID > 4095)
             {
                 goose.M_VLANID.M_Value = NOT_FOUND;
                 if (isCapture)
@@ -201,7 +200,7 @@ namespace RENRILIO
                 goose.M_VLANID.M_Value = ConvertAttributeStringToHex(go.VLANID.ToString(), "X3");
 
             // VLAN PRI can be 0-7
-            if (go.VLANPRI > (byte)7)
+            if (go.VLANPRI > 7)
             {
                 goose.M_VLANPRIORITY.M_Value = NOT_FOUND;
                 if (isCapture)
@@ -211,7 +210,7 @@ namespace RENRILIO
                 goose.M_VLANPRIORITY.M_Value = go.VLANPRI.ToString();
 
             //dataset
-            DATA* gooseDataSet = (DATA*)((IntPtr)go.DataSet).ToPointer();
+            DATA* gooseDataSet = (DATA*)go.DataSet.ToPointer();
             getDataSetInfo(gooseDataSet, go.NumInDataSet, goose.M_DataSet, isCapture);
 
             foreach (IECGOOSEInfoMember iecinfo in goose.M_gooseIEDMembers)
@@ -299,8 +298,8 @@ namespace RENRILIO
                         GALDAVOMethods.setGBL_ENABLECAPTURE(1);
                         GALDAVOMethods.initCaptureCircularBuffer();
 
-                        captureBWorker.RunWorkerAsync((Object)PcapNetworkDev);
-                        capServBW.RunWorkerAsync((Object)((CustomTabPage)RENRILIOTabControl.SelectedTab).M_DataGridView);
+                        captureBWorker.RunWorkerAsync(PcapNetworkDev);
+                        capServBW.RunWorkerAsync(((CustomTabPage)RENRILIOTabControl.SelectedTab).M_DataGridView);
 
                         if (!bNotifiedUserOnceVLANMissing && !m_bBypassTestSetConnection)
                         { //set to run only when user has not been notified that no VLANID was found and when currently not testing VLANID
@@ -340,7 +339,7 @@ namespace RENRILIO
                             try
                             {
                                 dataSet.Add(new IECGOOSEDataMember((int)SCL_DATA_ENUM.SCL_BOOL, "BOOLEAN", null, null, null, isCapture));
-                                RT_BOOL* rtbp = (RT_BOOL*)((IntPtr)pgooseDataSet[i].data).ToPointer();
+                                RT_BOOL* rtbp = (RT_BOOL*)pgooseDataSet[i].data.ToPointer();
                                 if (isCapture)
                                     dataSet[dataSet.Count - 1].M_CaptureValue += "  (" + (*rtbp).Value + ")";
                                 else
@@ -360,7 +359,7 @@ namespace RENRILIO
                             try
                             {
                                 dataSet.Add(new IECGOOSEDataMember((int)SCL_DATA_ENUM.SCL_DOUBLE_INDICATION, "DOUBLE INDICATION", null, null, null, isCapture));
-                                INFO* rtinfo = (INFO*)((IntPtr)pgooseDataSet[i].data).ToPointer();
+                                INFO* rtinfo = (INFO*)pgooseDataSet[i].data.ToPointer();
                                 String valueString = new StringBuilder(Marshal.PtrToStringAnsi((*rtinfo).val)).ToString();
                                 if (isCapture)
                                 {
@@ -395,7 +394,7 @@ namespace RENRILIO
                             {
                                 String captureValue = null;
                                 dataSet.Add(new IECGOOSEDataMember((int)SCL_DATA_ENUM.SCL_BIT_STRING, "BITSTRING", null, null, null, isCapture));
-                                INFO* rtinfo = (INFO*)((IntPtr)pgooseDataSet[i].data).ToPointer();
+                                INFO* rtinfo = (INFO*)pgooseDataSet[i].data.ToPointer();
                                 captureValue = new StringBuilder(Marshal.PtrToStringAnsi((*rtinfo).val)).ToString();
                                 if (isCapture)
                                     dataSet[dataSet.Count - 1].M_CaptureValue = "  (" + captureValue + ")";
@@ -418,7 +417,7 @@ namespace RENRILIO
                                 String captureValue = "Error Reading Value";
                                 dataSet.Add(new IECGOOSEDataMember(pgooseDataSet[i].typeCode, nameString, null, null, null,
                                     isCapture));
-                                INFO* rtinfo = (INFO*)((IntPtr)pgooseDataSet[i].data).ToPointer();
+                                INFO* rtinfo = (INFO*)pgooseDataSet[i].data.ToPointer();
                                 nameString = new StringBuilder(Marshal.PtrToStringAnsi((*rtinfo).name)).ToString();
                                 captureValue = new StringBuilder(Marshal.PtrToStringAnsi((*rtinfo).val)).ToString();
 
@@ -441,8 +440,8 @@ namespace RENRILIO
                                 IECGOOSEDataMember igidm = new IECGOOSEDataMember((int)SCL_DATA_ENUM.SCL_STRUCT,
                                     "STRUCT", null, null, null, isCapture);
 
-                                STRUCT* structure = (STRUCT*)((IntPtr)pgooseDataSet[i].data).ToPointer();
-                                DATA* gooseDataSet = (DATA*)((IntPtr)(*structure).dataSet).ToPointer();
+                                STRUCT* structure = (STRUCT*)pgooseDataSet[i].data.ToPointer();
+                                DATA* gooseDataSet = (DATA*)(*structure).dataSet.ToPointer();
                                 getDataSetInfo(gooseDataSet, (*structure).NumInDataSet, igidm.M_DataList, isCapture);
                                 dataSet.Add(igidm);
                             }
@@ -660,7 +659,7 @@ namespace RENRILIO
             CustomDataGridView resultDGV = null;
             foreach (CustomTabPage tp in RENRILIOTabControl.TabPages)
             {
-                if (tp.Name.ToString() == FILTER_TAB_NAME)
+                if (tp.Name == FILTER_TAB_NAME)
                 {
                     resultDGV = tp.M_DataGridView;
                     break;

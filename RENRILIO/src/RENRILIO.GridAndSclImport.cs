@@ -97,7 +97,7 @@ namespace RENRILIO
         {
             CustomTabPage page = (CustomTabPage)RENRILIOTabControl.SelectedTab;
             CustomDataGridView dgv = page.M_DataGridView;
-            System.Windows.Forms.DataGridView.HitTestInfo hittest = ((CustomTabPage)RENRILIOTabControl.SelectedTab).M_DataGridView.HitTest(e.X, e.Y);
+            System.Windows.Forms.DataGridView.HitTestInfo hittest = dgv.HitTest(e.X, e.Y);
             if (hittest.Type == System.Windows.Forms.DataGridViewHitTestType.Cell)
             {
                 // ComboBoxcells
@@ -733,7 +733,7 @@ namespace RENRILIO
                 GALDAVOMethods.initGBL_progressINFO(); // pre-allocate the progress information struc
 
                 progressBW.RunWorkerAsync();
-                SCLBW.RunWorkerAsync((object)SCLFileName); // Call SCLFileParser entry point in a separate thread.
+                SCLBW.RunWorkerAsync(SCLFileName); // Call SCLFileParser entry point in a separate thread.
 
                 // put a new tab and a new datagridview on the active tab
                 AddNewTab(SCLSafeFileName, SCLString);

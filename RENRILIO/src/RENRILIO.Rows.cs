@@ -100,14 +100,12 @@ namespace RENRILIO
                 goose.m_Status |= GOOSE_STATUS_PERMISSION.NO_MERGE_FILTER_DL;
                 goose.m_DisableReason = "the 'GOOSE' was created for comparison only";
             }
-            CustomDataGridViewRow root = new CustomDataGridViewRow();
-            root = NewRow(goose, GOOSEGridView, root, null, true, false, goose, true, null);
+            CustomDataGridViewRow root = NewRow(goose, GOOSEGridView, null, null, true, false, goose, true, null);
             root.M_Root = root;
             root.M_BitRows = new System.Collections.Generic.List<CustomDataGridViewRow>();
             root.M_UTCRows = new System.Collections.Generic.List<CustomDataGridViewRow>();
             root.ReadOnly = true;
-            CustomDataGridViewRow iedRow = new CustomDataGridViewRow();
-            iedRow = NewRow(goose, GOOSEGridView, root, root, false, false, "IED", true, "IED");
+            CustomDataGridViewRow iedRow = NewRow(goose, GOOSEGridView, root, root, false, false, "IED", true, "IED");
             iedRow.ReadOnly = true;
             System.Collections.Generic.List<CustomDataGridViewRow> iedMemberRows = new System.Collections.Generic.List<CustomDataGridViewRow>();
             for (int i = 0; i < goose.M_gooseIEDMembers.Count; i++)
@@ -115,8 +113,7 @@ namespace RENRILIO
                 string IEDMemberinfo = FillNOTAVAILABLEInfoMemberCell(goose.M_gooseIEDMembers[i]);
                 iedMemberRows.Add(NewRow(goose, GOOSEGridView, root, iedRow, false, false, goose.M_gooseIEDMembers[i], false, IEDMemberinfo));
             }
-            CustomDataGridViewRow attributeRow = new CustomDataGridViewRow();
-            attributeRow = NewRow(goose, GOOSEGridView, root, root, false, false, "Attributes", true, "Attributes");
+            CustomDataGridViewRow attributeRow = NewRow(goose, GOOSEGridView, root, root, false, false, "Attributes", true, "Attributes");
             attributeRow.ReadOnly = true;
             System.Collections.Generic.List<CustomDataGridViewRow> attributeMemberRows = new System.Collections.Generic.List<CustomDataGridViewRow>();
             for (int i = 0; i < goose.M_gooseAttributeMembers.Count; i++)
@@ -124,8 +121,7 @@ namespace RENRILIO
                 string attributeInfo = FillNOTAVAILABLEInfoMemberCell(goose.M_gooseAttributeMembers[i]);
                 attributeMemberRows.Add(NewRow(goose, GOOSEGridView, root, attributeRow, false, false, goose.M_gooseAttributeMembers[i], false, attributeInfo));
             }
-            CustomDataGridViewRow datasetRow = new CustomDataGridViewRow();
-            datasetRow = NewRow(goose, GOOSEGridView, root, root, false, false, "DataSet", true, "DataSet");
+            CustomDataGridViewRow datasetRow = NewRow(goose, GOOSEGridView, root, root, false, false, "DataSet", true, "DataSet");
             datasetRow.ReadOnly = true;
             System.Collections.Generic.List<CustomDataGridViewRow> dataSetMemberRows = new System.Collections.Generic.List<CustomDataGridViewRow>();
             // Bit rows and UTC rows are also collected into root.M_BitRows and root.M_UTCRows.
