@@ -396,10 +396,10 @@ namespace RENRILIO
             {
                 switch (iECGOOSEDM.M_EnumDataType)
                 {
-                    // Type 2 members are copied in depth through recursion. Type 18 members copy
+                    // STRUCT members are copied in depth through recursion. DBPOS members copy
                     // only their direct children, and those children are not descended into. Every
                     // other type is copied without its children.
-                    case 2:
+                    case IECGOOSEDataMember.STRUCT:
                         destList.Add(new IECGOOSEDataMember(iECGOOSEDM.M_EnumDataType, iECGOOSEDM.M_Name
                                                         , iECGOOSEDM.M_SCLValue, iECGOOSEDM.M_CaptureValue
                                                        , iECGOOSEDM.M_UserInputValue, iECGOOSEDM.M_IsVerified));
@@ -407,7 +407,7 @@ namespace RENRILIO
                         // one whose child list is being filled.
                         copyDataSet(destList[destList.Count - 1].M_DataList, iECGOOSEDM.M_DataList);
                         break;
-                    case 18:
+                    case IECGOOSEDataMember.DBPOS:
                         destList.Add(new IECGOOSEDataMember(iECGOOSEDM.M_EnumDataType, iECGOOSEDM.M_Name
                                                         , iECGOOSEDM.M_SCLValue, iECGOOSEDM.M_CaptureValue
                                                        , iECGOOSEDM.M_UserInputValue, iECGOOSEDM.M_IsVerified));
@@ -480,24 +480,24 @@ namespace RENRILIO
             // A different member count at any level ends the comparison at once. Two empty lists
             // compare equal.
             if (thisList.Count != gooseList.Count)
-                return isEqual = false;
+                return false;
             else
             {
                 for (int i = 0; i < thisList.Count; i++)
                 {
-                    // Type 2 members are compared by recursing into their children, and a type 2
+                    // STRUCT members are compared by recursing into their children, and a STRUCT
                     // on one side only is a mismatch. All other members are compared by data type
                     // alone. Values and names never take part, so streams with the same layout but
                     // different data count as duplicates.
-                    if (thisList[i].M_EnumDataType == 2)
+                    if (thisList[i].M_EnumDataType == IECGOOSEDataMember.STRUCT)
                     {
-                        if (gooseList[i].M_EnumDataType == 2)
+                        if (gooseList[i].M_EnumDataType == IECGOOSEDataMember.STRUCT)
                         {
                             if (!checkDataDuplicate(thisList[i].M_DataList, gooseList[i].M_DataList))
-                                return isEqual = false;
+                                return false;
                         }
                         else
-                            return isEqual = false;
+                            return false;
                     }
                     else
                     {
@@ -571,10 +571,10 @@ namespace RENRILIO
                 // position.
                 Datatype = (i + 1) * thisList[i].M_EnumDataType;
                 hashString += Datatype.ToString();
-                if (thisList[i].M_EnumDataType == 2)
+                if (thisList[i].M_EnumDataType == IECGOOSEDataMember.STRUCT)
                 {
-                    // Only type 2 members are walked into, matching checkDataDuplicate. Children
-                    // of type 18 members do not affect the hash. Positions restart at 1 inside
+                    // Only STRUCT members are walked into, matching checkDataDuplicate. Children
+                    // of DBPOS members do not affect the hash. Positions restart at 1 inside
                     // each nested list.
                     hashString += GetDataSetHashString(thisList[i].M_DataList);
                 }

@@ -83,9 +83,9 @@ namespace RENRILIO
             // wrong members.
             for (int i = 0; i < mergeDataset.Count; i++)
             {
-                // Type 2 is handled as a STRUCT here and recursed into. Only leaf members get the
+                // A STRUCT is recursed into. Only leaf members get the
                 // SCL value copied.
-                if (mergeDataset[i].M_EnumDataType == 2)
+                if (mergeDataset[i].M_EnumDataType == IECGOOSEDataMember.STRUCT)
                 {
                     mergeDataSets(mergeDataset[i].M_DataList, SCLDataset[i].M_DataList);
                 }
@@ -272,17 +272,17 @@ namespace RENRILIO
             // one CompareDS entry, even when the two sides match.
             for (int i = 0; i < SmallSZ; i++)
             {
-                NewComp = new IECGOOSEDataMember(0, "", null, null, null, false);
+                NewComp = new IECGOOSEDataMember((int)SCL_DATA_ENUM.SCL_NOT_FOUND, "", null, null, null, false);
                 CompareDS.Add(NewComp);
                 bigger = BiggerDS[i];
                 smaller = SmallerDS[i];
                 // When the types match, the name is copied from the bigger side. Only STRUCTs
-                // (type 2) are compared further, and leaf values are not compared here.
+                // are compared further, and leaf values are not compared here.
                 if (bigger.M_EnumDataType == smaller.M_EnumDataType)//data types are the same
                 {
                     NewComp.M_EnumDataType = bigger.M_EnumDataType;
                     NewComp.M_Name = bigger.M_Name;
-                    if (bigger.M_EnumDataType == 2)
+                    if (bigger.M_EnumDataType == IECGOOSEDataMember.STRUCT)
                     {
                         // The recursion restores the original A/B order, because the public
                         // overload decides bigger and smaller again for the nested lists.
@@ -313,7 +313,7 @@ namespace RENRILIO
             // NOT_AVAILABLE.
             for (int i = BigSZ - SmallSZ; i > 0; i--)
             {
-                NewComp = new IECGOOSEDataMember(0, "", null, null, null, false);
+                NewComp = new IECGOOSEDataMember((int)SCL_DATA_ENUM.SCL_NOT_FOUND, "", null, null, null, false);
                 CompareDS.Add(NewComp);
                 bigger = BiggerDS[BigSZ - i];
                 if (bIsBiggerDSFromDS1)
@@ -798,7 +798,7 @@ namespace RENRILIO
                                     break;
                                 case "STRUCT":
                                     actualMembers++;
-                                    newStructMemb = new IECGOOSEDataMember(2, "STRUCT", null, null, null, System.Convert.ToBoolean(reader.GetAttribute("isVerified")));
+                                    newStructMemb = new IECGOOSEDataMember(IECGOOSEDataMember.STRUCT, "STRUCT", null, null, null, System.Convert.ToBoolean(reader.GetAttribute("isVerified")));
                                     newStructMemb.M_NumTimesChangedDuringCapture = Convert.ToInt32(reader.GetAttribute("NumTimesChangedDuringCapture"));
                                     // The struct's members are read in the nested call, so the
                                     // struct is added after its children are filled in.

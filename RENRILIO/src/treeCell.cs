@@ -198,13 +198,13 @@ namespace RENRILIO
                         //color it differently if it was changed during a capture.
                         //there are multiple versions of the datamember cap val based on how many times this value has been cap'd
                         //we input this number from a fixed number of colors and get the new color
-                        if (dm.M_EnumDataType == 3)
+                        if (dm.M_EnumDataType == IECGOOSEDataMember.BOOLEAN)
                         {
                             color = GetBOOLColor(dm.M_CaptureValue);
                         }
-                        else if (dm.M_EnumDataType == 18)
+                        else if (dm.M_EnumDataType == IECGOOSEDataMember.DBPOS)
                         {
-                            // Type 18 takes the colour of its latest capture value from the list.
+                            // A double point takes the colour of its latest capture value from the list.
                             // A count larger than the list, or a value that is not a bool, falls
                             // back to the verified colour.
                             int index = dm.M_NumTimesChangedDuringCapture - 1;
@@ -259,9 +259,9 @@ namespace RENRILIO
                 IECGOOSEDataMember dm = (IECGOOSEDataMember)currRow.Tag;
                 string comment = (dm.M_UserComment == null || dm.M_UserComment == "") ? "" : "(Comment: " + dm.M_UserComment + ")";
                 int count = currRow.M_Parent.M_Children.IndexOf(currRow);
-                // For type 4, a value the user typed in is shown in place of the captured value,
+                // For a bit string, a value the user typed in is shown in place of the captured value,
                 // when one exists.
-                string capValString = (dm.M_EnumDataType == 4 && dm.M_UserInputValue != null) ? "  (" + dm.M_UserInputValue + ")" : dm.M_CaptureValue;
+                string capValString = (dm.M_EnumDataType == IECGOOSEDataMember.BITSTRING && dm.M_UserInputValue != null) ? "  (" + dm.M_UserInputValue + ")" : dm.M_CaptureValue;
                 SetValueIfChanged(string.Format("[{0}] {1} {2}{3} {4}", count+1, dm.M_Name, capValString, dm.M_SCLValue, comment));
             }
 
