@@ -119,7 +119,7 @@ namespace RENRILIO
                 MGCXMLWriter xmlw = new MGCXMLWriter(m_renrilio);
                 // TabPages is indexed by control Name. If no tab has that name the lookup gives
                 // null and the call throws, which the general catch below reports.
-                String strXmlDoc = xmlw.XmlMPRTGOOSE((CustomTabPage)RENRILIOTabControl.TabPages["MyGOOSEtab"]); // force a new instance
+                String strXmlDoc = xmlw.XmlMPRTGOOSE((CustomTabPage)RENRILIOTabControl.TabPages[RENRILIO.MYGOOSETabName]); // force a new instance
 
                 if (strXmlDoc != null)
                 {
@@ -258,13 +258,13 @@ namespace RENRILIO
                 }
             }
 
-            // Only "Capture" and "MERGE" count as captured, matched exactly and case-sensitively.
+            // Only CAPTUREString and MERGEString count as captured, matched exactly and case-sensitively.
             // Any other source, including none, is handled as loaded from file.
             bool isCapture = false;
            
             if(goose.M_dataSource != null )
             {
-                if((goose.M_dataSource == "Capture") || (goose.M_dataSource == "MERGE"))
+                if((goose.M_dataSource == RENRILIO.CAPTUREString) || (goose.M_dataSource == RENRILIO.MERGEString))
                 {
                     isCapture = true;
                 }
@@ -382,7 +382,7 @@ namespace RENRILIO
                             bool isCapture = false;
                             if (goose.M_dataSource != null)
                             {
-                                if ((goose.M_dataSource == "Capture") || (goose.M_dataSource == "MERGE"))
+                                if ((goose.M_dataSource == RENRILIO.CAPTUREString) || (goose.M_dataSource == RENRILIO.MERGEString))
                                 {
                                     isCapture = true;
                                 }

@@ -670,12 +670,12 @@ namespace RENRILIO
         {
             ConnectToMPRT();
             // The stored configuration is reset only on a connected test set whose firmware is at
-            // least TESTSET_STORE_GOOSE_CONFIG_VERSION. The one-second sleep gives the command
+            // least TESTSET_STORE_GOOSE_CONFIG_VERSION. The TESTSET_SETTING_DELAY sleep gives the command
             // time to be sent before the socket is closed.
             if ((MPRTSocket.Connected) && (m_fInstRev >= TESTSET_STORE_GOOSE_CONFIG_VERSION))
             {
                 WriteToTestSet("IECRSS;", false);
-                System.Threading.Thread.Sleep(1000);
+                System.Threading.Thread.Sleep(TESTSET_SETTING_DELAY);
             }
             DisconnectMPRT();
         }

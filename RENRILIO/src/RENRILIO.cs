@@ -43,7 +43,7 @@ namespace RENRILIO
         public const string NOT_APPLICABLE = MGCSCLParser.NOT_APPLICABLE;
         // Joins the IED MACs of one GOOSE seen from several senders (treeCell looks for it).
         public const string MULTI_MAC_APPEND_STR = " & ";
-        // imageList1 keys. treeCell names "mergedIcon.bmp" and "tv_warning.bmp" directly.
+        // imageList1 keys.
         public const string SCLImage = "sclIcon.bmp";
         public const string MergedImage = "mergedIcon.bmp";
         public const string CaptureImage = "captureIcon.bmp";

@@ -124,7 +124,7 @@ namespace RENRILIO
             // m_ImageName is never cleared, so the icon stays on later paints.
             if (currWeltavikGOOSE.M_isMerged && currRow.M_Children != null)
             {
-                m_ImageName = "mergedIcon.bmp";
+                m_ImageName = RENRILIO.MergedImage;
             }
 
             if (currRow.M_IsRoot)
@@ -136,13 +136,13 @@ namespace RENRILIO
                     fstyle = (currWeltavikGOOSE.m_bChangedDuringCapture) ? FontStyle.Bold : FontStyle.Regular;
                 }
 
-                // A " & " in the IED MAC means more than one value was joined together. This is
+                // A MULTI_MAC_APPEND_STR in the IED MAC means more than one value was joined together. This is
                 // flagged with a warning icon unless the merged icon already applies.
                 if ( (currWeltavikGOOSE.M_IEDMAC.M_Value != null) 
-                    && currWeltavikGOOSE.M_IEDMAC.M_Value.Contains(" & ") 
-                    && (m_ImageName != "mergedIcon.bmp") )
+                    && currWeltavikGOOSE.M_IEDMAC.M_Value.Contains(RENRILIO.MULTI_MAC_APPEND_STR) 
+                    && (m_ImageName != RENRILIO.MergedImage) )
                 {
-                    m_ImageName = "tv_warning.bmp";
+                    m_ImageName = RENRILIO.WarningImage;
                 }
             }
             // The exact type is compared, so subclasses of these member types fall through to the
@@ -160,9 +160,9 @@ namespace RENRILIO
                     color = NotVerifiedColor;
                 }
 
-                if( (im.M_Value != null) && (im == currWeltavikGOOSE.M_IEDMAC) && im.M_Value.Contains(" & "))
+                if( (im.M_Value != null) && (im == currWeltavikGOOSE.M_IEDMAC) && im.M_Value.Contains(RENRILIO.MULTI_MAC_APPEND_STR))
                 {
-                    m_ImageName = "tv_warning.bmp";
+                    m_ImageName = RENRILIO.WarningImage;
                 }
 
             }
