@@ -1,380 +1,271 @@
 using System;
-using System.Linq;
-using System.Text;
-using SVAnalyzer;
+using System.Collections.Generic;
 
 namespace SVAnalyzer
 {
     /// <summary>
-    /// Per-stream state. Because this is a struct, it has to be changed through the array element;
-    /// a local copy would not update the array.
+    /// One ASDU of an IEC 61850-9-2 (LE) Sampled Values frame, together with the Ethernet and SV
+    /// header fields of the frame that carried it. A frame with several ASDUs gives one SvPacket
+    /// per ASDU, all sharing the same header values.
     /// </summary>
-    public struct StreamData
+    public class SvPacket
     {
-        public bool mFree;
-        private byte[] _mDstMac;
-        private string _mSvId;
-        public int m_Head;
-        public int lastHead;
-        public int mNumPacketsMissed;
-        public int mCurrentBlock;
-        public event System.EventHandler OnSvIdChange;
-        public event System.EventHandler OnDstMacChange;
+        #region Constants
+        public const int ETHERTYPE_SV = 0x88BA;
+        public const int ETHERTYPE_VLAN = 0x8100;
 
-        [System.Xml.Serialization.XmlIgnore]
-        public double[,] mBuffer; // Channels x Data Points
-
-        [System.Xml.Serialization.XmlElement("SvID")]
-        public string mSvId
-        {
-            get { return this._mSvId; }
-            set 
-            {
-                // The events fire before the new value is stored, so handlers still read the old
-                // value.
-                if(this._mSvId != value && this.OnSvIdChange != null)
-                {
-                    this.OnSvIdChange.Invoke(this, EventArgs.Empty);
-                }
-                this._mSvId = value;
-            }
-        }
-
-        public void ClearSvId()
-        {
-            // Writes the field directly, so OnSvIdChange does not fire.
-            this._mSvId = "";           
-        }
-
-        [System.Xml.Serialization.XmlElement("DstMAC")]
-        public byte[] mDstMac
-        {
-            get { return this._mDstMac; }
-            set 
-            {
-                // Compares references, not contents, so assigning a new array with equal bytes
-                // still raises the event.
-                if(this._mDstMac != value && this.OnDstMacChange != null)
-                {
-                    this.OnDstMacChange.Invoke(this, EventArgs.Empty);
-                }
-                this._mDstMac = value;
-            }
-        }
-    };
-
-    public class SvData
-    {
-        public const int MAX_STREAM = 3;
-        public const int MAX_CHANS = 8;
-        private static int m_FrequencyHz = 50;
-
-        public readonly int mBufferLen;
-        public readonly int mNumBlocks;
-        public StreamData[] mStreamData;
-        [System.Xml.Serialization.XmlIgnore]
-        public StreamData[,] m_StreamRecord;
-        public bool m_bIsRecording;
-        public readonly int mBlockSize;
-        public int m_NumSeconds;
-
-        public bool m_bFilledBuffer;
-
-        public bool mWaitingOnTrigger;
-        public bool mTriggered;
-
-        public double mTriggerValue;
-        public int mTriggerNdxCount;
-
-        public int TriggerStream;
-        public int TriggerChan;
-        public int TriggerDelay;
-
-        public double VoltageMin;
-        public double VoltageMax;
-
-        public double CurrentMax;
-        public double CurrentMin;
-
-        public bool IsTriggerActive;
-
-        private int m_LastSampleCount;
-        /// <summary>
-        /// Default is 80 samples per cycle times 50 Hz, which is 4000 samples per one-second block.
-        /// </summary>
-        public SvData() : this(80 * m_FrequencyHz, 1)
-        {
-        }
-
-        public SvData(int BufLen, int NumCaptureSeconds = 1)
-        {
-            // The buffer holds NumCaptureSeconds blocks of BufLen samples; e.g. 4000 x 2 = 8000
-            // per channel.
-            mBufferLen = BufLen * NumCaptureSeconds;
-            mBlockSize = BufLen;
-            mNumBlocks = NumCaptureSeconds;
-            m_NumSeconds = 0;
-            m_bFilledBuffer = false;
-
-            mStreamData = new StreamData[3];
-
-            m_StreamRecord = new StreamData[3, 60];
-
-            m_LastSampleCount = 0;
-
-            for (int count = 0; count < 3; count++)
-            {
-                mStreamData[count].mDstMac = new byte[6];
-                mStreamData[count].mBuffer = new double[8, mBufferLen];
-                mStreamData[count].mFree = true;
-                mStreamData[count].m_Head = 0;
-            }
-        }
+        // savPdu and ASDU tags (BER, context specific)
+        private const byte TAG_SAVPDU = 0x60;
+        private const byte TAG_NOASDU = 0x80;
+        private const byte TAG_SEQASDU = 0xA2;
+        private const byte TAG_ASDU = 0x30;
+        private const byte TAG_SVID = 0x80;
+        private const byte TAG_SMPCNT = 0x82;
+        private const byte TAG_CONFREV = 0x83;
+        private const byte TAG_SMPSYNCH = 0x85;
+        private const byte TAG_SEQDATA = 0x87;
 
         /// <summary>
-        /// Null on either side counts as unequal, even when both are null.
+        /// 9-2 LE scaling of the INT32 values: currents (channels 0-3) count 1 mA, voltages
+        /// (channels 4-7) count 10 mV. mSv holds amperes and volts.
         /// </summary>
-        private bool ByteArrEqu(byte[] Byte1, byte[] Byte2)
+        private const double CURRENT_SCALE = 0.001;
+        private const double VOLTAGE_SCALE = 0.01;
+        #endregion
+
+        /// <summary>
+        /// The sample data of the ASDU. mSv holds I1-I4 then V1-V4 (amperes, volts); mQuality is the
+        /// quality word of the first channel.
+        /// </summary>
+        public class SvPdu
         {
-            if (Byte1 == null || Byte2 == null)
+            public byte[] mSvId;
+            public int mSvCnt;
+            public uint mConfRef;
+            public int mSvSync;
+            public uint mQuality;
+            public double[] mSv;
+        }
+
+        public byte[] mDstAddr;
+        public bool mVlanIdPresent;
+        public int mVlanId;
+        public int mAppId;
+        public int mResv1;
+        public int mResv2;
+        public SvPdu mPdu;
+
+        /// <summary>
+        /// Decodes an Ethernet frame. Returns null when it is not a Sampled Values frame (EtherType
+        /// 0x88BA, behind an optional 802.1Q tag) or its APDU is malformed, else one packet per ASDU
+        /// that carries an svID, a sample count and its data. ASDUs whose sample count lies outside
+        /// a sample buffer of bufferLen samples are left out.
+        /// </summary>
+        public static List<SvPacket> Parse(byte[] frame, int bufferLen)
+        {
+            if (frame == null || frame.Length < 14 + 8)
+            {
+                return null;
+            }
+
+            int offset = 12;
+            bool vlanPresent = false;
+            int vlanId = 0;
+            int etherType = ReadUInt16(frame, offset);
+            if (etherType == ETHERTYPE_VLAN)
+            {
+                vlanPresent = true;
+                vlanId = ReadUInt16(frame, offset + 2) & 0x0FFF;
+                offset += 4;
+                etherType = ReadUInt16(frame, offset);
+            }
+            if (etherType != ETHERTYPE_SV || frame.Length < offset + 2 + 8)
+            {
+                return null;
+            }
+            offset += 2;
+
+            // SV header: APPID, Length (header + APDU), Reserved1, Reserved2
+            int headerStart = offset;
+            int appId = ReadUInt16(frame, offset);
+            int length = ReadUInt16(frame, offset + 2);
+            int resv1 = ReadUInt16(frame, offset + 4);
+            int resv2 = ReadUInt16(frame, offset + 6);
+            offset += 8;
+
+            int end = frame.Length;
+            if (length >= 8 && headerStart + length < end)
+            {
+                end = headerStart + length;
+            }
+
+            byte[] dst = new byte[6];
+            Array.Copy(frame, 0, dst, 0, 6);
+
+            // savPdu
+            int tag, len;
+            if (!ReadTlv(frame, ref offset, end, out tag, out len) || tag != TAG_SAVPDU)
+            {
+                return null;
+            }
+            int pduEnd = offset + len;
+
+            List<SvPacket> packets = new List<SvPacket>();
+            while (offset < pduEnd)
+            {
+                if (!ReadTlv(frame, ref offset, pduEnd, out tag, out len))
+                {
+                    return null;
+                }
+                if (tag != TAG_SEQASDU)
+                {
+                    // noASDU and the optional security field: the ASDUs are counted as they come
+                    offset += len;
+                    continue;
+                }
+
+                int seqEnd = offset + len;
+                while (offset < seqEnd)
+                {
+                    if (!ReadTlv(frame, ref offset, seqEnd, out tag, out len))
+                    {
+                        return null;
+                    }
+                    int asduEnd = offset + len;
+                    if (tag == TAG_ASDU)
+                    {
+                        SvPdu pdu = ParseAsdu(frame, offset, asduEnd);
+                        if (pdu != null && pdu.mSvCnt < bufferLen)
+                        {
+                            SvPacket sv = new SvPacket();
+                            sv.mDstAddr = dst;
+                            sv.mVlanIdPresent = vlanPresent;
+                            sv.mVlanId = vlanId;
+                            sv.mAppId = appId;
+                            sv.mResv1 = resv1;
+                            sv.mResv2 = resv2;
+                            sv.mPdu = pdu;
+                            packets.Add(sv);
+                        }
+                    }
+                    offset = asduEnd;
+                }
+            }
+
+            return packets;
+        }
+
+        /// <summary>
+        /// Reads the fields of one ASDU. svID, smpCnt and seqData are required; datSet, refrTm,
+        /// smpRate and smpMod are skipped.
+        /// </summary>
+        private static SvPdu ParseAsdu(byte[] frame, int offset, int end)
+        {
+            SvPdu pdu = new SvPdu();
+            bool haveCnt = false;
+            int tag, len;
+
+            while (offset < end)
+            {
+                if (!ReadTlv(frame, ref offset, end, out tag, out len))
+                {
+                    return null;
+                }
+                switch (tag)
+                {
+                    case TAG_SVID:
+                        pdu.mSvId = new byte[len];
+                        Array.Copy(frame, offset, pdu.mSvId, 0, len);
+                        break;
+                    case TAG_SMPCNT:
+                        pdu.mSvCnt = (int)ReadUnsigned(frame, offset, len);
+                        haveCnt = true;
+                        break;
+                    case TAG_CONFREV:
+                        pdu.mConfRef = (uint)ReadUnsigned(frame, offset, len);
+                        break;
+                    case TAG_SMPSYNCH:
+                        pdu.mSvSync = (int)ReadUnsigned(frame, offset, len);
+                        break;
+                    case TAG_SEQDATA:
+                        int count = len / 8;
+                        pdu.mSv = new double[count];
+                        for (int i = 0; i < count; i++)
+                        {
+                            int raw = (int)ReadUInt32(frame, offset + i * 8);
+                            pdu.mSv[i] = raw * ((i % 8) < 4 ? CURRENT_SCALE : VOLTAGE_SCALE);
+                            if (i == 0)
+                            {
+                                pdu.mQuality = ReadUInt32(frame, offset + 4);
+                            }
+                        }
+                        break;
+                    default:
+                        break;
+                }
+                offset += len;
+            }
+
+            if (pdu.mSvId == null || !haveCnt || pdu.mSv == null)
+            {
+                return null;
+            }
+            return pdu;
+        }
+
+        #region Byte helpers
+        /// <summary>
+        /// Reads a BER tag and its length (short form, or long form 0x81 n / 0x82 nn) and leaves
+        /// offset at the value. False when the value would run past end.
+        /// </summary>
+        private static bool ReadTlv(byte[] buf, ref int offset, int end, out int tag, out int len)
+        {
+            tag = 0;
+            len = 0;
+            if (offset + 2 > end)
             {
                 return false;
             }
-
-            if (Byte1 == Byte2)
+            tag = buf[offset++];
+            int first = buf[offset++];
+            if (first < 0x80)
             {
-                return true;
+                len = first;
             }
-
-            if (Byte1.Length != Byte2.Length)
+            else
             {
-                return false;
-            }
-
-            for (int c = 0; c < Byte1.Length; c++)
-            {
-                if (Byte1[c] != Byte2[c])
+                int numBytes = first & 0x7F;
+                if (numBytes < 1 || numBytes > 2 || offset + numBytes > end)
                 {
                     return false;
                 }
+                for (int i = 0; i < numBytes; i++)
+                {
+                    len = (len << 8) | buf[offset++];
+                }
             }
-
-            return true;
+            return offset + len <= end;
         }
 
-        public int Set(SvPacket Pkt)
+        private static int ReadUInt16(byte[] buf, int offset)
         {
-            double[] Data = Pkt.mPdu.mSv;
-            int count;
-
-            if (Data == null || Data.Length < SvData.MAX_CHANS)
-            {
-                return -1;
-            }
-
-            // Check to see if the incoming packet is from a buffer we have already allocated.
-            for (count = 0; count < SvData.MAX_STREAM; count++)
-            {
-                // Takes the first free slot or the slot whose SvID and destination MAC both match.
-                // Free slots are not skipped, so a free slot ahead of a matching one is taken
-                // first.
-                if (mStreamData[count].mFree == true || 
-                    (mStreamData[count].mSvId.Equals(Encoding.ASCII.GetString(Pkt.mPdu.mSvId), StringComparison.InvariantCulture)
-                    && ByteArrEqu(mStreamData[count].mDstMac, Pkt.mDstAddr)))
-                {
-                    break;
-                }
-            }
-
-            if (count >= SvData.MAX_STREAM)
-            {
-                return -1;
-            }
-
-            // The sample count must fall within one block, 0 to mBlockSize-1, because it is used
-            // directly as the in-block index.
-            if (Pkt.mPdu.mSvCnt < 0 || Pkt.mPdu.mSvCnt >= mBlockSize)
-            {
-                return -1;
-            }
-
-            if (mStreamData[count].mFree == false)
-            {
-                // Expected count is the previous head + 1 modulo the block size; e.g. head 3999
-                // expects 0.
-                if(Pkt.mPdu.mSvCnt != (mStreamData[count].m_Head + 1) % mBlockSize)
-                {
-                    // After a wrap or a repeated count this difference is zero or negative. The
-                    // fill loop then runs zero times, but a negative value is still added to the
-                    // missed total.
-                    int numMissed = Pkt.mPdu.mSvCnt - ((mStreamData[count].m_Head + 1) % mBlockSize);
-                    if (numMissed > 0)
-                    {
-                        System.Diagnostics.Trace.WriteLine(String.Format("Missed {0} packets based on sample count {1}", numMissed, Pkt.mPdu.mSvCnt));
-                    }
-
-                    mStreamData[count].mNumPacketsMissed += numMissed;
-
-                    // Fill in the entire data set with the last sample.
-                    for(int c = 0; c < SvData.MAX_CHANS; c++)
-                    {
-                        // The buffer index is the in-block head plus the block offset, wrapped to
-                        // the whole buffer length.
-                        double LastValue = mStreamData[count].mBuffer[c, (mStreamData[count].m_Head + (mStreamData[count].mCurrentBlock * mBlockSize)) % mBufferLen];
-
-                        for (int i = 0; i < numMissed; i++)
-                        {
-                            mStreamData[count].mBuffer[c, (mStreamData[count].m_Head + 1 + (mStreamData[count].mCurrentBlock * mBlockSize) + i) % mBufferLen] = LastValue;
-                        }
-                    }           
-                }
-            }
-            // Round Robin the buffer when the sample count wraps, even if the last count was lost.
-            if (mStreamData[count].mFree == false && Pkt.mPdu.mSvCnt < mStreamData[count].m_Head)
-            {
-                if ((mStreamData[count].mCurrentBlock + 1) < mNumBlocks)
-                {
-                    mStreamData[count].mCurrentBlock++;
-                }
-                else
-                {
-                    mStreamData[count].mCurrentBlock = 0;
-                }
-            }
-            // We did not find it so we save it in the new buffer.
-            // Mark the buffer as not free.
-            if (mStreamData[count].mFree == true)
-            {
-                mStreamData[count].mSvId = Encoding.ASCII.GetString(Pkt.mPdu.mSvId);
-                mStreamData[count].mDstMac = Pkt.mDstAddr;
-                mStreamData[count].mFree = false;
-            }
-
-            // Add the new data to the array.
-            mStreamData[count].m_Head = Pkt.mPdu.mSvCnt;
-
-            for (int cnt = 0; cnt < SvData.MAX_CHANS; cnt++)
-            {
-                if (IsTriggerActive && (count == TriggerStream) && TriggerChan >= 0 && TriggerChan < Data.Length)
-                {
-                    // The threshold is compared as a peak value, the setting times √2. Both sides
-                    // are rounded to 2 decimals. The check repeats once per channel even though it
-                    // reads only TriggerChan.
-                    if(Math.Round(Math.Abs(Data[TriggerChan]), 2) >= Math.Round(mTriggerValue * Math.Sqrt(2), 2))
-                    {
-                        mWaitingOnTrigger = true;
-                    }
-                }
-
-                mStreamData[count].mBuffer[cnt, ((mStreamData[count].m_Head + (mStreamData[count].mCurrentBlock * mBlockSize)) % mBufferLen)] = Data[cnt];
-            }
-
-            if (m_bIsRecording == true)
-            {
-                // When the sample count goes backwards, the sender has wrapped, which is taken as
-                // one second passing.
-                if (m_LastSampleCount > Pkt.mPdu.mSvCnt)
-                {
-                    // The finished second keeps its own copy of the samples.
-                    for (int c = 0; c < SvData.MAX_STREAM; c++)
-                    {
-                        if (m_StreamRecord[c, m_NumSeconds].mBuffer != null)
-                        {
-                            m_StreamRecord[c, m_NumSeconds].mBuffer = (double[,])m_StreamRecord[c, m_NumSeconds].mBuffer.Clone();
-                        }
-                    }
-                    m_NumSeconds++;
-                }
-                    
-                // After 60 seconds the index returns to 0, so the record keeps the last minute and
-                // overwrites older seconds.
-                if (m_NumSeconds >= 60)
-                {
-                    m_NumSeconds = 0;
-                    m_bFilledBuffer = true;
-                }
-
-                for (int c = 0; c < SvData.MAX_STREAM; c++)
-                {
-                    // Copies the structs; mBuffer in the current second's copy points to the live
-                    // array until the second ends and the copy gets its own samples.
-                    m_StreamRecord[c, m_NumSeconds] = mStreamData[c];
-                }
-            }
-
-            if (mWaitingOnTrigger == true)
-            {
-                // Counts only new sample counts, so a second stream carrying the same count does
-                // not advance the delay.
-                if (m_LastSampleCount != Pkt.mPdu.mSvCnt)
-                {
-                    mTriggerNdxCount++;
-
-                    // TriggerDelay is in whole blocks; with a block of 4000, a delay of 2 needs
-                    // 8000 counted samples.
-                    if (mTriggerNdxCount / mBlockSize >= TriggerDelay)
-                    {
-                        mTriggered = true;
-                    }
-                }
-            }
-
-            // Shared across all streams, so packets from different streams interleave in this
-            // comparison.
-            m_LastSampleCount = Pkt.mPdu.mSvCnt;
-
-            return count;
+            return (buf[offset] << 8) | buf[offset + 1];
         }
 
-        public void ResetAllSvData()
+        private static uint ReadUInt32(byte[] buf, int offset)
         {
-            for (int count = 0; count < SvData.MAX_STREAM; count++)
+            return ((uint)buf[offset] << 24) | ((uint)buf[offset + 1] << 16) | ((uint)buf[offset + 2] << 8) | buf[offset + 3];
+        }
+
+        private static ulong ReadUnsigned(byte[] buf, int offset, int len)
+        {
+            ulong value = 0;
+            for (int i = 0; i < len && i < 8; i++)
             {
-                mStreamData[count].mFree = true;
-                mStreamData[count].mDstMac[0] = 0;
-                mStreamData[count].mDstMac[1] = 0;
-                mStreamData[count].mDstMac[2] = 0;
-                mStreamData[count].mDstMac[3] = 0;
-                mStreamData[count].mDstMac[4] = 0;
-                mStreamData[count].mDstMac[5] = 0;
-
-                mStreamData[count].ClearSvId();
-                mStreamData[count].m_Head = 0;
-                mStreamData[count].mCurrentBlock = 0;
-
-                ResetStreamDataBuffer(ref mStreamData[count]);
+                value = (value << 8) | buf[offset + i];
             }
+            return value;
         }
-
-        public void ResetStreamDataBuffer(ref StreamData sd)
-        {
-            sd.mNumPacketsMissed = 0;
-            for (int i = 0; i < SvData.MAX_CHANS; i++)
-            {
-                for (int c = 0; c < mBufferLen; c++)
-                {
-                    sd.mBuffer[i,c] = 0;
-                }
-            }
-        }
-
-        public StreamData[,] GetRecordedStreamData()
-        {
-            return m_StreamRecord;
-        }
-
-        public void SetIsRecording(bool rec)
-        {
-            m_bIsRecording = rec;
-        }
-
-        /// <summary>
-        /// Static field, so this changes the value for every SvData. Only instances built
-        /// afterwards with the default constructor use it.
-        /// </summary>
-        public void setFrequencyHz(int FrequencyHz)
-        {
-            m_FrequencyHz = FrequencyHz;
-        }
+        #endregion
     }
 }
