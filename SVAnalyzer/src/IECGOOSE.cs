@@ -255,24 +255,24 @@ namespace SVAnalyzer
         {
             if (bUseFilter)
             {
-                Boolean bConditionFalg = true;
+                Boolean bConditionFlag = true;
 
-                bConditionFalg = GOOSEFilter.GOOSEMAC ? bConditionFalg && GOOSEMAC.M_Value == goose.GOOSEMAC.M_Value : bConditionFalg;
-                bConditionFalg = GOOSEFilter.VLANID ? bConditionFalg && VLANID.M_Value == goose.VLANID.M_Value : bConditionFalg;
-                bConditionFalg = GOOSEFilter.CBFULLNAME ? bConditionFalg && CBFULLNAME.M_Value == goose.CBFULLNAME.M_Value : bConditionFalg;
-                bConditionFalg = GOOSEFilter.DATASETFULLNAME ? bConditionFalg && DATASETFULLNAME.M_Value == goose.DATASETFULLNAME.M_Value : bConditionFalg;
-                bConditionFalg = GOOSEFilter.GOOSEID ? bConditionFalg && GOOSEID.M_Value == goose.GOOSEID.M_Value : bConditionFalg;
-                bConditionFalg = GOOSEFilter.ConfigRev ? bConditionFalg && ConfigRev.M_Value == goose.ConfigRev.M_Value : bConditionFalg;
-                bConditionFalg = GOOSEFilter.APPID ? bConditionFalg && APPID.M_Value == goose.APPID.M_Value : bConditionFalg;
-                bConditionFalg = GOOSEFilter.Ed1TestAttr ? bConditionFalg && (Test.M_Value == goose.Test.M_Value) : bConditionFalg;
+                bConditionFlag = GOOSEFilter.GOOSEMAC ? bConditionFlag && GOOSEMAC.M_Value == goose.GOOSEMAC.M_Value : bConditionFlag;
+                bConditionFlag = GOOSEFilter.VLANID ? bConditionFlag && VLANID.M_Value == goose.VLANID.M_Value : bConditionFlag;
+                bConditionFlag = GOOSEFilter.CBFULLNAME ? bConditionFlag && CBFULLNAME.M_Value == goose.CBFULLNAME.M_Value : bConditionFlag;
+                bConditionFlag = GOOSEFilter.DATASETFULLNAME ? bConditionFlag && DATASETFULLNAME.M_Value == goose.DATASETFULLNAME.M_Value : bConditionFlag;
+                bConditionFlag = GOOSEFilter.GOOSEID ? bConditionFlag && GOOSEID.M_Value == goose.GOOSEID.M_Value : bConditionFlag;
+                bConditionFlag = GOOSEFilter.ConfigRev ? bConditionFlag && ConfigRev.M_Value == goose.ConfigRev.M_Value : bConditionFlag;
+                bConditionFlag = GOOSEFilter.APPID ? bConditionFlag && APPID.M_Value == goose.APPID.M_Value : bConditionFlag;
+                bConditionFlag = GOOSEFilter.Ed1TestAttr ? bConditionFlag && (Test.M_Value == goose.Test.M_Value) : bConditionFlag;
                 // The data set check compares only item count, nesting and data types, never the
                 // captured values. So two messages that differ only in their data values still
                 // count as duplicates.
-                bConditionFalg = GOOSEFilter.DataSet ? bConditionFalg && checkDataDuplicate(this.DataSet, goose.DataSet) : bConditionFalg;
+                bConditionFlag = GOOSEFilter.DataSet ? bConditionFlag && checkDataDuplicate(this.DataSet, goose.DataSet) : bConditionFlag;
 
                 // If every GOOSEFilter switch is off, nothing was compared, and the result is
                 // false rather than true. This stops every message from matching every other.
-                return bConditionFalg && ((GOOSEFilter.GOOSEMAC || GOOSEFilter.VLANID || GOOSEFilter.CBFULLNAME || GOOSEFilter.DATASETFULLNAME || GOOSEFilter.GOOSEID || 
+                return bConditionFlag && ((GOOSEFilter.GOOSEMAC || GOOSEFilter.VLANID || GOOSEFilter.CBFULLNAME || GOOSEFilter.DATASETFULLNAME || GOOSEFilter.GOOSEID || 
                     GOOSEFilter.ConfigRev || GOOSEFilter.APPID || GOOSEFilter.DataSet || GOOSEFilter.Ed1TestAttr));
             }
             else

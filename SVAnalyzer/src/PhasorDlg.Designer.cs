@@ -160,7 +160,7 @@ namespace SVAnalyzer
             this.Stream2DataView.ReadOnly = true;
             this.Stream2DataView.Size = new System.Drawing.Size(391, 263);
             this.Stream2DataView.TabIndex = 4;
-            this.Stream2DataView.SelectionChanged += new System.EventHandler(this.StreamDataView_SelectionChanged2);
+            this.Stream2DataView.SelectionChanged += new System.EventHandler(this.Stream2DataView_SelectionChanged);
             // 
             // dataGridViewTextBoxColumn1
             // 

@@ -56,7 +56,7 @@ namespace SVAnalyzer
             }
         }
 
-        private void StreamDataView_SelectionChanged2(object sender, EventArgs e)
+        private void Stream2DataView_SelectionChanged(object sender, EventArgs e)
         {
             if (m_bEnableSelectionEvents && Stream2DataView.CurrentRow != null)
             {

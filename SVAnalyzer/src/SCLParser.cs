@@ -499,12 +499,12 @@ namespace SVAnalyzer
 		{
 			Boolean bFound = false;
 
-			System.Xml.XPath.XPathNodeIterator SendGOOSEControlBlocks = Select(
+			System.Xml.XPath.XPathNodeIterator lln0Nodes = Select(
 				string.Format("//{0}:SCL/{0}:IED/{0}:AccessPoint/{0}:Server/{0}:LDevice/{0}:LN0[@lnClass='LLN0']", MGCNS), m_XmlNav);
 
-			if (SendGOOSEControlBlocks != null)
+			if (lln0Nodes != null)
 			{
-				while (SendGOOSEControlBlocks.MoveNext())
+				while (lln0Nodes.MoveNext())
 				{
 					string LDInst = null;
 					string IEDName = null;
@@ -513,7 +513,7 @@ namespace SVAnalyzer
 
 					// Cloned so that walking up the tree does not move the iterator's current
 					// node.
-					System.Xml.XPath.XPathNavigator TempNode = SendGOOSEControlBlocks.Current.Clone();
+					System.Xml.XPath.XPathNavigator TempNode = lln0Nodes.Current.Clone();
 
 					//Get the Logical Device name from Node above.
 					bool Continue = TempNode.MoveToParent();
@@ -548,7 +548,7 @@ namespace SVAnalyzer
 
 						//Iterate all child Sample Value Controls
 						System.Xml.XPath.XPathNodeIterator SvCbIter = Select(
-								string.Format("./{0}:SampledValueControl", MGCNS), SendGOOSEControlBlocks.Current);
+								string.Format("./{0}:SampledValueControl", MGCNS), lln0Nodes.Current);
 						if (SvCbIter != null && SvCbIter.Count > 0 && Continue)
 						{
 							/* Make an SMV out of the found SampledValueControl
@@ -714,17 +714,17 @@ namespace SVAnalyzer
 				string CBName, ref GSEInfo GseInfo)
 		{
 			Boolean found = false; 
-			System.Xml.XPath.XPathNavigator GSENode;
+			System.Xml.XPath.XPathNavigator SMVNode;
 			System.Xml.XPath.XPathNavigator AddressNode;
 
 			if (ConnAPNode != null)
 			{
-				GSENode = SelectSingleNode(
+				SMVNode = SelectSingleNode(
 					string.Format("./{0}:SMV[(@ldInst='{1}')and(@cbName='{2}')]", MGCNS, LDInst, CBName), ConnAPNode);
-				if (GSENode != null)
+				if (SMVNode != null)
 				{
-					GetAttribute(GSENode, "desc", "", ref GseInfo.m_Desc, AttrType.OPTIONAL);
-					AddressNode = SelectSingleNode(string.Format("./{0}:Address", MGCNS), GSENode);
+					GetAttribute(SMVNode, "desc", "", ref GseInfo.m_Desc, AttrType.OPTIONAL);
+					AddressNode = SelectSingleNode(string.Format("./{0}:Address", MGCNS), SMVNode);
 					if (AddressNode != null)
 					{
 						found = GetPNodeInfo(AddressNode, "VLAN-ID", ref GseInfo.m_VLanID);
@@ -1251,7 +1251,7 @@ namespace SVAnalyzer
 			}
 
 			//The full name, to be adding to the member.
-			string IEDName = string.Format("{0}.{1}", Info.m_MemberValSoFar, name);
+			string memberPath = string.Format("{0}.{1}", Info.m_MemberValSoFar, name);
 
 			IECGOOSEDataMember gooseNewMember = new IECGOOSEDataMember((int)INT_OBJECT_TYPE.NODATA, null, null, null, null, false);
 			string TypeDisplayStr = bType;
@@ -1295,7 +1295,7 @@ namespace SVAnalyzer
 					EnumDataType = (byte)INT_OBJECT_TYPE.DBPOS;
 					//Put two new datamembers to be added below that represent the 2 binary bits
 					//in a dbpos.
-					string logInfoDBPOS = string.Format("  ({0})", IEDName);
+					string logInfoDBPOS = string.Format("  ({0})", memberPath);
 					gooseNewMember.M_DataList.Add(new IECGOOSEDataMember((int)INT_OBJECT_TYPE.BOOLEAN, "BOOLEAN X1", logInfoDBPOS, null, null, false));
 					gooseNewMember.M_DataList.Add(new IECGOOSEDataMember((int)INT_OBJECT_TYPE.BOOLEAN, "BOOLEAN 1X", logInfoDBPOS, null, null, false));
 					break;
@@ -1339,7 +1339,7 @@ namespace SVAnalyzer
 					DAOrBDAInfo StructInfo = new DAOrBDAInfo();
 					StructInfo.Copy(Info);
 					StructInfo.m_StackLvl++;
-					StructInfo.m_MemberValSoFar = IEDName;
+					StructInfo.m_MemberValSoFar = memberPath;
 					// When daName continues into the struct, the selected BDA's members go
 					// straight into the parent list and no STRUCT wrapper is added.
 					if (string.IsNullOrEmpty(DAName))
@@ -1370,7 +1370,7 @@ namespace SVAnalyzer
 					break;
 			}
 
-			string logInfo = string.Format("  ({0}{1})", IEDName, AppendStr);
+			string logInfo = string.Format("  ({0}{1})", memberPath, AppendStr);
 			gooseNewMember.M_EnumDataType = EnumDataType;
 			gooseNewMember.M_Name = TypeDisplayStr;
 			gooseNewMember.M_SCLValue = logInfo;

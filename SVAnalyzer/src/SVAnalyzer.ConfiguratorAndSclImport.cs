@@ -38,7 +38,7 @@ namespace SVAnalyzer
 
            foreach( Control  iCtrl in radioPanel1.Controls)
            {
-               if((iCtrl) is (RadioButton)) //7640 NOV
+               if((iCtrl) is (RadioButton))
                {
                    RadioButton  iRBCtl= (iCtrl) as RadioButton ;
 
@@ -73,7 +73,7 @@ namespace SVAnalyzer
 
            foreach (Control iCtrl in radioPanel2.Controls)
            {
-               if ((iCtrl) is (RadioButton)) //7640 NOV
+               if ((iCtrl) is (RadioButton))
                {
                    RadioButton iRBCtl = (iCtrl) as RadioButton;
 
@@ -108,7 +108,7 @@ namespace SVAnalyzer
 
            foreach (Control iCtrl in radioPanel3.Controls)
            {
-               if ((iCtrl) is (RadioButton)) //7640 NOV
+               if ((iCtrl) is (RadioButton))
                {
                    RadioButton iRBCtl = (iCtrl) as RadioButton;
 
@@ -143,7 +143,7 @@ namespace SVAnalyzer
 
            foreach (Control iCtrl in radioPanel4.Controls)
            {
-               if ((iCtrl) is (RadioButton)) //7640 NOV
+               if ((iCtrl) is (RadioButton))
                {
                    RadioButton iRBCtl = (iCtrl) as RadioButton;
 
@@ -247,15 +247,15 @@ namespace SVAnalyzer
       private void CallSCLParser( string SCLFileName, string SCLSafeFileName )
       {
 
-            SCLParser  pp=  new SCLParser();
-            pp.m_pLog =  m_Log;
+            SCLParser  parser=  new SCLParser();
+            parser.m_pLog =  m_Log;
             List<SMV> smvList=  new List<SMV>() ;
 
-            pp.ParseSCLFile( SCLFileName, ref smvList); //7640 OCT
+            parser.ParseSCLFile( SCLFileName, ref smvList);
 
             // A tab is created only when parsing succeeds. A failure with an empty message shows
             // nothing.
-            if(pp.m_ErrorCode == SCLParser.ERROR_CODE.PARSE_OKAY)
+            if(parser.m_ErrorCode == SCLParser.ERROR_CODE.PARSE_OKAY)
             {
                 AddNewTab(SCLSafeFileName, "SCL");
 
@@ -268,14 +268,14 @@ namespace SVAnalyzer
 
                 int icount=0;
                 // icount grows by one per tree entry, so an "80" stream uses two indices.
-                foreach(SMV  smv in smvList) //7640 OCT
+                foreach(SMV  smv in smvList)
                 {
                     string iFullSampleRate=  " Sampling Rate = ";
                     // A rate of "80" is listed twice, once for 50 Hz and once for 60 Hz. The copy
                     // step later multiplies that 50 or 60 by 80 to get 4000 or 4800.
                     if( smv.sampleRate.Equals("80"))
                     {
-                        //7640 made tree for all 80 Sampling Rates
+                        // Made tree for all 80 Sampling Rates
                         Populate(smv, newTab, icount, iFullSampleRate + "80 @ 50Hz - 4000"); icount++;
                         Populate(smv, newTab, icount, iFullSampleRate + "80 @ 60Hz - 4800"); icount++;
                     }
@@ -285,9 +285,9 @@ namespace SVAnalyzer
                     }
                }
             }
-            else if( !string.IsNullOrEmpty(pp.m_ErrorMsg)  )
+            else if( !string.IsNullOrEmpty(parser.m_ErrorMsg)  )
             {
-                DialogResult result = MessageBox.Show("Error in parser: " + pp.m_ErrorMsg,
+                DialogResult result = MessageBox.Show("Error in parser: " + parser.m_ErrorMsg,
                      "Parse Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
@@ -768,13 +768,13 @@ namespace SVAnalyzer
                             // 80 samples per cycle, so 50 gives 4000 and 60 gives 4800. Any other
                             // value is already a rate and is used unchanged, for example 4000 * 1
                             // = 4000.
-                            int   pktsPerCycle= 1;
+                            int   samplesPerCycle= 1;
                             // looks like 80 is the only multiplier
                             if ((frameRate == 60) || (frameRate == 50))
                             {
-                                pktsPerCycle = 80;
+                                samplesPerCycle = 80;
                             }
-                            String  sampleRate= Convert.ToString( frameRate * pktsPerCycle );
+                            String  sampleRate= Convert.ToString( frameRate * samplesPerCycle );
                             
                             // Stream numbers 1 to 4 map to the controls with suffix 0 to 3. Any
                             // other number copies nothing.
@@ -815,7 +815,7 @@ namespace SVAnalyzer
             {
                 Version iVersion = Assembly.GetExecutingAssembly().GetName().Version;
 
-                DateTime d2 = System.DateTime.Now; //7635 NEW BUILD DATE
+                DateTime d2 = System.DateTime.Now;
 
                 d = "\nBuild Date:  " + d2.Month.ToString() + "/" + d2.Day.ToString() + "/" + d2.Year.ToString();
 
@@ -823,7 +823,7 @@ namespace SVAnalyzer
                 FileVersionInfo iVer = System.Diagnostics.FileVersionInfo.GetVersionInfo(Assembly.GetExecutingAssembly().Location);
 
 
-                vers = String.Format(   "{0}.{1}.{2}.{3} {4}"   //7635 NEW BUILD DATE
+                vers = String.Format(   "{0}.{1}.{2}.{3} {4}"
 
                                       ,iVer.ProductMajorPart
                                       ,iVer.ProductMinorPart
@@ -837,12 +837,12 @@ namespace SVAnalyzer
                                       ,iVer.LegalCopyright
                                       ,iVer.CompanyName
                                      );
-            }              //7635 NEW BUILD DATE
+            }
             catch (Exception)
             {
             }
 
-            MessageBox.Show("Dalleno SV Analyzer\nVersion: " + vers + copy + d);  //7635 NEW BUILD DATE
+            MessageBox.Show("Dalleno SV Analyzer\nVersion: " + vers + copy + d);
         }
 
 
@@ -869,7 +869,7 @@ namespace SVAnalyzer
         private void stream1_svqual_info_Click(System.Object sender, System.EventArgs e)
         {
 
-            QualInfoPopup infoPopup = new QualInfoPopup(); //7642 NOV
+            QualInfoPopup infoPopup = new QualInfoPopup();
             infoPopup.ShowDialog();
 
 

@@ -46,7 +46,7 @@ namespace SVAnalyzer
 
                 popup.Controls["txtSvQual"].Text = strBuiltQual;
                 popup.Controls["txtSvId"].Text = Encoding.ASCII.GetString(m_Stream2Packet.mPdu.mSvId);
-                popup.Controls["txtCrev"].Text = m_Stream2Packet.mPdu.mConfRef.ToString();
+                popup.Controls["txtCrev"].Text = m_Stream2Packet.mPdu.mConfRev.ToString();
                 popup.Controls["txtSync"].Text = m_Stream2Packet.mPdu.mSvSync.ToString();
             }
             popup.ShowDialog();
@@ -231,7 +231,7 @@ namespace SVAnalyzer
 
                 popup.Controls["txtSvQual"].Text = strBuiltQual;
                 popup.Controls["txtSvId"].Text = Encoding.ASCII.GetString(m_Stream3Packet.mPdu.mSvId);
-                popup.Controls["txtCrev"].Text = m_Stream3Packet.mPdu.mConfRef.ToString();
+                popup.Controls["txtCrev"].Text = m_Stream3Packet.mPdu.mConfRev.ToString();
                 popup.Controls["txtSync"].Text = m_Stream3Packet.mPdu.mSvSync.ToString();
             }
             popup.ShowDialog();
@@ -709,16 +709,16 @@ namespace SVAnalyzer
         private void CaptureFreqComboBoxHandler()
         {
             // Samples per cycle. The 50 and 60 Hz cases use 80, and any other frequency uses 1.
-            int hist_multiplier = 1;
+            int samplesPerCycle = 1;
             if (mFrequencyHz == 60 || mFrequencyHz == 50)
-                hist_multiplier = 80;
+                samplesPerCycle = 80;
             mFrequencyHz = Int32.Parse(CaptureFreqComboBox.Items[CaptureFreqComboBox.SelectedIndex].ToString());
             // The multiplier is chosen from the frequency held before this change, because
             // mFrequencyHz is only reassigned on the line above. Switching from 50 to a value
             // other than 50 or 60 therefore sizes the buffer at 80 samples per cycle of the new
             // value, and switching into 50 or 60 from anything else sizes it at 1 sample per
             // cycle. Example: moving from 60 to 50 gives 80 * 50 = 4000 samples.
-            GBL_SvData = new SvData(hist_multiplier * (mFrequencyHz), 5);
+            GBL_SvData = new SvData(samplesPerCycle * (mFrequencyHz), 5);
             GBL_SvData.setFrequencyHz(mFrequencyHz);
             // A new SvData replaces the old one here, and handlers attached to the old object do
             // not carry over, so they must be hooked up again after every reassignment of

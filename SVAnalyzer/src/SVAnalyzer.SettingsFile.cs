@@ -587,7 +587,7 @@ namespace SVAnalyzer
                 sVDataPopup.Controls["txtSvQual"].Text = BuildSvQualString(this.m_Stream1Packet.mPdu.mQuality.ToString("X"));
                 // svID bytes are decoded as ASCII. Bytes above 127 appear as '?'.
                 sVDataPopup.Controls["txtSvId"].Text = System.Text.Encoding.ASCII.GetString( this.m_Stream1Packet.mPdu.mSvId );
-                sVDataPopup.Controls["txtCrev"].Text = this.m_Stream1Packet.mPdu.mConfRef.ToString();
+                sVDataPopup.Controls["txtCrev"].Text = this.m_Stream1Packet.mPdu.mConfRev.ToString();
                 sVDataPopup.Controls["txtSync"].Text = this.m_Stream1Packet.mPdu.mSvSync.ToString();
             }
             sVDataPopup.ShowDialog();

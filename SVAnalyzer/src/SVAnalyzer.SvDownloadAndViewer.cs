@@ -594,7 +594,7 @@ namespace SVAnalyzer {
 			
 			TreeNode streamNode = null;
 			TreeNode currentNode = null;
-			TreeNode voltageGranparentNode = null;
+			TreeNode voltageGroupNode = null;
 			TreeNode parentNode = null;
 			
 			treeViewStreamVisibility.Nodes.Clear();
@@ -605,8 +605,8 @@ namespace SVAnalyzer {
 				
 				currentNode = streamNode.Nodes.Add(string.Format("I-{0}", i), string.Format("Currents", i));
 				currentNode.ToolTipText = "Click the checkbox to enable/disable currents for this stream in the chart.";
-				voltageGranparentNode = streamNode.Nodes.Add(string.Format("V-{0}", i), string.Format("Voltages", i));
-				voltageGranparentNode.ToolTipText = "Click the checkbox to enable/disable voltages for this stream in the chart.";
+				voltageGroupNode = streamNode.Nodes.Add(string.Format("V-{0}", i), string.Format("Voltages", i));
+				voltageGroupNode.ToolTipText = "Click the checkbox to enable/disable voltages for this stream in the chart.";
 				
 				for(int j = 0; j < lengthY; ++j) {
 					string channelGenericString;
@@ -618,7 +618,7 @@ namespace SVAnalyzer {
 						computedIndex = j;
 					}
 					else {
-						parentNode = voltageGranparentNode;
+						parentNode = voltageGroupNode;
 						channelGenericString = "V";
 						
 						computedIndex = j - 4;

@@ -17,12 +17,12 @@ namespace SVAnalyzer
     public partial class SVAnalyzer : Form
     {
         #region MU410_Analog
-        private void Download410AnalogConfig(int port, string ip, bool b6Currents)
+        private void Download410AnalogConfig(int port, string ip, bool bAllOutputsOff)
         {
             string msg = "";
-            // Channel settings are added only when b6Currents is false. Otherwise the
+            // Channel settings are added only when bAllOutputsOff is false. Otherwise the
             // command is just "su;".
-            if (!b6Currents)
+            if (!bAllOutputsOff)
             {
                 //V1,P0.000,A10.00,f60.00,on,V2,P0.001,A10.002,f60.0003,on.......,
                 //P is Phase (degree)

@@ -41,7 +41,7 @@ namespace SVAnalyzer
         {
             public byte[] mSvId;
             public int mSvCnt;
-            public uint mConfRef;
+            public uint mConfRev;
             public int mSvSync;
             public uint mQuality;
             public double[] mSv;
@@ -182,7 +182,7 @@ namespace SVAnalyzer
                         haveCnt = true;
                         break;
                     case TAG_CONFREV:
-                        pdu.mConfRef = (uint)ReadUnsigned(frame, offset, len);
+                        pdu.mConfRev = (uint)ReadUnsigned(frame, offset, len);
                         break;
                     case TAG_SMPSYNCH:
                         pdu.mSvSync = (int)ReadUnsigned(frame, offset, len);
