@@ -562,15 +562,13 @@ namespace RENRILIO
         private string GetDataSetHashString(List<IECGOOSEDataMember> thisList)
         {
             string hashString = "";
-            int Datatype = 0;
             for (int i = 0; i < thisList.Count; i++)
             {
                 // Position is folded in by multiplying, so the list [2, 18] gives "236" (1*2 then
                 // 2*18). Because the numbers are joined without separators, different lists can
                 // still give the same string. A type of 0 always contributes "0" whatever its
                 // position.
-                Datatype = (i + 1) * thisList[i].M_EnumDataType;
-                hashString += Datatype.ToString();
+                hashString += ((i + 1) * thisList[i].M_EnumDataType).ToString();
                 if (thisList[i].M_EnumDataType == IECGOOSEDataMember.STRUCT)
                 {
                     // Only STRUCT members are walked into, matching checkDataDuplicate. Children

@@ -347,10 +347,8 @@ namespace SVAnalyzer
         /// </summary>
         private String GetHashString()
         {
-            string hashString = this.GOOSEMAC.M_Value + this.VLANID.M_Value + this.CBFULLNAME.M_Value + this.DATASETFULLNAME.M_Value
+            return this.GOOSEMAC.M_Value + this.VLANID.M_Value + this.CBFULLNAME.M_Value + this.DATASETFULLNAME.M_Value
                               + this.GOOSEID.M_Value + this.ConfigRev.M_Value + this.APPID.M_Value + this.Test.M_Value + GetDataSetHashString(this.DataSet);
-
-            return hashString;
         }
         /// <summary>
         /// Encodes only the shape of the data set. Each item adds (position + 1) * its type value.
@@ -360,11 +358,9 @@ namespace SVAnalyzer
         private String GetDataSetHashString(List<IECGOOSEDataMember> thisList)
         {
             string dataSetHashString = "";
-            Int32 childIdx = 0;
             for (int dm = 0; dm < thisList.Count; dm++)
             {
-                childIdx = (dm + 1) * thisList[dm].M_EnumDataType;
-                dataSetHashString += childIdx.ToString();
+                dataSetHashString += ((dm + 1) * thisList[dm].M_EnumDataType).ToString();
                 if (thisList[dm].M_EnumDataType == (int)IECGOOSEDataMember.DataType.Structure)
                 {
                     dataSetHashString += GetDataSetHashString(thisList[dm].M_DataList);

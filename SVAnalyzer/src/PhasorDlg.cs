@@ -23,7 +23,6 @@ namespace SVAnalyzer
         {
             InitializeComponent();
             m_CursorLoc = Loc;
-            this.LabelRef = new Label[3, 8];
             Data = data;
             m_RefChan = 4;
 

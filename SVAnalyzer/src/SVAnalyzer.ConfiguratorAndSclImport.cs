@@ -287,7 +287,7 @@ namespace SVAnalyzer
             }
             else if( !string.IsNullOrEmpty(parser.m_ErrorMsg)  )
             {
-                DialogResult result = MessageBox.Show("Error in parser: " + parser.m_ErrorMsg,
+                MessageBox.Show("Error in parser: " + parser.m_ErrorMsg,
                      "Parse Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
@@ -813,8 +813,6 @@ namespace SVAnalyzer
             // box still opens.
             try
             {
-                Version iVersion = Assembly.GetExecutingAssembly().GetName().Version;
-
                 DateTime d2 = System.DateTime.Now;
 
                 d = "\nBuild Date:  " + d2.Month.ToString() + "/" + d2.Day.ToString() + "/" + d2.Year.ToString();

@@ -16,7 +16,6 @@ namespace SVAnalyzer
         private void _ProcessNewPacket(SharpPcap.RawCapture packet)
         {
             int iStreamIndex = 0;
-            int plen = packet.Data.Length;
             List<SvPacket> psv;
 
             psv = SvPacket.Parse(packet.Data, GBL_SvData.mBufferLen);
@@ -273,11 +272,11 @@ namespace SVAnalyzer
                         if (bMultiPhaseRef)
                         {
                             PhasorDlg.CalculateRmsAngleAndFreq(GBL_SvData, iStreamIndex, iChanIndex, iStreamIndex,
-                                mMultiChanRef[iStreamIndex], chead, (int)mFrequencyHz, sLblValue, out rms, out phase, out vFreq);
+                                mMultiChanRef[iStreamIndex], chead, mFrequencyHz, sLblValue, out rms, out phase, out vFreq);
                         }
                         else
                         {
-                            PhasorDlg.CalculateRmsAngleAndFreq(GBL_SvData, iStreamIndex, iChanIndex, mStreamRef, mChanRef, chead, (int)mFrequencyHz, sLblValue, out rms, out phase, out vFreq);
+                            PhasorDlg.CalculateRmsAngleAndFreq(GBL_SvData, iStreamIndex, iChanIndex, mStreamRef, mChanRef, chead, mFrequencyHz, sLblValue, out rms, out phase, out vFreq);
                         }
 
                         if (iChanIndex < 4)

@@ -465,7 +465,7 @@ namespace SVAnalyzer
 					// Takes the text after "length: " (8 characters) up to the next ")". If
 					// "length: " is missing, IndexOf gives -1 and the remove count is 7; a missing
 					// ")" makes Remove throw.
-					ret = M_SCLValue.Remove(0, M_SCLValue.IndexOf("length: ") + 8).ToString();
+					ret = M_SCLValue.Remove(0, M_SCLValue.IndexOf("length: ") + 8);
 					ret = ret.Remove(ret.IndexOf(")"));
 				}
 				return ret;
@@ -482,12 +482,12 @@ namespace SVAnalyzer
 					{
 						// Keeps the text between the first "(" and the next ")". A value with no
 						// ")" after the "(" throws ArgumentOutOfRangeException.
-						ret = M_CaptureValue.ToString().Remove(0, M_CaptureValue.IndexOf("(") + 1);
+						ret = M_CaptureValue.Remove(0, M_CaptureValue.IndexOf("(") + 1);
 						ret = ret.Remove(ret.IndexOf(")"));
 					}
 					else
 					{
-						ret = M_CaptureValue.ToString().Remove(0, M_CaptureValue.IndexOf("(") + 1);
+						ret = M_CaptureValue.Remove(0, M_CaptureValue.IndexOf("(") + 1);
 						ret = ret.Remove(ret.IndexOf(")"));
 						// Only non-bit-string values have their newlines removed.
 						ret = ret.Replace("\n", "");

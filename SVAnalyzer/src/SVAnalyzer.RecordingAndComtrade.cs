@@ -42,9 +42,7 @@ namespace SVAnalyzer
                 popup.Controls["Resv2DecimalLabel"].Text = "(" + m_Stream2Packet.mResv2.ToString() + ")";
 
                 //workaround for forcing qual string to be 8 characters long
-                string strBuiltQual = BuildSvQualString(m_Stream2Packet.mPdu.mQuality.ToString("X"));
-
-                popup.Controls["txtSvQual"].Text = strBuiltQual;
+                popup.Controls["txtSvQual"].Text = BuildSvQualString(m_Stream2Packet.mPdu.mQuality.ToString("X"));
                 popup.Controls["txtSvId"].Text = Encoding.ASCII.GetString(m_Stream2Packet.mPdu.mSvId);
                 popup.Controls["txtCrev"].Text = m_Stream2Packet.mPdu.mConfRev.ToString();
                 popup.Controls["txtSync"].Text = m_Stream2Packet.mPdu.mSvSync.ToString();
@@ -227,9 +225,7 @@ namespace SVAnalyzer
                 popup.Controls["Resv2DecimalLabel"].Text = "(" + m_Stream3Packet.mResv2.ToString() + ")";
 
                 //workaround for forcing qual string to be 8 characters long
-                string strBuiltQual = BuildSvQualString(m_Stream3Packet.mPdu.mQuality.ToString("X"));
-
-                popup.Controls["txtSvQual"].Text = strBuiltQual;
+                popup.Controls["txtSvQual"].Text = BuildSvQualString(m_Stream3Packet.mPdu.mQuality.ToString("X"));
                 popup.Controls["txtSvId"].Text = Encoding.ASCII.GetString(m_Stream3Packet.mPdu.mSvId);
                 popup.Controls["txtCrev"].Text = m_Stream3Packet.mPdu.mConfRev.ToString();
                 popup.Controls["txtSync"].Text = m_Stream3Packet.mPdu.mSvSync.ToString();

@@ -217,7 +217,7 @@ namespace SVAnalyzer {
 						var success = result.AsyncWaitHandle.WaitOne(1500);
 						if (!success)
 						{
-							MessageBox.Show("Cannot connect to"+ txtIp.Text.ToString());                                
+							MessageBox.Show("Cannot connect to"+ txtIp.Text);                                
 							return;
 						}
 					}
@@ -603,9 +603,9 @@ namespace SVAnalyzer {
 				streamNode = treeViewStreamVisibility.Nodes.Add(string.Format("Stream-{0}", i), string.Format("Stream{0}", i + 1));
 				streamNode.ToolTipText = "Click the checkbox to enable/disable this stream in the chart.";
 				
-				currentNode = streamNode.Nodes.Add(string.Format("I-{0}", i), string.Format("Currents", i));
+				currentNode = streamNode.Nodes.Add(string.Format("I-{0}", i), "Currents");
 				currentNode.ToolTipText = "Click the checkbox to enable/disable currents for this stream in the chart.";
-				voltageGroupNode = streamNode.Nodes.Add(string.Format("V-{0}", i), string.Format("Voltages", i));
+				voltageGroupNode = streamNode.Nodes.Add(string.Format("V-{0}", i), "Voltages");
 				voltageGroupNode.ToolTipText = "Click the checkbox to enable/disable voltages for this stream in the chart.";
 				
 				for(int j = 0; j < lengthY; ++j) {

@@ -248,7 +248,7 @@ namespace SVAnalyzer
                             // the AC amplitude, 3 is the DC amplitude, 4 is the phase and 5 is the
                             // frequency.
                             int SVChPos = chnl * 6;
-                            VoltagesMeas[chnl].On = (VAMP[SVChPos] == "1") ? true : false;
+                            VoltagesMeas[chnl].On = VAMP[SVChPos] == "1";
 
                             VoltagesMeas[chnl].Phase = TryParse(VAMP[SVChPos + 4], VoltagesMeas[chnl].Phase);
                             VoltagesMeas[chnl].Freq = TryParse(VAMP[SVChPos + 5], VoltagesMeas[chnl].Freq);
@@ -278,7 +278,7 @@ namespace SVAnalyzer
                         for (int chnl = 0; chnl < iCurrFrames && chnl < iChnlMax; chnl++)
                         {
                             int SVChPos = chnl * 6;
-                            CurrentsMeas[chnl].On = (IAMP[SVChPos] == "1") ? true : false;
+                            CurrentsMeas[chnl].On = IAMP[SVChPos] == "1";
 
                             CurrentsMeas[chnl].Phase = TryParse(IAMP[SVChPos + 4], CurrentsMeas[chnl].Phase);
                             CurrentsMeas[chnl].Freq = TryParse(IAMP[SVChPos + 5], CurrentsMeas[chnl].Freq);
