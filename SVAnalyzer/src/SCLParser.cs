@@ -1032,7 +1032,7 @@ namespace SVAnalyzer
 					string name = null;
 					DAOrBDAInfo Info = new DAOrBDAInfo();
 					Info.FillFCDAInfo(FCDA);
-					IECGOOSEDataMember member1 = new IECGOOSEDataMember(2, "STRUCT", string.Format("  ({0})", Info.m_MemberValSoFar), null, null, false);
+					IECGOOSEDataMember member1 = new IECGOOSEDataMember((int)INT_OBJECT_TYPE.STRUCT, "STRUCT", string.Format("  ({0})", Info.m_MemberValSoFar), null, null, false);
 					IECGOOSEDataSet.Add(member1);
 					while (DONodeIter.MoveNext())
 					{
@@ -1120,7 +1120,7 @@ namespace SVAnalyzer
 			//Create a new DataSet so that the GUI will display them separately.
 			else if (string.IsNullOrEmpty(ChildDOName) && string.IsNullOrEmpty(DAName))
 			{
-				IECGOOSEDataMember DataSet = new IECGOOSEDataMember(2, "STRUCT", string.Format("  ({0})", ChildInfo.m_MemberValSoFar), null, null, false);
+				IECGOOSEDataMember DataSet = new IECGOOSEDataMember((int)INT_OBJECT_TYPE.STRUCT, "STRUCT", string.Format("  ({0})", ChildInfo.m_MemberValSoFar), null, null, false);
 				IECGOOSEDataSet.Add(DataSet);
 
 				// The union returns DAs and SDOs in document order, so members keep the order of

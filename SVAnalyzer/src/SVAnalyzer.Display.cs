@@ -1053,8 +1053,7 @@ namespace SVAnalyzer
 
         private void buttonDownload_Click(object sender, EventArgs e)
         {
-            ushort port = 8002; // configport.. not sure exactly what this means
-            DownloadConfig(port);
+            DownloadConfig(TestSetLink.TEST_SET_PORT);
         }
     }
 }

@@ -714,7 +714,7 @@ namespace SVAnalyzer
             // other than 50 or 60 therefore sizes the buffer at 80 samples per cycle of the new
             // value, and switching into 50 or 60 from anything else sizes it at 1 sample per
             // cycle. Example: moving from 60 to 50 gives 80 * 50 = 4000 samples.
-            GBL_SvData = new SvData(samplesPerCycle * (mFrequencyHz), 5);
+            GBL_SvData = new SvData(samplesPerCycle * (mFrequencyHz), BUFFER_SECONDS);
             GBL_SvData.setFrequencyHz(mFrequencyHz);
             // A new SvData replaces the old one here, and handlers attached to the old object do
             // not carry over, so they must be hooked up again after every reassignment of

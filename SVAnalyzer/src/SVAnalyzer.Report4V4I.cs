@@ -203,7 +203,7 @@ namespace SVAnalyzer
         /// </summary>
         private void buttonTest_Click(object sender, EventArgs e)
         {
-            DownloadAnalogConfig(8002, textBoxMuIp.Text, false);
+            DownloadAnalogConfig(TestSetLink.TEST_SET_PORT, textBoxMuIp.Text, false);
 
         }
 

@@ -59,7 +59,7 @@ namespace SVAnalyzer
         /// </summary>
         private void buttonReset_Click(object sender, EventArgs e)
         {
-            Download410AnalogConfig(8002, textBoxMuIp.Text, true);
+            Download410AnalogConfig(TestSetLink.TEST_SET_PORT, textBoxMuIp.Text, true);
         }
         #endregion
 
@@ -79,12 +79,12 @@ namespace SVAnalyzer
         /// </summary>
         private void buttonI6Test_Click(object sender, EventArgs e)
         {
-            DownloadAnalogConfig(8002, textBoxMuI6Ip.Text, true);
+            DownloadAnalogConfig(TestSetLink.TEST_SET_PORT, textBoxMuI6Ip.Text, true);
         }
 
         private void buttonI6Reset_Click(object sender, EventArgs e)
         {
-            Download410AnalogConfig(8002, textBoxMuI6Ip.Text, true);
+            Download410AnalogConfig(TestSetLink.TEST_SET_PORT, textBoxMuI6Ip.Text, true);
         }
 
         /// <summary>
@@ -331,7 +331,7 @@ namespace SVAnalyzer
 
         private void button410Test_Click(object sender, EventArgs e)
         {
-            Download410AnalogConfig(8002, textBox410MuIp.Text, false);
+            Download410AnalogConfig(TestSetLink.TEST_SET_PORT, textBox410MuIp.Text, false);
         }
 
         /// <summary>
@@ -339,7 +339,7 @@ namespace SVAnalyzer
         /// </summary>
         private void button410EndTest_Click(object sender, EventArgs e)
         {
-            Download410AnalogConfig(8002, textBox410MuIp.Text, true);
+            Download410AnalogConfig(TestSetLink.TEST_SET_PORT, textBox410MuIp.Text, true);
         }
 
         private void OnDefocus410(object sender, EventArgs e)

@@ -481,7 +481,7 @@ namespace SVAnalyzer {
 					if(error){
 						// A failure on port 8002 is retried once on port 8000. Port 8000 has no
 						// further fallback, so the recursion stops there.
-						if(port == 8002) {
+						if(port == TestSetLink.TEST_SET_PORT) {
 							DownloadConfig(8000);
 						}else{
 							System.Threading.Thread.Sleep(500);

@@ -122,7 +122,7 @@ namespace SVAnalyzer
                 {
                     // Port 8002 reports a connection already in use, so try port 8000 once. On
                     // 8000 the same reply is shown as an error, so there is never a second retry.
-                    if (port == 8002)
+                    if (port == TestSetLink.TEST_SET_PORT)
                         DownloadAnalogCommand(8000, ip, channels);
                     else
                     {
@@ -148,7 +148,7 @@ namespace SVAnalyzer
 
         private void buttonQueryMeas_Click(object sender, EventArgs e)
         {
-            Query410Measurements(8002, textBox410MuIp.Text);
+            Query410Measurements(TestSetLink.TEST_SET_PORT, textBox410MuIp.Text);
         }
 
         // Parses and determines the analog frames dynamically
@@ -347,7 +347,7 @@ namespace SVAnalyzer
                 {
                     // Port 8002 reports a connection already in use, so try port 8000 once. The
                     // retry takes the address from the IP text box, not from the ip argument.
-                    if (port == 8002)
+                    if (port == TestSetLink.TEST_SET_PORT)
                         Query410Measurements(8000, textBox410MuIp.Text);
                     else
                     {

@@ -116,16 +116,16 @@ namespace SVAnalyzer
             m_NumSeconds = 0;
             m_bFilledBuffer = false;
 
-            mStreamData = new StreamData[3];
+            mStreamData = new StreamData[MAX_STREAM];
 
-            m_StreamRecord = new StreamData[3, 60];
+            m_StreamRecord = new StreamData[MAX_STREAM, 60];
 
             m_LastSampleCount = 0;
 
-            for (int count = 0; count < 3; count++)
+            for (int count = 0; count < MAX_STREAM; count++)
             {
                 mStreamData[count].mDstMac = new byte[6];
-                mStreamData[count].mBuffer = new double[8, mBufferLen];
+                mStreamData[count].mBuffer = new double[MAX_CHANS, mBufferLen];
                 mStreamData[count].mFree = true;
                 mStreamData[count].m_Head = 0;
             }

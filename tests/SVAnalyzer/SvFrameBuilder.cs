@@ -10,7 +10,7 @@ using SharpPcap.LibPcap;
 namespace Tests.SVAnalyzer
 {
     /// <summary>
-    /// Builds IEC 61850-9-2 LE frames (the layout of the notes, section 3) and writes them on the
+    /// Builds IEC 61850-9-2 LE frames and writes them on the
     /// loopback interface with libpcap, where a capture on "lo" sees them (as root).
     /// </summary>
     internal sealed class SvFrameBuilder : IDisposable
@@ -116,8 +116,8 @@ namespace Tests.SVAnalyzer
             var eth = new List<byte>(head.Dst);
             eth.AddRange(new byte[] { 0x00, 0x11, 0x22, 0x33, 0x44, 0x55 });
             if (head.Vlan.HasValue)
-                eth.AddRange(BE((0x8100L << 16) | (4 << 13) | head.Vlan.Value, 4));
-            eth.AddRange(BE(0x88BA, 2));
+                eth.AddRange(BE(((long)global::SVAnalyzer.SvPacket.ETHERTYPE_VLAN << 16) | (4 << 13) | head.Vlan.Value, 4));
+            eth.AddRange(BE(global::SVAnalyzer.SvPacket.ETHERTYPE_SV, 2));
             eth.AddRange(BE(head.AppId, 2));
             eth.AddRange(BE(8 + pdu.Length, 2));
             eth.AddRange(BE(0, 4));
