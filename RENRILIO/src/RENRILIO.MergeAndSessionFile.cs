@@ -436,8 +436,7 @@ namespace RENRILIO
                 {
                     return;
                 }
-                OpenRENRILIOFile(fileToOpen);
-                if (!m_bOpenSavedDeclined)
+                if (OpenRENRILIOFile(fileToOpen))
                 {
                     EditedSinceLastSave = false;
                     CurrentRENRILIOSaveFile = fileToOpen;
@@ -460,21 +459,21 @@ namespace RENRILIO
         private void OpenRENRILIOFileEvent(System.Object sender, System.ComponentModel.CancelEventArgs e)
         {
             string fileToOpen = openSavedFileDialog.FileName;
-            OpenRENRILIOFile(fileToOpen);
-            if (!m_bOpenSavedDeclined)
+            if (OpenRENRILIOFile(fileToOpen))
             {
                 EditedSinceLastSave = false;
                 CurrentRENRILIOSaveFile = fileToOpen;
             }
         }
 
-        private bool m_bOpenSavedDeclined = false;
-
-        private void OpenRENRILIOFile(string fileToOpen)
+        /// <summary>
+        /// Returns false when the user declines the schema warning: the session is then emptied and
+        /// has no file.
+        /// </summary>
+        private bool OpenRENRILIOFile(string fileToOpen)
         {
             // This flag marks the load as in progress and is cleared on both exit paths below.
             m_bOpeningSaved = true;
-            m_bOpenSavedDeclined = false;
             bool Malformed = false;
             // Existing tabs are removed before the first read. If the user later declines the
             // schema warning, the old session is already gone.
@@ -518,9 +517,8 @@ namespace RENRILIO
                                     {
                                         reader.Close();
                                         m_bOpeningSaved = false;
-                                        m_bOpenSavedDeclined = true;
                                         CurrentRENRILIOSaveFile = null;
-                                        return;
+                                        return false;
                                     }
 
                                 }
@@ -714,6 +712,7 @@ namespace RENRILIO
             }
             reader.Close();
             m_bOpeningSaved = false;
+            return true;
         }
         /// <summary>
         /// Called by the above OpenRENRILIOFile function when it encounters a Posts tag.  This function fills the m_PostSetupMode
