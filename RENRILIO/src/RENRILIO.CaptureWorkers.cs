@@ -642,7 +642,7 @@ namespace RENRILIO
 
                     Populate(newGoose, destDGV);
 
-                    if (m_bDeleteWhenAddToFilter && srcDGV.M_Roots.Contains(srcRow.M_Root))
+                    if (m_bDeleteWhenAddToFilter)
                     {
                         if (srcRow.M_IsRoot)
                             DeleteThis(srcDGV, srcRow);

@@ -220,7 +220,7 @@ namespace RENRILIO
             foreach (DataGridViewCell dgvCell in DGV.SelectedCells)
             {
                 CustomDataGridViewRow row = (CustomDataGridViewRow)dgvCell.OwningRow;
-                if (row.M_IsRoot && DGV.M_Roots.Contains(row))
+                if (row.M_IsRoot)
                 {
                     DeleteThis(DGV, row);
                 }
@@ -240,7 +240,8 @@ namespace RENRILIO
             }
             if (DGV.Rows.Count > 0)
             {
-                if (row.M_IsRoot)
+                // A root already deleted (another selected cell of its row) is left alone.
+                if (row.M_IsRoot && DGV.M_Roots.Contains(row))
                 {
                     IECGOOSE row_IECGOOSE = (IECGOOSE)row.Tag;
                     // The hash entry, the input and output mappings and the search-result
