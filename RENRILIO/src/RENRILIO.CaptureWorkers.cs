@@ -625,10 +625,14 @@ namespace RENRILIO
                 IECGOOSE newGoose = null;
                 IECGOOSE goose = null;
                 CustomDataGridViewRow srcRow = null;
+                List<IECGOOSE> added = new List<IECGOOSE>();
                 foreach (DataGridViewCell dgvCell in srcDGV.SelectedCells)
                 {
                     srcRow = (CustomDataGridViewRow)dgvCell.OwningRow;
                     goose = GetGOOSEFromRow(srcRow);
+                    if (added.Contains(goose))
+                        continue;
+                    added.Add(goose);
 
                     if ((goose.m_Status & GOOSE_STATUS_PERMISSION.NO_FILTER) == GOOSE_STATUS_PERMISSION.NO_FILTER)
                     {

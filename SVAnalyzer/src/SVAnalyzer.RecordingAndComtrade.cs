@@ -704,16 +704,12 @@ namespace SVAnalyzer
         //Note: called at frequency capture setting change AND at initialization
         private void CaptureFreqComboBoxHandler()
         {
-            // Samples per cycle. The 50 and 60 Hz cases use 80, and any other frequency uses 1.
+            mFrequencyHz = Int32.Parse(CaptureFreqComboBox.Items[CaptureFreqComboBox.SelectedIndex].ToString());
+            // Samples per cycle of the newly chosen frequency. The 50 and 60 Hz cases use 80, and
+            // any other frequency uses 1. Example: 50 gives 80 * 50 = 4000 samples.
             int samplesPerCycle = 1;
             if (mFrequencyHz == 60 || mFrequencyHz == 50)
                 samplesPerCycle = 80;
-            mFrequencyHz = Int32.Parse(CaptureFreqComboBox.Items[CaptureFreqComboBox.SelectedIndex].ToString());
-            // The multiplier is chosen from the frequency held before this change, because
-            // mFrequencyHz is only reassigned on the line above. Switching from 50 to a value
-            // other than 50 or 60 therefore sizes the buffer at 80 samples per cycle of the new
-            // value, and switching into 50 or 60 from anything else sizes it at 1 sample per
-            // cycle. Example: moving from 60 to 50 gives 80 * 50 = 4000 samples.
             GBL_SvData = new SvData(samplesPerCycle * (mFrequencyHz), BUFFER_SECONDS);
             GBL_SvData.setFrequencyHz(mFrequencyHz);
             // A new SvData replaces the old one here, and handlers attached to the old object do

@@ -313,9 +313,10 @@ namespace SVAnalyzer
                                 this.GBL_Series[x, y].Color = Color.FromArgb(SaveData.graphColors[x][y]);
                             }
                         }
-                        // Only Sync == 1 selects the RB1 button. Every other value, including 2 or
-                        // more, selects RB0.
-                        if (SaveData.SvConfig[0].Sync == 1)
+                        // The sync read from the file (or kept, for a stream the file has no
+                        // config for) sets the buttons. Only Sync == 1 selects the RB1 button.
+                        // Every other value, including 2 or more, selects RB0.
+                        if (this.GBL_SvConfig[0].mSync == 1)
                         {
                             this.stream1SyncRB1.Checked = true;
                         }
@@ -323,7 +324,7 @@ namespace SVAnalyzer
                         {
                             this.stream1SyncRB0.Checked = true;
                         }
-                        if (SaveData.SvConfig[1].Sync == 1)
+                        if (this.GBL_SvConfig[1].mSync == 1)
                         {
                             this.stream2SyncRB1.Checked = true;
                         }
@@ -331,7 +332,7 @@ namespace SVAnalyzer
                         {
                             this.stream2SyncRB0.Checked = true;
                         }
-                        if (SaveData.SvConfig[2].Sync == 1)
+                        if (this.GBL_SvConfig[2].mSync == 1)
                         {
                             this.stream3SyncRB1.Checked = true;
                         }
@@ -339,7 +340,7 @@ namespace SVAnalyzer
                         {
                             this.stream3SyncRB0.Checked = true;
                         }
-                        if (SaveData.SvConfig[3].Sync == 1)
+                        if (this.GBL_SvConfig[3].mSync == 1)
                         {
                             this.stream4SyncRB1.Checked = true;
                         }

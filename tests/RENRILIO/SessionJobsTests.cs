@@ -222,6 +222,14 @@ namespace Tests.RENRILIOJobs
             Set(m_Form, "m_bFilterAllowUpdate", false);
             Assert.False((bool)Call(m_Form, "CheckFilterToAddGOOSE", filtered));
             Assert.True((bool)Call(m_Form, "CheckFilterToAddGOOSE", other));
+
+            // Several cells of one GOOSE add it once, with no duplicate reported
+            Set(m_Form, "m_bDeleteWhenAddToFilter", false);
+            SelectRoot(dgv, 0);
+            dgv.M_Roots[0].Cells[1].Selected = true;
+            Click(m_Form, "AddToCaptureGOOSEFilter");
+            Assert.Equal(2, filterTab.M_DataGridView.M_Roots.Count);
+            Assert.DoesNotContain("Duplicate", Get<ToolStripStatusLabel>(m_Form, "toolStripStatusLabel1").Text);
         }
 
         private void Search(string goID, bool allTabs)

@@ -168,6 +168,17 @@ namespace Tests.SVAnalyzerCore
                     ui.Run(() => SvUi.Click(ui.Get<ToolStripMenuItem>("saveToolStripMenuItem")));
                     Assert.Empty(ui.Dialogs);
                     Assert.Contains("SAVED_AGAIN", File.ReadAllText(path));
+
+                    // A file with three stream configs loads, and stream 4 keeps its sync
+                    System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+                    doc.Load(path);
+                    System.Xml.XmlNode configs = doc.SelectSingleNode("//SvConfig");
+                    configs.RemoveChild(configs.LastChild);
+                    doc.Save(path);
+                    ui.Ctl<RadioButton>("stream4SyncRB0").Checked = true;
+                    ui.Run(() => SvUi.Click(ui.Get<ToolStripMenuItem>("openToolStripMenuItem")), d => AnswerFile(d, path));
+                    Assert.Empty(ui.Messages);
+                    Assert.True(ui.Ctl<RadioButton>("stream4SyncRB0").Checked);
                 }
             }
             finally
@@ -358,6 +369,20 @@ namespace Tests.SVAnalyzerCore
                 Assert.Equal(1, freq.SelectedIndex);
                 Assert.Equal("50Hz Profile (4000 Samples Per Second)", ui.Ctl<Label>("captureFreqLbl").Text);
                 Assert.Equal(4000 * 5, ui.Form.GBL_SvData.mBufferLen);
+
+                // A settings file saved at 50 Hz, opened after a packet-based profile
+                string path = Path.Combine(Path.GetTempPath(), "freq_" + Guid.NewGuid().ToString("N") + ".sva");
+                try
+                {
+                    StartDialogsInTemp(ui);
+                    ui.Run(() => SvUi.Click(ui.Get<ToolStripMenuItem>("saveAsToolStripMenuItem")), d => AnswerFile(d, path));
+                    ui.Set("mFrequencyHz", 4801);
+                    ui.Call("setCaptureFrequency", 4801);
+                    ui.Run(() => SvUi.Click(ui.Get<ToolStripMenuItem>("openToolStripMenuItem")), d => AnswerFile(d, path));
+                    Assert.Equal(1, freq.SelectedIndex);
+                    Assert.Equal(4000 * 5, ui.Form.GBL_SvData.mBufferLen);
+                }
+                finally { File.Delete(path); }
             }
         }
 
